@@ -1,0 +1,45 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+namespace BTLxXml_11 {
+    /// <remarks/>
+    [GeneratedCode("System.Xml", "4.7.3190.0"), DebuggerStepThrough, DesignerCategory("code"), Serializable,
+     XmlRoot(Namespace = "http://www.design2machine.com", IsNullable = false),
+     XmlType(AnonymousType = true, Namespace = "http://www.design2machine.com")]
+    public partial class ScalarChaser : X3DChaserNode {
+        private float _initialDestination;
+        private float _initialValue;
+        private string _containerField;
+
+        /// <remarks/>
+        public ScalarChaser() {
+            this._initialDestination = 0f;
+            this._initialValue = 0f;
+            this._containerField = "children";
+        }
+
+        /// <remarks/>
+        [XmlAttribute, DefaultValue(typeof(float), "0")]
+        public float initialDestination {
+            get => this._initialDestination;
+            set => this._initialDestination = value;
+        }
+
+        /// <remarks/>
+        [XmlAttribute, DefaultValue(typeof(float), "0")]
+        public float initialValue {
+            get => this._initialValue;
+            set => this._initialValue = value;
+        }
+
+        /// <remarks/>
+        [XmlAttribute(DataType = "NMTOKEN"), DefaultValue("children")]
+        public string containerField {
+            get => this._containerField;
+            set => this._containerField = value;
+        }
+    }
+}

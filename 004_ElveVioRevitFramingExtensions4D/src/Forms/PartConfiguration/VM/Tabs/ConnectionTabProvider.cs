@@ -1,0 +1,30 @@
+using System.ComponentModel;
+
+
+
+using Ac.Mui.Interfaces;
+using ElveVio.Common;
+using ElveVio.CommonControls.UI.TreeConfiguration.Classes;
+using ElveVio.GlobalConstants;
+using ElveVio.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.L;
+using Castle.DynamicProxy.Generators.Emitters;
+
+namespace ElveVio.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs
+{
+  public class ConnectionTabProvider : MouseMoveChangeImageTabBase
+  {
+    public ConnectionTabProvider()
+    {
+      TAG = "PartConnectionSettingsTab";
+      DisplayName = Ac.Mui.Localization.GetString("globalCaptionTConnectionInnerSheating");
+      BaseImagePath = "pack://application:,,,/ElveVio.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\Images\\Tabs\\T\\";
+      BaseImageName = "TConnectionTree_Tab1";
+      SetDefaultImages();
+    }
+
+    public void RefreshTabImages(SheathingConfigurationVM settings)
+    {
+      
+    }
+  }
+}

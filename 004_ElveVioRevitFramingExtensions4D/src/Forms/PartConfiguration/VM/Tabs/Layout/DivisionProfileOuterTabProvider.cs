@@ -1,0 +1,34 @@
+using System.ComponentModel;
+
+
+
+using Ac.Mui.Interfaces;
+using ElveVio.Common;
+using ElveVio.CommonControls.UI.TreeConfiguration.Classes;
+using ElveVio.GlobalConstants;
+using ElveVio.Revit.FramingExtensions4D.Classes.Utils;
+using ElveVio.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.Shared;
+
+namespace ElveVio.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.Layout
+{
+  public class DivisionProfileOuterTabProvider : MouseMoveChangeImageTabBase
+  {
+    public DivisionProfileOuterTabProvider()
+    {
+      TAG = "DivisionProfileTab";
+
+      DisplayName = FramingLocalizationUtils.GetString("globalCaptionOuterSheating");
+
+      BaseImagePath = "pack://application:,,,/ElveVio.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\Images\\Tabs\\SheathingLayout\\";
+      BaseImageName = "Sheathing_LayoutTree_Tab2";
+      SetDefaultImages();
+    }
+
+    public void RefreshTabImages(SheathingConfigurationVM settings)
+    {
+  
+    }
+  }
+
+
+}

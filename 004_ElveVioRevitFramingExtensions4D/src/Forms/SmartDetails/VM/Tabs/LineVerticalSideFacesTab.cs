@@ -1,0 +1,97 @@
+using Ac.Mui;
+using ElveVio.Revit.FramingExtensions4D.Classes.Smart_Details.SmartDetailsUtils;
+using ElveVio.Revit.FramingExtensions4D.Classes.Utils;
+using ElveVio.Revit.FramingExtensions4D.ViewModel;
+using ElveVio.Revit.FramingExtensions4D.ViewModel.Abstract;
+using System;
+using System.Drawing.Imaging;
+using System.Runtime.InteropServices;
+using System.Text;
+
+namespace ElveVio.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Tabs
+{
+    public class LineVerticalSideFacesTab : MouseMoveChangeImageTabBase
+    {
+        [DllImport("gdi32.dll", EntryPoint = "DeleteObject")]
+        public static extern bool DeleteObject(IntPtr hObject);
+
+        public LineVerticalSideFacesTab()
+        {
+            TAG = "LineVerticalSideFacesTab";
+
+            TabInnerImage = @"pack://application:,,,/ElveVio.Revit.FramingExtensions4D;component\Forms\SmartDetails\Resources\Images\Tabs\" +
+                             LocalizedFileNameProvider
+                                 .GetLocalizedFileName("LineBasedVerticalSideFaces_Tab1_2D_X.png");
+        }
+
+        public void RefreshTabImages(SmartDetailsConfiguration settings)
+        {
+            return;
+        }
+    }
+
+
+    public class LineVerticalSideFacesTab2 : MouseMoveChangeImageTabBase
+    {
+        [DllImport("gdi32.dll", EntryPoint = "DeleteObject")]
+        public static extern bool DeleteObject(IntPtr hObject);
+
+        public LineVerticalSideFacesTab2()
+        {
+            TAG = "LineVerticalSideFacesTab2";
+            DisplayName = $"{Localization.GetString("labelDetailPriority", "Detail Priority")} 2";
+
+            TabInnerImage = @"pack://application:,,,/ElveVio.Revit.FramingExtensions4D;component\Forms\SmartDetails\Resources\Images\Tabs\" +
+                             LocalizedFileNameProvider
+                                 .GetLocalizedFileName("LineBasedVerticalSideFaces_Tab1_2D_X.png");
+        }
+
+        public void RefreshTabImages(SmartDetailsConfiguration settings)
+        {
+            return;
+        }
+    }
+    
+    public class LineVerticalSideFacesTab3 : MouseMoveChangeImageTabBase
+    {
+        [DllImport("gdi32.dll", EntryPoint = "DeleteObject")]
+        public static extern bool DeleteObject(IntPtr hObject);
+
+        public LineVerticalSideFacesTab3()
+        {
+            TAG = "LineVerticalSideFacesTab3";
+            DisplayName = $"{Localization.GetString("labelDetailPriority", "Detail Priority")} 3";
+
+            TabInnerImage = @"pack://application:,,,/ElveVio.Revit.FramingExtensions4D;component\Forms\SmartDetails\Resources\Images\Tabs\" +
+                            LocalizedFileNameProvider
+                                .GetLocalizedFileName("LineBasedVerticalSideFaces_Tab1_2D_X.png");
+        }
+
+        public void RefreshTabImages(SmartDetailsConfiguration settings)
+        {
+            return;
+        }
+    }
+
+    public class LineVerticalSideFacesTab4 : MouseMoveChangeImageTabBase
+    {
+        [DllImport("gdi32.dll", EntryPoint = "DeleteObject")]
+        public static extern bool DeleteObject(IntPtr hObject);
+
+        public LineVerticalSideFacesTab4()
+        {
+            TAG = "LineVerticalSideFacesTab4";
+            DisplayName = $"{Localization.GetString("labelDetailPriority", "Detail Priority")} 4";
+
+            TabInnerImage = @"pack://application:,,,/ElveVio.Revit.FramingExtensions4D;component\Forms\SmartDetails\Resources\Images\Tabs\" +
+                             LocalizedFileNameProvider
+                                 .GetLocalizedFileName("LineBasedVerticalSideFaces_Tab1_2D_X.png");
+        }
+
+        public void RefreshTabImages(SmartDetailsConfiguration settings)
+        {
+            return;
+        }
+    }
+    
+}
