@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace BTLxXml_11 {
+namespace BTLxXml {
     using System;
     using System.Diagnostics;
     using System.Xml.Serialization;
@@ -585,7 +585,7 @@ namespace BTLxXml_11 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.design2machine.com")]
-    public class LogHouseJointType : ProcessingType {
+    public partial class LogHouseJointType : ProcessingType {
         
         private double _startXField;
         

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Xml.Serialization;
 
-namespace BTLxXml_11
+namespace BTLxXml
 {
     /// <remarks/>
     [GeneratedCodeAttribute("System.Xml", "4.7.3190.0")]

@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using System.Xml.Serialization;
-namespace BTLxXml_11 {
+namespace BTLxXml {
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.3190.0")]

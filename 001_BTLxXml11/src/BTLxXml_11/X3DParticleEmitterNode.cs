@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Xml.Serialization;
 
-namespace BTLxXml_11
+namespace BTLxXml
 {
 
     /// <remarks/>

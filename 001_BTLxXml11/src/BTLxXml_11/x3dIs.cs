@@ -1,4 +1,4 @@
-namespace BTLxXml_11 {
+namespace BTLxXml {
     using System.Xml.Serialization;
     using System;
     using System.ComponentModel;
@@ -962,7 +962,7 @@ namespace BTLxXml_11 {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.design2machine.com")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    public partial class CompositeModuleType : ComponentType {
+    public partial class CompositeModuleType : ComponentBaseType {
         
         private CompositeModuleTypePartRefs _partRefs;
         

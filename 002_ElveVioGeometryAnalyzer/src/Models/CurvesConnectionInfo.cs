@@ -8,5 +8,5 @@ namespace ElveVio.GeometryAnalyzer.Models
         AreEqual,
         Common
     }
-    public enum MarkingInfoType { Beam, Dummy }
+    public enum MarkingInfoType { Beam, Dummy, MarkingPosition, StudsPositionMarking }
 }

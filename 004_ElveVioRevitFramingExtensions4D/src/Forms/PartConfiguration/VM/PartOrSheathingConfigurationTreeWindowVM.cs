@@ -14,7 +14,7 @@ using ElveVio.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.Shared;
 using ElveVio.Revit.WPFStyles.ObservableCollections;
 using ElveVio.SplitExtentions;
 using ElveVio.Utilities.ErrorLogUtils;
-using Tallenex.Mui;
+using Tallenex = Ac;
 namespace ElveVio.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
 {
     public class PartOrSheathingConfigurationTreeWindowVM<T> : TreeWindowVM where T : class, IXmlConfiguration, IXmlConfigurationWithPersistance<T>, new()

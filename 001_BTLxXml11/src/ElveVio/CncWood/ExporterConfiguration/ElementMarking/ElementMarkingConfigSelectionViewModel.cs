@@ -1,3 +1,4 @@
+using Ac.Products;
 using ElveVio.CncWood.BuisnessLogic.Providers;
 using ElveVio.CncWood.Commands;
 using ElveVio.ElementExtentions;

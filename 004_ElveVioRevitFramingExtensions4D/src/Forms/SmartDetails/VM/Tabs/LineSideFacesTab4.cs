@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using Autodesk.Revit.DB;
 using Ac.Mui;
+using Localization = Ac.Mui.Localization;
 using Ac.WpfControls;
 using ElveVio.Revit.MenuBuilder.ViewModelUtils;
 using System.Runtime.CompilerServices;

@@ -9,6 +9,7 @@ using System.Windows;
 using System.Windows.Forms;
 using ElveVio.Revit.FramingExtensions4D.Forms.SmartDetails.Resources;
 using Ac.Mui;
+using Localization = Ac.Mui.Localization;
 using Autodesk.Revit.DB;
 
 namespace ElveVio.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Tabs

@@ -2,6 +2,7 @@ using Autodesk.Revit.DB;
 using ElveVio.Revit.FramingExtensions4D.Forms.SmartDetails.Resources;
 using ElveVio.Revit.FramingExtensions4D.Classes.Utils;
 using Ac.Mui;
+using Localization = Ac.Mui.Localization;
 using Ac.WpfControls;
 using ElveVio.Revit.FramingExtensions4D.Forms.SmartDetails.Resources.UserControls.FramingDetailingEngineTreeView;
 using System;

@@ -1,0 +1,4 @@
+namespace ElveVio.CncWood.ExporterConfiguration
+{
+    public enum ExporteLayersType { Framing, CLTPanel }
+}

@@ -1,0 +1,4 @@
+namespace ElveVio.CncWood.Service.CncDataFormat
+{
+    public enum ExportedHostType { Wall, Floor, Roof, Truss }
+}

@@ -1,0 +1,4 @@
+namespace ElveVio.GeometryAnalyzer.Enums
+{
+    public enum VectorDirection { Left, YPositive }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using Autodesk.Revit.DB;
+
+namespace ElveVio.GeometryAnalyzer.GeometryParsers.BeamParsers.Interfaces
+{
+    public interface ISolidsExtractor
+    {
+        List<Solid> Extract(Element e, out Transform transform);
+    }
+}

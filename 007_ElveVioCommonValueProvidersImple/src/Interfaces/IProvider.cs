@@ -1,0 +1,7 @@
+namespace ElveVio.Common.ValueProviders.Interfaces
+{
+    public interface IProvider<T>
+    {
+        T Provide();
+    }
+}

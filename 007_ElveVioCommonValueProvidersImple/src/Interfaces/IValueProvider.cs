@@ -1,0 +1,7 @@
+namespace ElveVio.Common.ValueProviders.Interfaces
+{
+    public interface IValueProvider<TIn, TOut>
+    {
+        TOut Provide(TIn input);
+    }
+}

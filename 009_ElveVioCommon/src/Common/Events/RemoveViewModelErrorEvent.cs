@@ -1,0 +1,8 @@
+using Prism.Events;
+
+namespace ElveVio.Common.Events
+{
+	public class RemoveViewModelErrorEvent : PubSubEvent<ViewModelError>
+	{
+	}
+}

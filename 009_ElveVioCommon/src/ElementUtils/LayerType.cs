@@ -1,0 +1,10 @@
+namespace ElveVio.ElementUtils
+{
+    public enum LayerType
+    {
+        Interior,
+        Exterior,
+        InteriorSidingLayer,
+        ExteriorSidingLayer
+    }
+}

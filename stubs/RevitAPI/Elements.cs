@@ -1,0 +1,552 @@
+// Stand-in for the Revit API (Revit 2019-2021): ElementId, Category, Reference, Element and its main subclasses, locations.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB.ExtensibleStorage;
+
+namespace Autodesk.Revit.DB
+{
+    public class ElementId : IEquatable<ElementId>, IComparable<ElementId>
+    {
+        public ElementId(int id) { IntegerValue = id; }
+        public ElementId(BuiltInCategory category) : this((int)category) { }
+        public ElementId(BuiltInParameter parameter) : this((int)parameter) { }
+        public int IntegerValue { get; }
+        public static ElementId InvalidElementId => new ElementId(-1);
+        public bool Equals(ElementId o) => !(o is null) && o.IntegerValue == IntegerValue;
+        public override bool Equals(object o) => Equals(o as ElementId);
+        public override int GetHashCode() => IntegerValue;
+        public int CompareTo(ElementId o) => IntegerValue.CompareTo(o.IntegerValue);
+        public int Compare(ElementId o) => CompareTo(o);
+        public static bool operator ==(ElementId a, ElementId b) => a is null ? b is null : a.Equals(b);
+        public static bool operator !=(ElementId a, ElementId b) => !(a == b);
+        public static bool operator <(ElementId a, ElementId b) => a.IntegerValue < b.IntegerValue;
+        public static bool operator >(ElementId a, ElementId b) => a.IntegerValue > b.IntegerValue;
+        public override string ToString() => IntegerValue.ToString();
+    }
+
+    public class LinkElementId
+    {
+        public LinkElementId(ElementId hostElementId) { HostElementId = hostElementId; }
+        public ElementId HostElementId { get; }
+        public ElementId LinkInstanceId => ElementId.InvalidElementId;
+        public ElementId LinkedElementId => ElementId.InvalidElementId;
+    }
+
+    public class Category
+    {
+        static readonly Dictionary<int, Category> _all = new Dictionary<int, Category>();
+        static readonly Dictionary<BuiltInCategory, string> _names = new Dictionary<BuiltInCategory, string>
+        {
+            [BuiltInCategory.OST_GenericModel] = "Generic Models", [BuiltInCategory.OST_StructuralFraming] = "Structural Framing",
+            [BuiltInCategory.OST_StructuralFramingSystem] = "Structural Beam Systems", [BuiltInCategory.OST_StructuralColumns] = "Structural Columns",
+            [BuiltInCategory.OST_StructuralTruss] = "Structural Trusses", [BuiltInCategory.OST_StructConnections] = "Structural Connections",
+            [BuiltInCategory.OST_Truss] = "Trusses", [BuiltInCategory.OST_GenericAnnotation] = "Generic Annotations",
+            [BuiltInCategory.OST_StructuralFramingTags] = "Structural Framing Tags", [BuiltInCategory.OST_MultiCategoryTags] = "Multi-Category Tags",
+        };
+        Category(int id) { Id = new ElementId(id); var b = (BuiltInCategory)id; Name = _names.TryGetValue(b, out var n) ? n : b.ToString().Replace("OST_", ""); }
+        public ElementId Id { get; }
+        public string Name { get; }
+        public Category Parent => null;
+        public bool AllowsBoundParameters => true;
+        internal static Category Get(int id) { lock (_all) { if (!_all.TryGetValue(id, out var c)) _all[id] = c = new Category(id); return c; } }
+        public static Category GetCategory(Document document, BuiltInCategory categoryId) => Get((int)categoryId);
+        public static Category GetCategory(Document document, ElementId categoryId) => Get(categoryId.IntegerValue);
+    }
+
+    public class Reference
+    {
+        public Reference(Element element) { ElementId = element.Id; UniqueId = element.UniqueId; }
+        internal Reference(Element element, ElementReferenceType type, int index, GeometryObject target) : this(element) { ElementReferenceType = type; Index = index; Target = target; }
+        internal readonly string UniqueId; internal int Index = -1; internal GeometryObject Target;
+        public ElementId ElementId { get; }
+        public ElementId LinkedElementId => ElementId.InvalidElementId;
+        public ElementReferenceType ElementReferenceType { get; } = ElementReferenceType.REFERENCE_TYPE_NONE;
+        public XYZ GlobalPoint { get; set; }
+        public UV UVPoint { get; set; }
+        public string ConvertToStableRepresentation(Document document) =>
+            Index < 0 ? UniqueId : $"{UniqueId}:{Index}:{(ElementReferenceType == ElementReferenceType.REFERENCE_TYPE_LINEAR ? "LINEAR" : "SURFACE")}";
+        public static Reference ParseFromStableRepresentation(Document document, string representation)
+        {
+            var parts = representation.Split(':'); var e = document.GetElement(parts[0]);
+            if (e == null) throw new Exceptions.ArgumentException("No element for the reference " + representation);
+            if (parts.Length < 3) return new Reference(e);
+            var type = parts[2] == "LINEAR" ? ElementReferenceType.REFERENCE_TYPE_LINEAR : ElementReferenceType.REFERENCE_TYPE_SURFACE;
+            var r = new Reference(e, type, int.Parse(parts[1]), null); r.Target = e.GetGeometryObjectFromReference(r); return r;
+        }
+        public bool EqualTo(Reference other) => other != null && other.UniqueId == UniqueId && other.Index == Index && other.ElementReferenceType == ElementReferenceType;
+    }
+
+    public class ReferenceArray : System.Collections.Generic.IEnumerable<Reference>
+    {
+        readonly List<Reference> _items = new List<Reference>();
+        public int Size => _items.Count;
+        public bool IsEmpty => _items.Count == 0;
+        public Reference get_Item(int i) => _items[i];
+        public void Append(Reference r) => _items.Add(r);
+        public void Clear() => _items.Clear();
+        public IEnumerator<Reference> GetEnumerator() => _items.GetEnumerator();
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    /// <summary>An extrusion from the model file: the element's geometry.</summary>
+    internal class ExtrusionDef
+    {
+        public List<XYZ> Profile; public List<List<XYZ>> Holes = new List<List<XYZ>>(); public XYZ Direction; public double Depth;
+        public ExtrusionDef Transformed(Transform t) => new ExtrusionDef { Profile = Profile.Select(t.OfPoint).ToList(), Holes = Holes.Select(h => h.Select(t.OfPoint).ToList()).ToList(), Direction = t.OfVector(Direction), Depth = Depth };
+        public Solid ToSolid() => GeometryCreationUtilities.Extrude(Profile, Holes, Direction.Normalize() * Depth);
+    }
+
+    public class Element : IDisposable
+    {
+        internal Element() { }
+        internal readonly List<Parameter> Params = new List<Parameter>();
+        internal readonly List<ExtrusionDef> Extrusions = new List<ExtrusionDef>();
+        internal readonly List<ElementId> Members = new List<ElementId>();
+        internal readonly List<ElementId> Sources = new List<ElementId>();
+        internal readonly Dictionary<Guid, Entity> Entities = new Dictionary<Guid, Entity>();
+        internal ElementId TypeId = ElementId.InvalidElementId;
+        internal List<GeometryObject> Shape; // DirectShape
+
+        public ElementId Id { get; internal set; }
+        public string UniqueId { get; internal set; }
+        public virtual string Name { get; set; } = "";
+        public Document Document { get; internal set; }
+        public Category Category { get; internal set; }
+        public Location Location { get; internal set; }
+        public ElementId LevelId { get; internal set; } = ElementId.InvalidElementId;
+        public ElementId OwnerViewId { get; internal set; } = ElementId.InvalidElementId;
+        public ElementId AssemblyInstanceId { get; internal set; } = ElementId.InvalidElementId;
+        public bool ViewSpecific => OwnerViewId != ElementId.InvalidElementId;
+        public bool Pinned { get; set; }
+        public bool IsValidObject => Document != null && Document.GetElement(Id) == this;
+        public void Dispose() { }
+
+        public Parameter LookupParameter(string name) => Params.FirstOrDefault(p => p.Definition.Name == name);
+        public IList<Parameter> GetParameters(string name) => Params.Where(p => p.Definition.Name == name).ToList();
+        public Parameter get_Parameter(Guid guid) => Params.FirstOrDefault(p => p.Guid == guid);
+        public Parameter get_Parameter(Definition definition) => Params.FirstOrDefault(p => p.Definition == definition) ?? LookupParameter(definition.Name);
+        public Parameter get_Parameter(BuiltInParameter parameterId)
+        {
+            var p = Params.FirstOrDefault(x => x.Bip == parameterId);
+            if (p != null) return p;
+            var type = Document?.GetElement(TypeId) as ElementType;
+            switch (parameterId) // a few computed, read-only built-ins
+            {
+                case BuiltInParameter.ELEM_TYPE_PARAM: return type == null ? null : Parameter.ReadOnly(this, parameterId, StorageType.ElementId, type.Id);
+                case BuiltInParameter.ELEM_FAMILY_AND_TYPE_PARAM: return type == null ? null : Parameter.ReadOnly(this, parameterId, StorageType.ElementId, type.Id);
+                case BuiltInParameter.ELEM_FAMILY_PARAM: return type == null ? null : Parameter.ReadOnly(this, parameterId, StorageType.ElementId, (type as FamilySymbol)?.Family?.Id ?? type.Id);
+                case BuiltInParameter.SYMBOL_NAME_PARAM: return this is ElementType ? Parameter.ReadOnly(this, parameterId, StorageType.String, Name) : null;
+                case BuiltInParameter.ALL_MODEL_TYPE_NAME: return Parameter.ReadOnly(this, parameterId, StorageType.String, this is ElementType ? Name : type?.Name);
+                case BuiltInParameter.ELEM_CATEGORY_PARAM: return Category == null ? null : Parameter.ReadOnly(this, parameterId, StorageType.ElementId, Category.Id);
+            }
+            return null;
+        }
+        public ParameterSet Parameters { get { var s = new ParameterSet(); foreach (var p in Params) s.Insert(p); return s; } }
+        public IList<Parameter> GetOrderedParameters() => Params.ToList();
+
+        internal virtual IEnumerable<Solid> Solids() => Shape != null ? Shape.OfType<Solid>() : Extrusions.Select(x => x.ToSolid());
+        public GeometryElement get_Geometry(Options options)
+        {
+            var solids = Solids().ToList();
+            if (options != null && options.ComputeReferences)
+            {
+                int fi = 0, ei = 0;
+                foreach (var s in solids)
+                {
+                    foreach (var f in s.Faces) f.Reference = new Reference(this, ElementReferenceType.REFERENCE_TYPE_SURFACE, fi++, f);
+                    foreach (var e in s.Edges) e.Reference = new Reference(this, ElementReferenceType.REFERENCE_TYPE_LINEAR, ei++, e);
+                }
+            }
+            var mat = GetMaterialIds(false).FirstOrDefault() ?? ElementId.InvalidElementId;
+            foreach (var f in solids.SelectMany(s => s.Faces)) f.MaterialElementId = mat;
+            return solids.Count == 0 && !(Location is LocationCurve) ? null : new GeometryElement(solids);
+        }
+        public GeometryObject GetGeometryObjectFromReference(Reference reference)
+        {
+            if (reference.Index < 0) return null;
+            var g = get_Geometry(new Options { ComputeReferences = true }); if (g == null) return null;
+            var solids = g.OfType<Solid>();
+            return reference.ElementReferenceType == ElementReferenceType.REFERENCE_TYPE_LINEAR
+                ? (GeometryObject)solids.SelectMany(s => s.Edges).ElementAtOrDefault(reference.Index)
+                : solids.SelectMany(s => s.Faces).ElementAtOrDefault(reference.Index);
+        }
+        public virtual BoundingBoxXYZ get_BoundingBox(View view)
+        {
+            var pts = Solids().Select(s => s.GetBoundingBox()).Where(b => b != null).SelectMany(b => new[] { b.Min, b.Max }).ToList();
+            if (Location is LocationPoint lp) pts.Add(lp.Point);
+            if (Location is LocationCurve lc) pts.AddRange(lc.Curve.Tessellate());
+            if (pts.Count == 0) return null;
+            return new BoundingBoxXYZ { Min = new XYZ(pts.Min(p => p.X), pts.Min(p => p.Y), pts.Min(p => p.Z)), Max = new XYZ(pts.Max(p => p.X), pts.Max(p => p.Y), pts.Max(p => p.Z)) };
+        }
+        public ElementId GetTypeId() => TypeId;
+        public ElementId ChangeTypeId(ElementId typeId)
+        {
+            var old = TypeId; Document.Modify(() => TypeId = old); TypeId = typeId; return Id;
+        }
+        public ICollection<ElementId> GetMaterialIds(bool returnPaintMaterials)
+        {
+            var ids = new List<ElementId>();
+            var type = Document?.GetElement(TypeId);
+            foreach (var p in Params.Concat(type?.Params ?? Enumerable.Empty<Parameter>()))
+                if (p.StorageType == StorageType.ElementId && p.Definition.ParameterType == ParameterType.Material && p.AsElementId().IntegerValue > 0) ids.Add(p.AsElementId());
+            if (type is HostObjAttributes h && !(this is Part)) ids.AddRange(h.GetCompoundStructure()?.GetLayers().Select(l => l.MaterialId).Where(m => m.IntegerValue > 0) ?? Enumerable.Empty<ElementId>());
+            return ids.Distinct().ToList();
+        }
+        public Entity GetEntity(Schema schema) => Entities.TryGetValue(schema.GUID, out var e) ? e.Copy() : new Entity();
+        public void SetEntity(Entity entity)
+        {
+            var g = entity.SchemaGUID; var had = Entities.TryGetValue(g, out var old);
+            Document.Modify(() => { if (had) Entities[g] = old; else Entities.Remove(g); });
+            Entities[g] = entity.Copy();
+        }
+        public bool DeleteEntity(Schema schema)
+        {
+            if (!Entities.TryGetValue(schema.GUID, out var old)) return false;
+            Document.Modify(() => Entities[schema.GUID] = old); return Entities.Remove(schema.GUID);
+        }
+        public IList<Guid> GetEntitySchemaGuids() => Entities.Keys.ToList();
+        internal void MoveGeometry(Transform t)
+        {
+            var ex = Extrusions.ToList(); Document?.Modify(() => { Extrusions.Clear(); Extrusions.AddRange(ex); });
+            for (int i = 0; i < Extrusions.Count; i++) Extrusions[i] = Extrusions[i].Transformed(t);
+        }
+    }
+
+    public class ElementType : Element
+    {
+        public virtual string FamilyName => "";
+        public bool CanBeDeleted => true;
+    }
+
+    public class Family : Element
+    {
+        /// <summary>A family's own Category is null, as in Revit; its category is this.</summary>
+        public Category FamilyCategory { get; internal set; }
+        public bool IsInPlace => false;
+        public ISet<ElementId> GetFamilySymbolIds() => new HashSet<ElementId>(Document.All.OfType<FamilySymbol>().Where(s => s.Family == this).Select(s => s.Id));
+    }
+
+    public class FamilySymbol : ElementType
+    {
+        internal ElementId FamilyId = ElementId.InvalidElementId; internal bool Active = true; internal double[] Section;
+        internal readonly List<Parameter> InstanceTemplate = new List<Parameter>();
+        public Family Family => Document?.GetElement(FamilyId) as Family;
+        public override string FamilyName => Family?.Name ?? "";
+        public bool IsActive => Active;
+        public void Activate() { if (Active) return; Document.Modify(() => Active = false); Active = true; }
+    }
+
+    public class Instance : Element
+    {
+        public virtual Transform GetTransform() => Transform.Identity;
+        public Transform GetTotalTransform() => GetTransform();
+    }
+
+    public class FamilyInstance : Instance
+    {
+        internal XYZ Facing = XYZ.BasisY, Hand = XYZ.BasisX; internal ElementId HostId = ElementId.InvalidElementId; internal string HostFaceRep;
+        public FamilySymbol Symbol { get => Document?.GetElement(TypeId) as FamilySymbol; set => ChangeTypeId(value.Id); }
+        public Element Host => Document?.GetElement(HostId);
+        public Reference HostFace => HostFaceRep == null ? null : Reference.ParseFromStableRepresentation(Document, HostFaceRep);
+        public XYZ FacingOrientation => Facing;
+        public XYZ HandOrientation => Hand;
+        public bool FacingFlipped { get; internal set; }
+        public bool HandFlipped { get; internal set; }
+        public bool Mirrored => false;
+        public bool CanFlipFacing => true;
+        public Structure.StructuralType StructuralType { get; internal set; }
+        public Structure.StructuralMaterialType StructuralMaterialType { get; internal set; }
+        public FamilyInstance SuperComponent => null;
+        public ICollection<ElementId> GetSubComponentIds() => Members.ToList();
+        public override Transform GetTransform()
+        {
+            var t = Transform.Identity;
+            t.Origin = Location is LocationPoint lp ? lp.Point : Location is LocationCurve lc && lc.Curve.IsBound ? lc.Curve.GetEndPoint(0) : XYZ.Zero;
+            t.BasisX = Hand; t.BasisY = Facing; t.BasisZ = Hand.CrossProduct(Facing);
+            return t;
+        }
+        internal override IEnumerable<Solid> Solids()
+        {
+            if (Extrusions.Count > 0 || !(Location is LocationCurve lc) || !(lc.Curve is Line l) || Symbol?.Section == null) return base.Solids();
+            // a curve-driven beam of a symbol with a section: width x height, top on the location line
+            double w = Symbol.Section[0], h = Symbol.Section[1]; var d = l.Direction; var side = XYZ.BasisZ.CrossProduct(d);
+            side = side.IsZeroLength() ? XYZ.BasisX : side.Normalize(); var up = d.CrossProduct(side).Normalize();
+            var p = l.GetEndPoint(0);
+            var prof = new List<XYZ> { p + side * (w / 2), p - side * (w / 2), p - side * (w / 2) - up * h, p + side * (w / 2) - up * h };
+            return new[] { new ExtrusionDef { Profile = prof, Direction = d, Depth = l.Length }.ToSolid() };
+        }
+    }
+
+    public class HostObject : Element
+    {
+        public IList<ElementId> FindInserts(bool addRectOpenings, bool includeShadows, bool includeEmbeddedWalls, bool includeSharedEmbeddedInserts) =>
+            Document.All.OfType<FamilyInstance>().Where(f => f.HostId == Id).Select(f => f.Id).ToList();
+    }
+
+    public class HostObjAttributes : ElementType
+    {
+        internal CompoundStructure Structure;
+        public CompoundStructure GetCompoundStructure() => Structure?.Copy();
+        public void SetCompoundStructure(CompoundStructure structure) { var old = Structure; Document.Modify(() => Structure = old); Structure = structure.Copy(); }
+    }
+    public class WallType : HostObjAttributes
+    {
+        public WallFunction Function { get; set; }
+        public WallKind Kind => WallKind.Basic;
+        public double Width => Structure?.GetWidth() ?? 0;
+    }
+    public class FloorType : HostObjAttributes { public bool IsFoundationSlab => false; }
+    public class CeilingType : HostObjAttributes { }
+    public class RoofType : HostObjAttributes { }
+
+    public class Wall : HostObject
+    {
+        internal bool FlippedFlag;
+        public WallType WallType { get => Document?.GetElement(TypeId) as WallType; set => ChangeTypeId(value.Id); }
+        public double Width => WallType?.Width ?? 0;
+        public bool Flipped => FlippedFlag;
+        public void Flip() { var f = FlippedFlag; Document.Modify(() => FlippedFlag = f); FlippedFlag = !f; }
+        /// <summary>Exterior side: left of the location line seen from above, negated when flipped.</summary>
+        public XYZ Orientation
+        {
+            get
+            {
+                var c = (Location as LocationCurve)?.Curve; if (c == null) return XYZ.BasisY;
+                var o = XYZ.BasisZ.CrossProduct(c.ComputeDerivatives(0.5, true).BasisX).Normalize();
+                return FlippedFlag ? o.Negate() : o;
+            }
+        }
+    }
+    public class CeilingAndFloor : HostObject { }
+    public class Floor : CeilingAndFloor { public FloorType FloorType { get => Document?.GetElement(TypeId) as FloorType; set => ChangeTypeId(value.Id); } }
+    public class Ceiling : CeilingAndFloor { }
+    public class RoofBase : HostObject { public RoofType RoofType { get => Document?.GetElement(TypeId) as RoofType; set => ChangeTypeId(value.Id); } }
+    public class FootPrintRoof : RoofBase { }
+    public class ExtrusionRoof : RoofBase { }
+
+    public class CompoundStructureLayer
+    {
+        public CompoundStructureLayer() { }
+        public CompoundStructureLayer(double width, MaterialFunctionAssignment function, ElementId materialId) { Width = width; Function = function; MaterialId = materialId; }
+        public double Width { get; set; }
+        public MaterialFunctionAssignment Function { get; set; }
+        public ElementId MaterialId { get; set; } = ElementId.InvalidElementId;
+        public int LayerId { get; internal set; }
+        public bool LayerCapFlag { get; set; } = true;
+    }
+
+    public class CompoundStructure
+    {
+        readonly List<CompoundStructureLayer> _layers = new List<CompoundStructureLayer>();
+        public static CompoundStructure CreateSimpleCompoundStructure(IList<CompoundStructureLayer> layers) { var c = new CompoundStructure(); c.SetLayers(layers); return c; }
+        internal CompoundStructure Copy() => CreateSimpleCompoundStructure(_layers.Select(l => new CompoundStructureLayer(l.Width, l.Function, l.MaterialId) { LayerCapFlag = l.LayerCapFlag }).ToList());
+        public IList<CompoundStructureLayer> GetLayers() => _layers.ToList();
+        public void SetLayers(IList<CompoundStructureLayer> layers) { _layers.Clear(); _layers.AddRange(layers); for (int i = 0; i < _layers.Count; i++) _layers[i].LayerId = i; }
+        public int LayerCount => _layers.Count;
+        public double GetWidth() => _layers.Sum(l => l.Width);
+        public double GetLayerWidth(int i) => _layers[i].Width;
+        public MaterialFunctionAssignment GetLayerFunction(int i) => _layers[i].Function;
+        public ElementId GetMaterialId(int i) => _layers[i].MaterialId;
+        /// <summary>Core: from the first to the last Structure layer (all layers when there is none).</summary>
+        public int GetFirstCoreLayerIndex() { var i = _layers.FindIndex(l => l.Function == MaterialFunctionAssignment.Structure); return i < 0 ? 0 : i; }
+        public int GetLastCoreLayerIndex() { var i = _layers.FindLastIndex(l => l.Function == MaterialFunctionAssignment.Structure); return i < 0 ? _layers.Count - 1 : i; }
+        public int GetNumberOfShellLayers(ShellLayerType t) => t == ShellLayerType.Exterior ? GetFirstCoreLayerIndex() : _layers.Count - 1 - GetLastCoreLayerIndex();
+        public int StructuralMaterialIndex => GetFirstCoreLayerIndex();
+    }
+
+    public class Part : Element
+    {
+        internal ElementId MakerId = ElementId.InvalidElementId;
+        public PartMaker PartMaker => Document?.GetElement(MakerId) as PartMaker;
+        public ICollection<LinkElementId> GetSourceElementIds() => Sources.Select(s => new LinkElementId(s)).ToList();
+        public ElementId OriginalCategoryId => Sources.Select(s => Document.GetElement(s)?.Category?.Id).FirstOrDefault(c => c != null) ?? ElementId.InvalidElementId;
+        public bool Excluded { get; set; }
+    }
+
+    public class PartMaker : Element
+    {
+        public ICollection<LinkElementId> GetSourceElementIds() => Sources.Select(s => new LinkElementId(s)).ToList();
+        public bool IsSourceElement(ElementId id) => Sources.Contains(id);
+    }
+
+    public static class PartUtils
+    {
+        public static ICollection<ElementId> GetAssociatedParts(Document document, ElementId elementId, bool includePartsWithAssociatedParts, bool includeAllChildren)
+        {
+            var res = new List<ElementId>(); var todo = new Queue<ElementId>(new[] { elementId });
+            while (todo.Count > 0)
+            {
+                var id = todo.Dequeue();
+                foreach (var p in document.All.OfType<Part>().Where(p => p.Sources.Contains(id)))
+                {
+                    var hasChildren = document.All.OfType<Part>().Any(c => c.Sources.Contains(p.Id));
+                    if (hasChildren && includeAllChildren) todo.Enqueue(p.Id);
+                    if (!hasChildren || includePartsWithAssociatedParts) res.Add(p.Id);
+                }
+            }
+            return res;
+        }
+        public static bool HasAssociatedParts(Document document, ElementId elementId) => document.All.OfType<Part>().Any(p => p.Sources.Contains(elementId));
+        public static PartMaker GetAssociatedPartMaker(Document document, ElementId elementId) =>
+            document.All.OfType<PartMaker>().FirstOrDefault(m => m.Sources.Contains(elementId));
+        public static bool IsPartDerivedFromLink(Part part) => false;
+    }
+
+    public class AssemblyInstance : Element
+    {
+        public ICollection<ElementId> GetMemberIds() => Members.ToList();
+        public string AssemblyTypeName => Document?.GetElement(TypeId)?.Name ?? Name;
+        public ElementId NamingCategoryId => Category?.Id ?? ElementId.InvalidElementId;
+    }
+
+    public class Material : Element
+    {
+        public string MaterialClass { get; set; } = "";
+        public string MaterialCategory { get; set; } = "";
+    }
+
+    public class Level : Element
+    {
+        public double Elevation { get; set; }
+        public double ProjectElevation => Elevation;
+    }
+
+    public class View : Element
+    {
+        internal readonly List<ElementId> Shown = new List<ElementId>();
+        public ViewType ViewType { get; internal set; }
+        public int Scale { get; set; } = 100;
+        public XYZ ViewDirection { get; internal set; } = XYZ.BasisZ;
+        public XYZ RightDirection { get; internal set; } = XYZ.BasisX;
+        public XYZ UpDirection { get; internal set; } = XYZ.BasisY;
+        public XYZ Origin { get; internal set; } = XYZ.Zero;
+        public Level GenLevel => Document?.GetElement(LevelId) as Level;
+        public bool IsTemplate => false;
+        public ViewDetailLevel DetailLevel { get; set; } = ViewDetailLevel.Coarse;
+        public BoundingBoxXYZ CropBox { get; set; }
+        public bool CropBoxActive { get; set; }
+    }
+
+    public class ViewSchedule : View
+    {
+        /// <summary>Stand-in: the elements the schedule shows (FilteredElementCollector(doc, schedule.Id) returns them).</summary>
+        public IList<ElementId> ShownElementIds => Shown;
+    }
+
+    public class DimensionType : ElementType { }
+
+    public class Dimension : Element
+    {
+        internal Line Line0; internal ReferenceArray Refs = new ReferenceArray();
+        public ReferenceArray References => Refs;
+        public Curve Curve => Line0;
+        public View View => Document?.GetElement(OwnerViewId) as View;
+        public DimensionType DimensionType { get => Document?.GetElement(TypeId) as DimensionType; set => ChangeTypeId(value.Id); }
+        public int NumberOfSegments => Refs.Size > 2 ? Refs.Size - 1 : 0;
+        /// <summary>Distance of the two references along the dimension line; null for multi-segment dimensions.</summary>
+        public double? Value
+        {
+            get
+            {
+                if (Refs.Size != 2 || Line0 == null) return null;
+                var d = Line0.Direction; var a = RefPoint(Refs.get_Item(0)); var b = RefPoint(Refs.get_Item(1));
+                return a == null || b == null ? (double?)null : Math.Abs((b - a).DotProduct(d));
+            }
+        }
+        public string ValueString => Value == null ? null : Math.Round(UnitUtils.ConvertFromInternalUnits(Value.Value, DisplayUnitType.DUT_MILLIMETERS)).ToString(System.Globalization.CultureInfo.InvariantCulture);
+        XYZ RefPoint(Reference r)
+        {
+            var e = Document.GetElement(r); var g = r.Target ?? e?.GetGeometryObjectFromReference(r);
+            if (g is PlanarFace f) return f.Origin;
+            if (g is Edge ed) return ed.Evaluate(0);
+            if (e?.Location is LocationPoint lp) return lp.Point;
+            if (e?.Location is LocationCurve lc) return lc.Curve.Evaluate(0.5, true);
+            return e?.get_BoundingBox(null) is BoundingBoxXYZ bb ? (bb.Min + bb.Max) / 2 : null;
+        }
+    }
+
+    public class IndependentTag : Element
+    {
+        internal ElementId Tagged = ElementId.InvalidElementId;
+        public ElementId TaggedLocalElementId => Tagged;
+        public XYZ TagHeadPosition { get; set; }
+        public bool HasLeader { get; set; }
+        public TagOrientation TagOrientation { get; set; }
+        public static IndependentTag Create(Document document, ElementId ownerDBViewId, Reference referenceToTag, bool addLeader, TagMode tagMode, TagOrientation tagOrientation, XYZ pnt)
+        {
+            var t = new IndependentTag { Tagged = referenceToTag.ElementId, TagHeadPosition = pnt, HasLeader = addLeader, TagOrientation = tagOrientation, OwnerViewId = ownerDBViewId };
+            t.Category = Category.Get((int)BuiltInCategory.OST_MultiCategoryTags);
+            document.AddNew(t); return t;
+        }
+    }
+
+    public class DirectShape : Element
+    {
+        public string ApplicationId { get; set; } = "";
+        public string ApplicationDataId { get; set; } = "";
+        public static DirectShape CreateElement(Document document, ElementId categoryId)
+        {
+            var d = new DirectShape { Category = Category.Get(categoryId.IntegerValue), Shape = new List<GeometryObject>() };
+            document.AddNew(d); return d;
+        }
+        public void SetShape(IList<GeometryObject> shape) { var old = Shape; Document.Modify(() => Shape = old); Shape = shape.ToList(); }
+        public void AppendShape(IList<GeometryObject> shape) { SetShape((Shape ?? new List<GeometryObject>()).Concat(shape).ToList()); }
+    }
+
+    public class Location
+    {
+        internal Element Owner;
+        public virtual bool Move(XYZ translation) { Apply(Transform.CreateTranslation(translation)); return true; }
+        public virtual bool Rotate(Line axis, double angle) { Apply(Transform.CreateRotationAtPoint(axis.Direction, angle, axis.Origin)); return true; }
+        internal virtual void Apply(Transform t) => Owner?.MoveGeometry(t);
+    }
+
+    public class LocationPoint : Location
+    {
+        XYZ _p = XYZ.Zero;
+        public XYZ Point { get => _p; set { var old = _p; Owner?.Document?.Modify(() => _p = old); _p = value; } }
+        public double Rotation { get; internal set; }
+        internal override void Apply(Transform t) { base.Apply(t); Point = t.OfPoint(_p); Rotation += Math.Atan2(t.BasisX.Y, t.BasisX.X); }
+    }
+
+    public class LocationCurve : Location
+    {
+        Curve _c;
+        public Curve Curve { get => _c; set { var old = _c; Owner?.Document?.Modify(() => _c = old); _c = value; } }
+        internal override void Apply(Transform t) { base.Apply(t); Curve = _c.CreateTransformed(t); }
+    }
+
+    public static class ElementTransformUtils
+    {
+        public static void MoveElement(Document document, ElementId elementId, XYZ translation) => document.GetElement(elementId).Location?.Move(translation);
+        public static void RotateElement(Document document, ElementId elementId, Line axis, double angle) => document.GetElement(elementId).Location?.Rotate(axis, angle);
+    }
+
+    public static class HostObjectUtils
+    {
+        static IList<Reference> Faces(HostObject h, Func<PlanarFace, bool> pick) =>
+            h.get_Geometry(new Options { ComputeReferences = true })?.OfType<Solid>().SelectMany(s => s.Faces).OfType<PlanarFace>().Where(pick).Select(f => f.Reference).ToList() ?? new List<Reference>();
+        public static IList<Reference> GetTopFaces(HostObject hostObject) => Faces(hostObject, f => f.FaceNormal.Z > 0.5);
+        public static IList<Reference> GetBottomFaces(HostObject hostObject) => Faces(hostObject, f => f.FaceNormal.Z < -0.5);
+        public static IList<Reference> GetSideFaces(HostObject hostObject, ShellLayerType side)
+        {
+            var o = (hostObject as Wall)?.Orientation ?? XYZ.BasisY; if (side == ShellLayerType.Interior) o = o.Negate();
+            return Faces(hostObject, f => f.FaceNormal.DotProduct(o) > 0.99);
+        }
+    }
+}
+
+namespace Autodesk.Revit.DB.Structure
+{
+    public class TrussType : FamilySymbol { }
+    public class Truss : Element
+    {
+        public TrussType TrussType { get => Document?.GetElement(TypeId) as TrussType; set => ChangeTypeId(value.Id); }
+        public new ICollection<ElementId> Members => base.Members.ToList();
+    }
+    public class BeamSystem : Element
+    {
+        public ICollection<ElementId> GetBeamIds() => Members.ToList();
+    }
+}
