@@ -15,8 +15,4 @@ namespace ElveVio.GeometryAnalyzer.GeometryParsers.REvitElementParsers.BeamParse
 namespace ElveVio.GeometryAnalyzer.GeometryParsers.REvitElementParsers.BeamParsers.Part { }
 namespace ElveVio.GeometryAnalyzer.GeometryParsers.Solids.GeometryParsers.CutParsing.CutTypes { }
 namespace ElveVio.GeometryAnalyzer.GeometryParsers.Solids.BeamParsers.Interfaces { }
-namespace ElveVio.GeometryAnalyzer.Geometry.BoundingBoxes.BoundingPlanes_And_BPSource { }
 namespace ElveVio.GeometryAnalyzer.Services.CurveUtils { }
-namespace ElveVio.GeometryAnalyzer.Analyzers { }
-namespace ElveVio.GeometryAnalyzer.Utils { }
-namespace ElveVio.GeometryAnalyzer.GeometryParsers.CutParsing.Cuts.AlongSideCutParsers { }

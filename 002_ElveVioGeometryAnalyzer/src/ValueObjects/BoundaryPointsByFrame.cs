@@ -1,4 +1,5 @@
 using Autodesk.Revit.DB;
+using ElveVio.GeometryAnalyzer.Models;
 
 namespace ElveVio.GeometryAnalyzer.ValueObjects
 {

@@ -71,6 +71,8 @@ namespace ElveVio.GeometryAnalyzer.ValueObjects
         }
 
         public Plane FindPlaneByNormal(XYZ normal) => FindPlaneByNormal(normal, out _);
+        // anyDirection: also the plane facing the opposite way.
+        public Plane FindPlaneByNormal(XYZ normal, bool anyDirection) => FindPlaneByNormal(normal) ?? (anyDirection ? FindPlaneByNormal(normal.Negate()) : null);
         public Plane FindPlaneByNormal(XYZ normal, out CutPosition position)
         {
             position = CutPosition.NULL;
@@ -142,6 +144,40 @@ namespace ElveVio.GeometryAnalyzer.ValueObjects
                 if (includeBoundary ? d > tolerance : d > -tolerance) return false;
             }
             return true;
+        }
+
+        // The eight box corners.
+        public List<XYZ> Corners() => new[] { Left, Right }.SelectMany(a => new[] { Top, Bottom }.SelectMany(b => new[] { Front, Back }
+            .Select(c => Intersect(a, b, c)))).Where(p => p != null).ToList();
+
+        // The box as a solid: the front rectangle extruded to the back.
+        public Solid GetSolid()
+        {
+            var c = GetCornerPointsOfPlanesIntersectingPlane(Front);
+            if (c == null) return null;
+            var loop = CurveLoop.Create(Enumerable.Range(0, 4).Select(i => (Curve)Line.CreateBound(c[i], c[(i + 1) % 4])).ToList());
+            return GeometryCreationUtilities.CreateExtrusionGeometry(new List<CurveLoop> { loop }, Back.Normal, Back.Normal.DotProduct(Back.Origin - Front.Origin));
+        }
+
+        // The parts of the curves inside the box (lines are clipped, other curves kept when their middle is inside).
+        public List<Curve> TrimCurves(List<Curve> curves)
+        {
+            var res = new List<Curve>();
+            foreach (var c in curves ?? new List<Curve>())
+            {
+                if (!(c is Line l)) { if (IsPointInside(c.Evaluate(0.5, true), true, 1e-4)) res.Add(c); continue; }
+                XYZ a = l.GetEndPoint(0), d = l.GetEndPoint(1) - a;
+                double t0 = 0, t1 = 1;
+                foreach (var p in All.Where(x => x != null))
+                {
+                    double fa = p.Normal.DotProduct(a - p.Origin), fd = p.Normal.DotProduct(d);
+                    if (System.Math.Abs(fd) < 1e-12) { if (fa > 1e-4) t1 = -1; continue; }
+                    double t = -fa / fd;
+                    if (fd > 0) t1 = System.Math.Min(t1, t); else t0 = System.Math.Max(t0, t);
+                }
+                if ((t1 - t0) * d.GetLength() > 1e-4) res.Add(Line.CreateBound(a + d * t0, a + d * t1));
+            }
+            return res;
         }
 
         static bool Parallel(XYZ a, XYZ b) => System.Math.Abs(System.Math.Abs(a.DotProduct(b)) - 1) < Tol;

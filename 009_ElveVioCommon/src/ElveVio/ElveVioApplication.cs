@@ -10,8 +10,8 @@ namespace ElveVio
     {
         public const string TabName = "ElveVio";
 
-        /// <summary>Ribbon panel, button text and command of each button.</summary>
-        public static readonly Tuple<string, string, Type>[] Commands =
+        /// <summary>Ribbon panel, button text and command class of each button.</summary>
+        public static readonly Tuple<string, string, string>[] Commands =
         {
         };
 
@@ -24,7 +24,7 @@ namespace ElveVio
             {
                 if (panel?.Name != command.Item1)
                     panel = application.CreateRibbonPanel(TabName, command.Item1);
-                panel.AddItem(new PushButtonData(command.Item3.Name, command.Item2, path, command.Item3.FullName));
+                panel.AddItem(new PushButtonData(command.Item3.Substring(command.Item3.LastIndexOf('.') + 1), command.Item2, path, command.Item3));
             }
             return Result.Succeeded;
         }

@@ -17,6 +17,8 @@ namespace ElveVio.GeometryAnalyzer.GeometryParsers.PartParsers
         public string ElementUID { get; set; }
         public Document Doc => E?.Document;
         public BoundingPlanes BP { get; set; }
+        public BoundingPlanes BpByElementPv => BP;
+        public PositionVectors PV => ProfileContour?.PV;
         public double L_by_Solids => Distance(BP?.Left, BP?.Right);
         public double W_by_Solids => Distance(BP?.Front, BP?.Back);
         public double H_by_Solids => Distance(BP?.Top, BP?.Bottom);

@@ -6,6 +6,7 @@ using System.Text;
 using System.Windows;
 using ElveVio.CncUtils;
 using Ac.Mui;
+using Localization = Ac.Mui.Localization;
 using ElveVio;
 using ElveVio.Geometry;
 using ElveVio.Geometry.Extensions;

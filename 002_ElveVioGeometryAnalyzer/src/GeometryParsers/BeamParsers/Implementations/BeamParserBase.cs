@@ -11,11 +11,11 @@ namespace ElveVio.GeometryAnalyzer.GeometryParsers.BeamParsers.Implementations
     public abstract class BeamParserBase : IBeamParserBase
     {
         protected IPositionVectorsByFrameAdjuster Adjuster { get; set; } = new PositionVectorsAdjusterEmpty();
-        public IPositionVectorsCalculator PositionVectorsCalculatorProvider { get; set; }
-        public ISolidsExtractor SolidsExtractor { get; set; }
-        public IBeamFacesCollector BeamFacesCollector { get; set; }
-        public IBoundingPlanesParser BoundaryPlanesParser { get; set; }
-        public IBoundingFacesParser BoundaryFacesParserProvider { get; set; }
+        public IPositionVectorsCalculator PositionVectorsCalculatorProvider { get; set; } = new PositionVectorsCalculator();
+        public ISolidsExtractor SolidsExtractor { get; set; } = new JoinedSolidExtractor();
+        public IBeamFacesCollector BeamFacesCollector { get; set; } = new FaceInfoCollectorWithJoinedFacesCollector();
+        public IBoundingPlanesParser BoundaryPlanesParser { get; set; } = new BoundingPlanesParser();
+        public IBoundingFacesParser BoundaryFacesParserProvider { get; set; } = new BoundingFacesParser();
         public BoundingPlanes FrameBP { get; set; }
         public FrameVectorBase FrameVectors { get; set; }
 

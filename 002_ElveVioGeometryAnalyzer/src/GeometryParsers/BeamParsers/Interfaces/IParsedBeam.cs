@@ -9,8 +9,6 @@ namespace ElveVio.GeometryAnalyzer.GeometryParsers.BeamParsers.Interfaces
     public interface IParsedBeam : IParsedElement
     {
         Curve LC_by_Solids { get; }
-        PositionVectors PV { get; }
-        BoundingPlanes BpByElementPv { get; }
         List<FaceInfo> Faces { get; }
     }
 }

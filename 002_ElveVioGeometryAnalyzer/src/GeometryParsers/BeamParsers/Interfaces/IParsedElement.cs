@@ -11,6 +11,9 @@ namespace ElveVio.GeometryAnalyzer.GeometryParsers.BeamParsers.Interfaces
         string ElementUID { get; set; }
         Document Doc { get; }
         BoundingPlanes BP { get; set; }
+        // Sides as the element's own geometry gives them (BP may be turned to a frame).
+        BoundingPlanes BpByElementPv { get; }
+        PositionVectors PV { get; }
         double L_by_Solids { get; }
         double W_by_Solids { get; }
         double H_by_Solids { get; }

@@ -6,5 +6,6 @@ namespace ElveVio.GeometryAnalyzer.GeometryParsers.CutParsing.CutTypes
     public class HousingCut : CutBase
     {
         public HousingCut() { Type = CutType.Housing; }
+        public double RotationAngle { get; set; }
     }
 }

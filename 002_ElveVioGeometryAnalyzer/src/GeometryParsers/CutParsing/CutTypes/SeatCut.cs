@@ -6,6 +6,7 @@ namespace ElveVio.GeometryAnalyzer.GeometryParsers.CutParsing.CutTypes
     public class SeatCut : CutBase
     {
         public SeatCut() { Type = CutType.SeatCut; }
+        public double RotationAngle { get; set; }
         public double DistanceFromStartOp { get; set; }
         public double CutDepthOp { get; set; }
     }

@@ -17,7 +17,7 @@ namespace ElveVio.Revit.FramingExtensions4D.Classes.CNC.ExportConfig
     public class NailersMarkingConfigItem
     {
         MarkingLayerType _layerTypeType;
-        NailerMarkingSide _markingSide;
+        NailerMarkingSide _markingSide = NailerMarkingSide.Both;
 
         public MarkingLayerType LayerType
         {

@@ -14,6 +14,7 @@ namespace ElveVio.Revit.FramingExtensions4D.Classes.CNC.ExportConfig
         VerticalPanelTopEnd_Nr4 = 4,
         VerticalPanelBottomEnd_Nr5 = 5,
         HorizontalPanelEnds = 6,
+        SidingOpeningTopRotateCut = 1, SidingOpeningRotateCut = 2, SidingOpeningBottomRotateCut = 3, SidingMainLayerTopCut = 4, SidingMainLayerBottomCut = 5, SidingMainLayerLeftRightCut = 6, // the names SidingLayerTrimmer uses
 
     }
 

@@ -323,7 +323,7 @@ namespace ElveVio.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
 					platesMarkingTabs.Add(moduleMarkingConfigTabs);
 				}
 
-				if (markingUiSettings.TabsUiSettings[MarkingUiCategory.StructuralFraming].PrintElementPositionMarkingVisible == TabElementVisibilityEnum.Visible)
+				if (markingUiSettings.TabsUiSettings[MarkingUiCategory.StructuralFraming].PrintElementPositionMarkingVisible == System.Windows.Visibility.Visible)
 				{
 					var positionMarkingConfigTabs = new PlatesMarkingConfigTabProvider("PositionMarkingConfigTab",
 				FramingLocalizationUtils.GetString("globalCaptionPositionMarkingConfiguration", "Position Marking"))
@@ -336,7 +336,7 @@ namespace ElveVio.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
 					platesMarkingTabs.Add(positionMarkingConfigTabs);
 				}
 
-				if (markingUiSettings.TabsUiSettings[MarkingUiCategory.StructuralFraming].ElementAnnotationTabVisible == TabElementVisibilityEnum.Visible)
+				if (markingUiSettings.TabsUiSettings[MarkingUiCategory.StructuralFraming].ElementAnnotationTabVisible == System.Windows.Visibility.Visible)
 				{
 					var annotationTabs = new PlatesMarkingConfigTabProvider("ElementAnnotationConfigTab",
 						FramingLocalizationUtils.GetString("labelAnnotation", "Annotation"))
@@ -513,7 +513,7 @@ namespace ElveVio.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
 				}
 
 
-				if (markingUiSettings.TabsUiSettings[MarkingUiCategory.StructuralFraming].PrintElementPositionMarkingVisible == TabElementVisibilityEnum.Visible)
+				if (markingUiSettings.TabsUiSettings[MarkingUiCategory.StructuralFraming].PrintElementPositionMarkingVisible == System.Windows.Visibility.Visible)
 				{
 					var positionMarkingConfigTabs = new StudsMarkingConfigTabProvider("PositionMarkingConfigTab",
 				FramingLocalizationUtils.GetString("globalCaptionPositionMarkingConfiguration", "Position Marking"))
@@ -526,7 +526,7 @@ namespace ElveVio.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
 					trussesMarkingTabs.Add(positionMarkingConfigTabs);
 				}
 
-				if (markingUiSettings.TabsUiSettings[MarkingUiCategory.StructuralFraming].ElementAnnotationTabVisible == TabElementVisibilityEnum.Visible)
+				if (markingUiSettings.TabsUiSettings[MarkingUiCategory.StructuralFraming].ElementAnnotationTabVisible == System.Windows.Visibility.Visible)
 				{
 					var annotationTabs = new PlatesMarkingConfigTabProvider("ElementAnnotationConfigTab",
 						FramingLocalizationUtils.GetString("labelAnnotation", "Annotation"))

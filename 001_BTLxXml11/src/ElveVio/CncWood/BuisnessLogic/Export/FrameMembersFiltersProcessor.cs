@@ -4,6 +4,7 @@ using ElveVio.Revit.Extentions.Utilities;
 using ElveVio.Revit.FramingExtensions4D.Classes.CNC.ExportReport;
 using ElveVio.Utilities;
 using Ac.Mui;
+using Localization = Ac.Mui.Localization;
 using Autodesk.Revit.DB;
 using System;
 using System.Linq;

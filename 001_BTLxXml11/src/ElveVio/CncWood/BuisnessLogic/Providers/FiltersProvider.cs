@@ -3,7 +3,6 @@ using ElveVio.Common.Filtering.Implementations.Filters;
 using ElveVio.Common.Filtering.Implementations.Filters.ElementFilters;
 using ElveVio.Common.Filtering.Interfaces;
 using ElveVio.Common.ValueProviders.Interfaces;
-using ElveVio.CompoundStructureExtensions.Predefined;
 using ElveVio.CncWood.Service.Frame.CncFrameDataProvider;
 using ElveVio.CncWood.Service.Frame.CncFrameDataProvider.Implementations;
 using ElveVio.CncWood.Service.Frame.LayeredFrame;

@@ -106,7 +106,7 @@ namespace ElveVio.CncWood.ExporterConfiguration.ElementMarking
         {
             try
             {
-                MarkingConfigTreeWindowVM markingConfigTreeWindowVM = new MarkingConfigTreeWindowVM(MarkingConfigVM.GetConfig(), ElementMarkingConfigSelectionView.GetMarkingConfigUiSettings())
+                MarkingConfigTreeWindowVM markingConfigTreeWindowVM = new MarkingConfigTreeWindowVM(MarkingConfigVM.GetConfig(), ElementMarkingConfigSelectionView.GetMarkingConfigUiSettings(), null, null)
                 {
                     RDOC = new WPF_DOC_HACk()
                     {

@@ -862,10 +862,10 @@ namespace ElveVio.CncWood.Service.CncDataFormat
 
                                     if (!alternativeWasApplied)
                                     {
-                                        HipRidgeCutType birdsMoouthCutOperation = CreateHipRidgeCut(analyzedBeam.ParsedBeam, ripCut);
-                                        if (birdsMoouthCutOperation != null)
+                                        HipRidgeCutType birdsMoouthCutOperation1 = CreateHipRidgeCut(analyzedBeam.ParsedBeam, ripCut);
+                                        if (birdsMoouthCutOperation1 != null)
                                         {
-                                            itemList.Add(birdsMoouthCutOperation);
+                                            itemList.Add(birdsMoouthCutOperation1);
                                             choiceList.Add(ItemsChoiceType.HipRidgeCut);
                                         }
                                         break;

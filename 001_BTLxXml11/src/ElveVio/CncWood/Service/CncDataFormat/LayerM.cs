@@ -629,7 +629,7 @@ namespace ElveVio.CncWood.Service.CncDataFormat
                                                         bool isIntersect = false;
                                                         Plane roofupperSidePlane = null;
                                                         Plane rooflowerSidePlane = null;
-                                                        projectedNailerLine.Item2.BP.FindLeftRightSidePlanesForCutPossition(sidelayerPlane, out roofupperSidePlane, out rooflowerSidePlane);
+                                                        projectedNailerLine.Item2.BP.FindLeftRightSidePlanesForCutPossition(sidelayerPlane, ref roofupperSidePlane, ref rooflowerSidePlane);
                                                         List<XYZ> intersection = IntersectionUtils.FindLineIntersectionsReal(sidingProj, new List<Line>() { projectedNailerLine.Item1 });
                                                         if (intersection.IsNullOrEmptyIList())
                                                         {
@@ -654,7 +654,7 @@ namespace ElveVio.CncWood.Service.CncDataFormat
                                                         {
                                                             Plane sidingLeftSidePlane = null;
                                                             Plane sidingRightSidePlane = null;
-                                                            siding.MemberGeometryParser.ParsedBeam.BP.FindLeftRightSidePlanesForCutPossition(sidelayerPlane, out sidingLeftSidePlane, out sidingRightSidePlane);
+                                                            siding.MemberGeometryParser.ParsedBeam.BP.FindLeftRightSidePlanesForCutPossition(sidelayerPlane, ref sidingLeftSidePlane, ref sidingRightSidePlane);
                                                             if (sidingLeftSidePlane != null && sidingRightSidePlane != null)
                                                             {
                                                                 try

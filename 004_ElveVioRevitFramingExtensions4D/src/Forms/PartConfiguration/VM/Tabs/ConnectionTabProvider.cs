@@ -5,7 +5,6 @@ using System.ComponentModel;
 using Ac.Mui.Interfaces;
 using ElveVio.Common;
 using ElveVio.CommonControls.UI.TreeConfiguration.Classes;
-using ElveVio.GlobalConstants;
 using ElveVio.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.L;
 using Castle.DynamicProxy.Generators.Emitters;
 

@@ -8,7 +8,6 @@ using ElveVio.CommonControls.UI.TreeConfiguration.Classes;
 using ElveVio.Revit.FramingExtensions4D.Classes.Utils;
 using ElveVio.Revit.FramingExtensions4D.Helpers;
 using ElveVio.Revit.FramingExtensions4D.Forms.PartConfiguration.VM;
-using ElveVio.GlobalConstants;
 
 namespace ElveVio.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs
 {

@@ -38,7 +38,7 @@ namespace ElveVio.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs
       {
         HostPath = "pack://application:,,,/ElveVio.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\NonSheathingParts\\Images";
 
-        if (GLOBAL_STATE.FRAME_HOST_TYPE != Forms.PartConfiguration.Model.FrameHostType.Wall)
+        if (GLOBAL_STATE.FRAME_HOST_TYPE != FrameHostType.Wall)
         {
           if (GLOBAL_STATE.IsSteelTool())
 
@@ -65,7 +65,7 @@ namespace ElveVio.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs
       } 
       else
       {
-        if (GLOBAL_STATE.FRAME_HOST_TYPE != Forms.PartConfiguration.Model.FrameHostType.Wall)
+        if (GLOBAL_STATE.FRAME_HOST_TYPE != FrameHostType.Wall)
         {
           if (GLOBAL_STATE.IsSteelTool())
 

@@ -8,7 +8,7 @@ using ElveVio.CommonControls.Views;
 using ElveVio.CompoundStructureExtensions.Classes;
 using ElveVio.Geometry;
 using ElveVio.Revit.FramingExtensions4D.Classes.DataClasses;
-using ElveVio.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig;
+using Config = ElveVio.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.Config;
 using ElveVio.Revit.FramingExtensions4D.Classes.Framing.FramingServices;
 using ElveVio.Revit.FramingExtensions4D.Classes.Profile;
 using ElveVio.Revit.FramingExtensions4D.Frame.Layers;
@@ -290,7 +290,7 @@ namespace ElveVio.CncWood.Service.Frame.LayeredFrame
 
         public static FrameLayerM CreateLayer(CncFrame frame, FramingHost framingsHost,
             CompoundStructureLayerInfo compoundStructureLayerInfo,
-            Tallenex.Revit.Framing4D.UI.ViewModels.FrameHostTypes.HostObjectAttrbutesAndLayerInfo frameHostConfig,
+            ElveVio.Revit.FramingExtensions4D.UI.ViewModels.FrameHostTypes.HostObjectAttrbutesAndLayerInfo frameHostConfig,
             HostObjectLayerConfigVM layerConfig)
         {
             var frameLayer = new FrameLayerM();

@@ -6,7 +6,6 @@ using ElveVio.ElementExtentions;
 using ElveVio.Geometry;
 using ElveVio.Geometry.Extensions;
 using ElveVio.Revit.Extentions.Classes.GeometryAnalyzer.Assistant.Curve;
-using ElveVio.Revit.Extentions.Extensions.UnitConversionExtentions;
 using ElveVio.Revit.FramingExtensions4D.Classes.Analysis.AttachingLayer;
 using ElveVio.Revit.FramingExtensions4D.Classes.Analysis.OpeningsInLayerProfile;
 using ElveVio.Revit.FramingExtensions4D.Classes.Analysis.Profile.FrameProfileWithOffset;
@@ -27,7 +26,6 @@ using ElveVio.GeometryAnalyzer.Analyzers;
 using ElveVio.GeometryAnalyzer.Utils;
 using ElveVio.GeometryAnalyzer.ValueObjects;
 using ElveVio.CompoundStructureExtensions.Classes;
-using ElveVio.Utilities.Extensions.DoubleExtentions;
 using ElveVio.ElementUtils;
 
 namespace ElveVio.CncWood.BuisnessLogic.CncDataFormat.Implementations.WupMachine

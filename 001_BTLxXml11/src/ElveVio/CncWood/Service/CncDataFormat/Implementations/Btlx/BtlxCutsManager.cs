@@ -352,7 +352,7 @@ namespace ElveVio.CncWood.Service.CncDataFormat.Implementations.Btlx
       result.Name = "MARKING";
       if (!faceCurves.IsNullOrEmptyIList())
       {
-        var perpendiculars = faceCurves.FindAll(x => x.IsLinesPerpendicular(parsedBeam.ParsedBeam.E.LC_by_Solids));
+        var perpendiculars = faceCurves.FindAll(x => x.IsLinesPerpendicular(parsedBeam.ParsedBeam.LC_by_Solids));
         if (!perpendiculars.IsNullOrEmptyIList() && perpendiculars.Count == 2)
         {
           if (result.ReferencePlaneID == 2 || result.ReferencePlaneID == 4)
@@ -401,7 +401,7 @@ namespace ElveVio.CncWood.Service.CncDataFormat.Implementations.Btlx
 
     public TextType CreatePositionLayoutMarkingLabel(IParsedBeamWithCuts parsedBeam, MarkingInfo mi, IParsedHost parsedHost, ComponentType memberType )
     {
-      var perpendiculars = mi.Loop.FindAll(x => x.IsLinesPerpendicular(parsedBeam.ParsedBeam.E.LC_by_Solids));
+      var perpendiculars = mi.Loop.FindAll(x => x.IsLinesPerpendicular(parsedBeam.ParsedBeam.LC_by_Solids));
       if (!perpendiculars.IsNullOrEmptyIList() && perpendiculars.Count == 2)
       {
         perpendiculars = perpendiculars.OrderCurvesByDirection(parsedBeam.ParsedBeam.LoctionLineDirection());

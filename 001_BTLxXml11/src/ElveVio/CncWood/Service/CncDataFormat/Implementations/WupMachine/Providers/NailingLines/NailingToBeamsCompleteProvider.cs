@@ -1,5 +1,4 @@
 using ElveVio.Common.ValueProviders.Interfaces;
-using ElveVio.CompoundStructureExtensions.Predefined;
 using ElveVio.ElementExtentions;
 using ElveVio.Revit.FramingExtensions4D.Classes.CNC.ExportConfig;
 using ElveVio.Revit.FramingExtensions4D.Classes.Framing.FramingServices;

@@ -1,0 +1,39 @@
+using System.IO;
+using System.Xml.Serialization;
+using ElveVio.Revit.FramingExtensions4D.Classes.CNC.ExportConfig;
+
+namespace ElveVio.Revit.FramingExtensions4D.Classes.CNC
+{
+	// The advanced CNC settings of an export (trimming, nailing, nailer marking, element naming); stored as XML.
+	public class AdvancedConfigVM
+	{
+		public const string FileName = "AdvancedConfiguration.xml";
+
+		public MainFrameConfiguration MainFrameConfig { get; set; } = new MainFrameConfiguration();
+		public SheetingTrimmingConfig SheetingTrimmingSettings { get; set; } = SheetingTrimmingConfig.InitNew();
+		public SidingTrimmingConfig SidingTrimmingSettings { get; set; } = SidingTrimmingConfig.InitNew();
+		public MembraneNailingConfig MembraneNailingSettings { get; set; } = MembraneNailingConfig.InitNew();
+		public NailersMarkingConfig NailersMarkingSettings { get; set; } = NailersMarkingConfig.InitNew();
+		public ElementIdNameConfig ElementIdNameSettings { get; set; } = ElementIdNameConfig.InitNew();
+
+		// Reads the file; a missing file gives the default settings, which are then saved.
+		public static AdvancedConfigVM Load(string path)
+		{
+			AdvancedConfigVM config = new AdvancedConfigVM();
+			if (File.Exists(path))
+				using (var stream = File.OpenRead(path))
+					config = (AdvancedConfigVM)new XmlSerializer(typeof(AdvancedConfigVM)).Deserialize(stream);
+			config.SheetingTrimmingSettings?.AddMissing();
+			if (!File.Exists(path))
+				config.Save(path);
+			return config;
+		}
+
+		public void Save(string path)
+		{
+			Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(path)));
+			using (var stream = File.Create(path))
+				new XmlSerializer(typeof(AdvancedConfigVM)).Serialize(stream, this);
+		}
+	}
+}

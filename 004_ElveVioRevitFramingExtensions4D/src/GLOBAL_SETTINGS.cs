@@ -1,0 +1,12 @@
+using Autodesk.Revit.DB;
+
+namespace ElveVio.Revit.FramingExtensions4D
+{
+    public static class GLOBAL_SETTINGS
+    {
+        // Show every node of the configuration trees, also those hidden for the current host kind.
+        public static bool OPEN_ALL_TREE = false;
+        // The document the configuration windows work on.
+        public static Document DocumentStatic;
+    }
+}
