@@ -1,4 +1,5 @@
 using Autodesk.Revit.DB;
+using ElveVio.Revit.FramingExtensions4D.Classes.Cache.GlobalCache;
 
 namespace ElveVio.Revit.FramingExtensions4D
 {
@@ -8,5 +9,7 @@ namespace ElveVio.Revit.FramingExtensions4D
         public static bool OPEN_ALL_TREE = false;
         // The document the configuration windows work on.
         public static Document DocumentStatic;
+        // Framing data kept between commands; null until a command keeps some.
+        public static GlobalBeamsCache GlobalBeamsCache;
     }
 }

@@ -9,3 +9,8 @@ namespace ElveVio.Revit.FramingExtensions4D.Objects.FromHost.With.InCC { }
 namespace ElveVio.Revit.FramingExtensions4D.Objects.WithHost.InCC { }
 namespace ElveVio.Revit.FramingExtensions4D.Services { }
 namespace ElveVio.Revit.FramingExtensions4D.Classes.Analysis.AttachingLayer { }
+namespace ElveVio.Revit.FramingExtensions4D.Helpers { }
+namespace ElveVio.Revit.FramingExtensions4D.Model.WallSettings.Configuration { }
+namespace ElveVio.Revit.FramingExtensions4D.ViewModel.Abstract { }
+namespace ElveVio.Revit.FramingExtensions4D.Dto { }
+namespace ElveVio.Revit.FramingExtensions4D.FramingDetailingEngine { }

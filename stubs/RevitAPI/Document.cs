@@ -215,6 +215,10 @@ namespace Autodesk.Revit.Creation
             Place(symbol, new LocationPoint { Point = location }, level, structuralType, null);
         public FamilyInstance NewFamilyInstance(XYZ location, FamilySymbol symbol, Element host, StructuralType structuralType) =>
             Place(symbol, new LocationPoint { Point = location }, null, structuralType, host);
+        public ModelCurve NewModelCurve(Curve geometryCurve, SketchPlane sketchPlane)
+        {
+            var mc = new ModelCurve { Location = new LocationCurve { Curve = geometryCurve }, SketchPlane = sketchPlane }; _doc.AddNew(mc); return mc;
+        }
         public Dimension NewDimension(View view, Line line, ReferenceArray references) => NewDimension(view, line, references, null);
         public Dimension NewDimension(View view, Line line, ReferenceArray references, DimensionType dimensionType)
         {

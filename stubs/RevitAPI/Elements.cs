@@ -257,6 +257,8 @@ namespace Autodesk.Revit.DB
         public bool CanFlipFacing => true;
         public Structure.StructuralType StructuralType { get; internal set; }
         public Structure.StructuralMaterialType StructuralMaterialType { get; internal set; }
+        /// <summary>The "Structural Material" parameter of the instance, else of its type.</summary>
+        public ElementId StructuralMaterialId => (LookupParameter("Structural Material") ?? Symbol?.LookupParameter("Structural Material"))?.AsElementId() ?? ElementId.InvalidElementId;
         public FamilyInstance SuperComponent => null;
         public ICollection<ElementId> GetSubComponentIds() => Members.ToList();
         public override Transform GetTransform()

@@ -2,6 +2,10 @@ using System;
 using System.IO;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
+using Xunit;
+
+// The add-in keeps global state (GLOBAL_STATE, the host's pick queue): tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace ElveVio.Tests
 {

@@ -1,3 +1,5 @@
+// ComponentType (member role) for the callers that do not import BTLxXml (HelperUtils, LayerM).
+global using ComponentType = BTLxXml.ComponentType;
 // BTLx 1.1 simple types (design2machine) the schema classes and the BTLx writers use.
 using System.Xml.Serialization;
 namespace BTLxXml
@@ -56,4 +58,8 @@ namespace BTLxXml
     public enum BtlMarkingYesNo { no, yes }
     public enum BtlMarkingVerticalPosition { bottom, center, top }
     public enum BtlMarkingHorizontalPosition { startOfElement, centerOfElement, endOfElement }
+
+    // Role of a member in its frame (not the XSD ComponentType, which is ComponentBaseType): PartType.MemberRole.
+    public enum ComponentType { Invalid, BottomPlate, TopPlate, Stud, VerticalStud, HorizontalStud, VerticalNailer, HorizontalNailer, Nailer,
+        VerticalSiding, HorizontalSiding, Siding, Sheathing, Panel, Membrane, Insulation, WIS }
 }

@@ -12,7 +12,7 @@ namespace ElveVio.GeometryAnalyzer.Models
         public Face F { get; set; }
 
         // Vertices of all face loops, in model coordinates.
-        public List<XYZ> Points => F.EdgeLoops.Cast<EdgeArray>().SelectMany(l => l.Cast<Edge>()).Select(e => Map(e.AsCurve().GetEndPoint(0))).ToList();
+        public List<XYZ> Points => F.EdgeLoops.Cast<EdgeArray>().SelectMany(l => l.Cast<Edge>()).Select(e => Map(e.AsCurveFollowingFace(F).GetEndPoint(0))).ToList();
         public XYZ N => (F as PlanarFace) == null ? null : (T ?? Transform.Identity).OfVector(((PlanarFace)F).FaceNormal).Normalize();
         XYZ Map(XYZ p) => T == null ? p : T.OfPoint(p);
 

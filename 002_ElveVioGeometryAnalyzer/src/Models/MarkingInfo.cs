@@ -14,6 +14,8 @@ namespace ElveVio.GeometryAnalyzer.Models
         public IParsedElement Beam { get; set; }
         public Element MarkingDetailElement { get; set; }
         public string MarkedUID { get; set; }
+        // Identity of this mark.
+        public string UID { get; } = System.Guid.NewGuid().ToString();
         public bool IsOnBounding { get; set; }
     }
 }

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Linq;
 using ElveVio.Revit.FramingExtensions4D.Classes;
 using ElveVio.Revit.FramingExtensions4D.Classes.DataClasses;
-using ElveVio.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig;
+using Config = ElveVio.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.Config;
 using ElveVio.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.ViewModel;
 using ElveVio.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.ViewModel.Noggings;
 using ElveVio.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.ViewModel.Openings;

@@ -842,7 +842,7 @@ namespace ElveVio.CncWood.Service.CncDataFormat
                                 var frameBeams = frameOpening.GetAllBeams(DocH.Doc, false, false);
                                 if (frameBeams != null && frameBeams.Count() > 0)
                                 {
-                                    var openingFrameBP = ModelParsingUtils.DefineBoundingPlanesByMainFrame(frameBeams.ToList<Element>(), PI, PE, ParentHost.FramedHost.Frame.FrameVectors, useBIPCheck: true);
+                                    var openingFrameBP = ModelParsingUtils.DefineBoundingPlanesByMainFrame(frameBeams.ToList<Element>(), PI, PE, ParentHost.FramedHost.Frame.FrameVectors);
                                     if (openingFrameBP != null)
                                     {
                                         List<XYZ> points = openingFrameBP.GetCornerPointsOfPlanesIntersectingPlane(ParentHost.FramedHost.BP.Back);

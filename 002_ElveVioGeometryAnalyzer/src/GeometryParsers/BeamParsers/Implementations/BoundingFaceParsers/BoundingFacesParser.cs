@@ -21,7 +21,7 @@ namespace ElveVio.GeometryAnalyzer.GeometryParsers.BeamParsers.Implementations.B
             foreach (var f in beam.Faces.Where(x => x.F is PlanarFace && x.F.EdgeLoops.Size > 1))
             {
                 var loops = f.F.EdgeLoops.Cast<EdgeArray>()
-                    .Select(l => l.Cast<Edge>().Select(e => Map(f, e.AsCurve().GetEndPoint(0))).ToList())
+                    .Select(l => l.Cast<Edge>().Select(e => Map(f, e.AsCurveFollowingFace(f.F).GetEndPoint(0))).ToList())
                     .OrderByDescending(l => Extent(l)).ToList();
                 foreach (var loop in loops.Skip(1))
                 {

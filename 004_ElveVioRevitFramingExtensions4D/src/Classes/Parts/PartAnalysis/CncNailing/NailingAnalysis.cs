@@ -8,6 +8,7 @@ using ElveVio.GeometryAnalyzer.ExtensionMethods;
 using ElveVio.Revit.FramingExtensions4D.Classes.DataClasses;
 using ElveVio.Revit.FramingExtensions4D.Classes.Framing.FramingServices;
 using ElveVio.Revit.FramingExtensions4D.Frame.Layers;
+using ElveVio.Revit.FramingExtensions4D.Classes.Parts.PartAnalysis.PartAndFrame;
 using ElveVio.Utilities;
 using Autodesk.Revit.DB;
 

@@ -1,3 +1,4 @@
+using ElveVio.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs;
 using System;
 using System.Text;
 using Autodesk.Revit.DB;

@@ -1,3 +1,4 @@
+using ElveVio.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs;
 using Ac.Mui;
 using ElveVio.Revit.FramingExtensions4D.Classes.Smart_Details.SmartDetailsUtils;
 using ElveVio.Revit.FramingExtensions4D.Classes.Utils;

@@ -1,3 +1,4 @@
+using ElveVio.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs;
 using Autodesk.Revit.DB;
 using ElveVio.Revit.FramingExtensions4D.Forms.SmartDetails.Resources;
 using ElveVio.Revit.FramingExtensions4D.Classes.Utils;

@@ -315,22 +315,22 @@ namespace ElveVio.CncWood.Service.CncDataFormat.Implementations.Btlx
         {
           if (result.ReferencePlaneID == 4 && parsedHost.Frame.FrameAnalyzerConfig.MarkingConfig.PlatesMarkingRules.CommonNamingRule.ProjectMembersLeftSidePositionsToSide)
           {
-            result.ReferencePlaneID = parsedHost.Frame.FrameAnalyzerConfig.MarkingConfig.PlatesMarkingRules.CommonNamingRule.MembersLeftPositionsProjectedToSide == LayoutMarkingSideEnum.FenceSideOp ? 1 : 3;
+            result.ReferencePlaneID = parsedHost.Frame.FrameAnalyzerConfig.MarkingConfig.PlatesMarkingRules.CommonNamingRule.MembersLeftPositionsProjectedToSide == LayoutMarkingSideEnum.FenceSideOp ? 1u : 3;
           }
           else if (result.ReferencePlaneID == 2 && parsedHost.Frame.FrameAnalyzerConfig.MarkingConfig.PlatesMarkingRules.CommonNamingRule.ProjectMembersRightSidePositionsToSide)
           {
-            result.ReferencePlaneID = parsedHost.Frame.FrameAnalyzerConfig.MarkingConfig.PlatesMarkingRules.CommonNamingRule.MembersRightPositionsProjectedToSide == LayoutMarkingSideEnum.FenceSideOp ? 1 : 3;
+            result.ReferencePlaneID = parsedHost.Frame.FrameAnalyzerConfig.MarkingConfig.PlatesMarkingRules.CommonNamingRule.MembersRightPositionsProjectedToSide == LayoutMarkingSideEnum.FenceSideOp ? 1u : 3;
           }
         }
         else if (TotalFrameHelperUtils.IsStudByContainsOrEmptyUsage(parsedBeam?.E))
         {
           if (result.ReferencePlaneID == 4 && parsedHost.Frame.FrameAnalyzerConfig.MarkingConfig.StudsMarkingRules.CommonNamingRule.ProjectMembersLeftSidePositionsToSide)
           {
-            result.ReferencePlaneID = parsedHost.Frame.FrameAnalyzerConfig.MarkingConfig.StudsMarkingRules.CommonNamingRule.MembersLeftPositionsProjectedToSide == LayoutMarkingSideEnum.FenceSideOp ? 1 : 3;
+            result.ReferencePlaneID = parsedHost.Frame.FrameAnalyzerConfig.MarkingConfig.StudsMarkingRules.CommonNamingRule.MembersLeftPositionsProjectedToSide == LayoutMarkingSideEnum.FenceSideOp ? 1u : 3;
           }
           else if (result.ReferencePlaneID == 2 && parsedHost.Frame.FrameAnalyzerConfig.MarkingConfig.StudsMarkingRules.CommonNamingRule.ProjectMembersRightSidePositionsToSide)
           {
-            result.ReferencePlaneID = parsedHost.Frame.FrameAnalyzerConfig.MarkingConfig.StudsMarkingRules.CommonNamingRule.MembersRightPositionsProjectedToSide == LayoutMarkingSideEnum.FenceSideOp ? 1 : 3;
+            result.ReferencePlaneID = parsedHost.Frame.FrameAnalyzerConfig.MarkingConfig.StudsMarkingRules.CommonNamingRule.MembersRightPositionsProjectedToSide == LayoutMarkingSideEnum.FenceSideOp ? 1u : 3;
           }
         }
       }
@@ -361,22 +361,22 @@ namespace ElveVio.CncWood.Service.CncDataFormat.Implementations.Btlx
             {
               if (result.ReferencePlaneID == 4 && parsedHost.Frame.FrameAnalyzerConfig.MarkingConfig.PlatesMarkingRules.CommonNamingRule.ProjectMembersLeftSidePositionsToSide)
               {
-                result.ReferencePlaneID = parsedHost.Frame.FrameAnalyzerConfig.MarkingConfig.PlatesMarkingRules.CommonNamingRule.MembersLeftPositionsProjectedToSide == LayoutMarkingSideEnum.FenceSideOp ? 1 : 3;
+                result.ReferencePlaneID = parsedHost.Frame.FrameAnalyzerConfig.MarkingConfig.PlatesMarkingRules.CommonNamingRule.MembersLeftPositionsProjectedToSide == LayoutMarkingSideEnum.FenceSideOp ? 1u : 3;
               }
               else if (result.ReferencePlaneID == 2 && parsedHost.Frame.FrameAnalyzerConfig.MarkingConfig.PlatesMarkingRules.CommonNamingRule.ProjectMembersRightSidePositionsToSide)
               {
-                result.ReferencePlaneID = parsedHost.Frame.FrameAnalyzerConfig.MarkingConfig.PlatesMarkingRules.CommonNamingRule.MembersRightPositionsProjectedToSide == LayoutMarkingSideEnum.FenceSideOp ? 1 : 3;
+                result.ReferencePlaneID = parsedHost.Frame.FrameAnalyzerConfig.MarkingConfig.PlatesMarkingRules.CommonNamingRule.MembersRightPositionsProjectedToSide == LayoutMarkingSideEnum.FenceSideOp ? 1u : 3;
               }
             }
             else if (TotalFrameHelperUtils.IsStudByContainsOrEmptyUsage(parsedBeam.ParsedBeam?.E))
             {
               if (result.ReferencePlaneID == 4 && parsedHost.Frame.FrameAnalyzerConfig.MarkingConfig.StudsMarkingRules.CommonNamingRule.ProjectMembersLeftSidePositionsToSide)
               {
-                result.ReferencePlaneID = parsedHost.Frame.FrameAnalyzerConfig.MarkingConfig.StudsMarkingRules.CommonNamingRule.MembersLeftPositionsProjectedToSide == LayoutMarkingSideEnum.FenceSideOp ? 1 : 3;
+                result.ReferencePlaneID = parsedHost.Frame.FrameAnalyzerConfig.MarkingConfig.StudsMarkingRules.CommonNamingRule.MembersLeftPositionsProjectedToSide == LayoutMarkingSideEnum.FenceSideOp ? 1u : 3;
               }
               else if (result.ReferencePlaneID == 2 && parsedHost.Frame.FrameAnalyzerConfig.MarkingConfig.StudsMarkingRules.CommonNamingRule.ProjectMembersRightSidePositionsToSide)
               {
-                result.ReferencePlaneID = parsedHost.Frame.FrameAnalyzerConfig.MarkingConfig.StudsMarkingRules.CommonNamingRule.MembersRightPositionsProjectedToSide == LayoutMarkingSideEnum.FenceSideOp ? 1 : 3;
+                result.ReferencePlaneID = parsedHost.Frame.FrameAnalyzerConfig.MarkingConfig.StudsMarkingRules.CommonNamingRule.MembersRightPositionsProjectedToSide == LayoutMarkingSideEnum.FenceSideOp ? 1u : 3;
               }
             }
           }

@@ -12,6 +12,8 @@ using ElveVio.GeometryAnalyzer.GeometryParsers.PartParsers;
 using ElveVio.Revit.FramingExtensions4D.Classes.DataClasses;
 using ElveVio.Revit.FramingExtensions4D.Classes.Parts.PartAnalysis;
 using ElveVio.Revit.FramingExtensions4D.Classes.Parts.PartAnalysis.PartAndFrame;
+using ElveVio.Revit.FramingExtensions4D.Classes.Parts.PartAnalysis.CncNailing;
+using CncNailing = ElveVio.Revit.FramingExtensions4D.Classes.Parts.PartAnalysis.CncNailing;
 using ElveVio.Revit.FramingExtensions4D.Classes.Parts.PartAnalysis.PartAndFrame.PartAnalyzers;
 using ElveVio.Revit.FramingExtensions4D.Frame.Layers;
 using ElveVio.Utilities;

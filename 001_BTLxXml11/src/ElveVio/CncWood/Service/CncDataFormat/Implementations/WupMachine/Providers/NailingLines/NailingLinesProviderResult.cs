@@ -1,4 +1,5 @@
 using ElveVio.Revit.FramingExtensions4D.Classes.Parts.PartAnalysis.PartAndFrame;
+using ElveVio.Revit.FramingExtensions4D.Classes.Parts.PartAnalysis.CncNailing;
 using System.Collections.Generic;
 using CurrentCncNailingConfiguration = ElveVio.Revit.FramingExtensions4D.Classes.Parts.PartAnalysis.PartAndFrame.CurrentCncNailingConfiguration;
 

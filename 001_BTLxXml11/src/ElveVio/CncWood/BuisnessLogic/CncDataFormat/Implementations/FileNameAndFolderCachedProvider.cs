@@ -1,0 +1,52 @@
+using System.Collections.Generic;
+using System.IO;
+using Ac.Mui;
+using Autodesk.Revit.DB;
+using ElveVio.CncUtils.Model.FileNamimg.Providers;
+using ElveVio.CncWood.ExporterConfiguration;
+using ElveVio.CncWood.Service.CncDataFormat;
+using ElveVio.ElementExtentions;
+
+namespace ElveVio.CncWood.BuisnessLogic.CncDataFormat.Implementations
+{
+    /// <summary>Per configuration, one file-name provider and one output folder, kept for the whole export run.</summary>
+    public class FileNameAndFolderCachedProvider
+    {
+        private readonly DocumentContainer _docH;
+        private readonly string _fileExtention;
+        private readonly Dictionary<FrameAnalyzerConfiguration, FileNameAndFolder> _cache = new Dictionary<FrameAnalyzerConfiguration, FileNameAndFolder>();
+
+        public FileNameAndFolderCachedProvider(DocumentContainer docH, ExportedHostType exportedHostType, string fileExtention)
+        {
+            _docH = docH;
+            ExportedHostType = exportedHostType;
+            _fileExtention = fileExtention;
+        }
+
+        public ExportedHostType ExportedHostType { get; }
+
+        public FileNameAndFolder Provide(FrameAnalyzerConfiguration config)
+        {
+            if (!_cache.TryGetValue(config, out var result))
+            {
+                result = new FileNameAndFolder
+                {
+                    FileNameProvider = new FileNameProviderBtl(new HostMarkNameProvider()) { FileExtention = _fileExtention },
+                    FolderCreator = new FolderCreator(config.ExportConfig?.OutputFolder, DefaultFolder),
+                };
+                _cache[config] = result;
+            }
+            return result;
+        }
+
+        /// <summary>"model_Walls_timestamp" beside the model file.</summary>
+        private string DefaultFolder()
+        {
+            var modelPath = _docH.Doc.PathName;
+            var type = Localization.GetString(ExportedHostType == ExportedHostType.Floor ? "globalConstantFloors"
+                : ExportedHostType == ExportedHostType.Roof ? "globalConstantRoofs" : "globalConstantWalls");
+            var name = Path.GetFileNameWithoutExtension(modelPath) + "_" + type + "_" + System.DateTime.Now.ToString("yyyyMMdd_HHmm");
+            return Path.Combine(Path.GetDirectoryName(Path.GetFullPath(modelPath)) ?? "", name);
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace ElveVio.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.ViewModel.Noggings
+{
+    public enum TypeOfNogging
+    {
+        Standard, AdditionalElement
+    }
+}

@@ -1,0 +1,4 @@
+namespace ElveVio.Revit.FramingExtensions4D.Classes.Parts.PartAnalysis.PartAndFrame
+{
+    public interface ISetPartProfileExtrusionData : ISetExtrusionData<ISetAnalyzedFrameVectors> { }
+}

@@ -1,0 +1,7 @@
+namespace ElveVio.Revit.FramingExtensions4D.Classes.Parts.PartAnalysis.PartAndFrame
+{
+    public enum PartEdgePosition
+    {
+        SideEdge, Front
+    }
+}

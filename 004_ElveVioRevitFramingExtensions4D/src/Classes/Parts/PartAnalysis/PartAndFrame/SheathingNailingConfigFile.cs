@@ -1,0 +1,43 @@
+using System.IO;
+using System.Xml.Serialization;
+using ElveVio.Revit.FramingExtensions4D.Classes.CNC.ExportConfig;
+using ElveVio.Revit.FramingExtensions4D.Classes.Parts.PartAnalysis.CncNailing;
+
+namespace ElveVio.Revit.FramingExtensions4D.Classes.Parts.PartAnalysis.PartAndFrame
+{
+    // The CNC nailing settings of sheathing (WUP export, nailing command), kept in the export configuration's folder.
+    public static class SheathingNailingConfigFile
+    {
+        public const string FileName = "SheathingNailingConfiguration.xml";
+
+        // Reads the file; a missing file gives the default settings, which are then saved.
+        public static SheatingNailingConfig Load(string folder)
+        {
+            var path = Path.Combine(folder, FileName);
+            var serializer = new XmlSerializer(typeof(SheatingNailingConfig));
+            if (File.Exists(path))
+                using (var stream = File.OpenRead(path))
+                    return (SheatingNailingConfig)serializer.Deserialize(stream);
+            var config = new SheatingNailingConfig { CncNailingSettings = new CncNailingConfiguration() };
+            for (int n = 1; n <= 2; n++)
+                config.CncNailingSettings.LayersConfig.Add(Default(n));
+            Directory.CreateDirectory(folder);
+            using (var stream = File.Create(path))
+                serializer.Serialize(stream, config);
+            return config;
+        }
+
+        // Nails every 150 mm; lines 12 mm from sheet edges, first/last nail 10 mm from a line's ends; lines under 50 mm dropped.
+        private static CurrentCncNailingConfiguration Default(int layerNumber)
+        {
+            var c = new CurrentCncNailingConfiguration { SheathingLayerNumber = layerNumber };
+            void Set(NailingLineOffsetType t, double mm) => c.Offsets.Add(new CncNailingOffset { Type = t, Value = mm / 304.8 });
+            Set(NailingLineOffsetType.NailingSpacingInterior, 150);
+            Set(NailingLineOffsetType.DistanceEdgeSideAndMiddle, 12);
+            Set(NailingLineOffsetType.DistanceEdgeBottomAndTop, 10);
+            Set(NailingLineOffsetType.DistanceEdgeOfPart, 12);
+            Set(NailingLineOffsetType.DistanceTransverseBacking, 50);
+            return c;
+        }
+    }
+}

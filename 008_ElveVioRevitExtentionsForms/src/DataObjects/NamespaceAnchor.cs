@@ -1,0 +1,2 @@
+// Imported by OpeningSillsAnalyzer.cs; holds no type.
+namespace ElveVio.Revit.Extentions.DataObjects { }
