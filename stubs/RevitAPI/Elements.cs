@@ -393,6 +393,43 @@ namespace Autodesk.Revit.DB
         public static PartMaker GetAssociatedPartMaker(Document document, ElementId elementId) =>
             document.All.OfType<PartMaker>().FirstOrDefault(m => m.Sources.Contains(elementId));
         public static bool IsPartDerivedFromLink(Part part) => false;
+        /// <summary>Each curve, a line on the sketch plane, divides along the plane through it square to the sketch plane, across the whole part
+        /// (cuts must run along the part's extrusion direction). As in Revit the divided parts stay, as sources of the new ones.</summary>
+        public static PartMaker DivideParts(Document document, ICollection<ElementId> elementIdsToDivide, ICollection<ElementId> intersectingReferenceIds, IList<Curve> curveArray, ElementId sketchPlaneId)
+        {
+            var n = ((SketchPlane)document.GetElement(sketchPlaneId)).GetPlane().Normal;
+            var cuts = curveArray.Select(c => (o: c.GetEndPoint(0), m: (c.GetEndPoint(1) - c.GetEndPoint(0)).CrossProduct(n).Normalize())).ToList();
+            var maker = new PartMaker(); maker.Sources.AddRange(elementIdsToDivide); document.AddNew(maker);
+            foreach (var part in elementIdsToDivide.Select(document.GetElement).OfType<Part>().ToList())
+                foreach (var ex in part.Extrusions)
+                {
+                    if (cuts.Any(c => Math.Abs(c.m.DotProduct(ex.Direction.Normalize())) > 1e-9)) throw new Exceptions.ArgumentException("The division curves must cut across the part's profile.");
+                    var pieces = new List<List<(XYZ o, XYZ m)>> { new List<(XYZ o, XYZ m)>() };
+                    foreach (var c in cuts)
+                        pieces = pieces.SelectMany(s => new[] { s.Append(c).ToList(), s.Append((c.o, -c.m)).ToList() }).Where(s => Area(Clip(ex.Profile, s)) > 1e-9).ToList();
+                    foreach (var s in pieces)
+                    {
+                        var p = new Part { Name = part.Name, Category = part.Category, TypeId = part.TypeId, LevelId = part.LevelId, MakerId = maker.Id };
+                        p.Params.AddRange(part.Params.Select(x => new Parameter(p, x.Definition.Name, x.Bip, x.StorageType, x.Definition.ParameterType, x.Value) { Guid = x.Guid, IsReadOnly = x.IsReadOnly }));
+                        p.Extrusions.Add(new ExtrusionDef { Profile = Clip(ex.Profile, s), Holes = ex.Holes.Select(h => Clip(h, s)).Where(h => Area(h) > 1e-9).ToList(), Direction = ex.Direction, Depth = ex.Depth });
+                        p.Sources.Add(part.Id); document.AddNew(p);
+                    }
+                }
+            return maker;
+        }
+        // the polygon's part on the inner side (m·(p - o) <= 0) of every plane (Sutherland-Hodgman)
+        static List<XYZ> Clip(List<XYZ> poly, List<(XYZ o, XYZ m)> planes) => planes.Aggregate(poly, (pts, pl) =>
+        {
+            var res = new List<XYZ>();
+            for (int i = 0; i < pts.Count; i++)
+            {
+                XYZ a = pts[i], b = pts[(i + 1) % pts.Count]; double da = pl.m.DotProduct(a - pl.o), db = pl.m.DotProduct(b - pl.o);
+                if (da <= 0) res.Add(a);
+                if (da * db < 0) res.Add(a + (b - a) * (da / (da - db)));
+            }
+            return res;
+        });
+        static double Area(List<XYZ> poly) => poly.Count < 3 ? 0 : poly.Select((p, i) => p.CrossProduct(poly[(i + 1) % poly.Count])).Aggregate(XYZ.Zero, (s, v) => s + v).GetLength() / 2;
     }
 
     public class AssemblyInstance : Element

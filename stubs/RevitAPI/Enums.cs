@@ -8,7 +8,7 @@ namespace Autodesk.Revit.DB
         OST_Ceilings = -2000038, OST_Columns = -2000100, OST_GenericModel = -2000151, OST_Levels = -2000240, OST_Truss = -2000250,
         OST_Dimensions = -2000260, OST_Assemblies = -2000267, OST_Views = -2000279, OST_Schedules = -2000573, OST_Materials = -2000700,
         OST_StructuralFraming = -2001320, OST_StructuralFramingSystem = -2001327, OST_StructuralColumns = -2001330,
-        OST_StructuralTruss = -2001336, OST_StructConnections = -2001380, OST_Parts = -2002000, OST_GenericAnnotation = -2000150,
+        OST_StructuralTruss = -2001336, OST_StructConnections = -2001380, OST_Parts = -2002000, OST_DivisionProfiles = -2000198, OST_GenericAnnotation = -2000150,
         OST_StructuralFramingTags = -2005015, OST_MultiCategoryTags = -2008118
     }
 

@@ -16,7 +16,7 @@
 //     <source id="..."/> (Part, PartMaker)   <member id="..."/> (Truss, BeamSystem, AssemblyInstance)   <show id="..."/> (views)
 //   </element>
 // </model>
-// Category defaults by class when omitted. Extensible storage entities and DirectShape shapes are not written.
+// Category defaults by class when omitted. Extensible storage entities, DirectShape shapes and sketch planes' planes are not written.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -41,6 +41,7 @@ namespace Autodesk.Revit.DB
             ["Material"] = () => new Material(), ["Level"] = () => new Level(), ["View"] = () => new View(), ["ViewSchedule"] = () => new ViewSchedule(),
             ["Dimension"] = () => new Dimension(), ["DimensionType"] = () => new DimensionType(), ["IndependentTag"] = () => new IndependentTag(),
             ["DirectShape"] = () => new DirectShape(), ["Truss"] = () => new Truss(), ["TrussType"] = () => new TrussType(), ["BeamSystem"] = () => new BeamSystem(),
+            ["SketchPlane"] = () => new SketchPlane(),
         };
         static readonly Dictionary<string, BuiltInCategory> DefaultCategory = new Dictionary<string, BuiltInCategory>
         {

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
@@ -19,19 +18,52 @@ using Xunit;
 namespace ElveVio.Tests
 {
     // The export command reads ExportConfiguration.xml beside ElveVio.dll: tests that write it share this collection.
-    [Collection("ExportConfiguration")]
+    [Collection("ExportConfiguration.xml")]
     public class BtlxFormatTests
     {
-        /// <summary>Runs the export command on examples/models/wall.xml for the machine; gives the output folder.</summary>
-        internal static string Export(CncType machine, [CallerFilePath] string here = "")
+        /// <summary>Runs the export command on a model for the machine; gives the one file written.</summary>
+        internal static string Export(CncType machine, string model)
         {
             var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "elvevio-" + machine + "-" + Guid.NewGuid().ToString("N"))).FullName;
             new ExportConfiguration { Machine = machine, OutputFolder = folder }.Save(ExportConfiguration.DefaultPath);
-            var ui = new UIApplication(new Autodesk.Revit.ApplicationServices.Application());
-            ui.OpenAndActivateDocument(Path.Combine(Path.GetDirectoryName(here), "..", "..", "examples", "models", "wall.xml"));
             string message = "";
-            Assert.Equal(Result.Succeeded, new ExportToCncCommand().Execute(new ExternalCommandData { Application = ui }, ref message, new ElementSet()));
-            return folder;
+            Assert.Equal(Result.Succeeded, new ExportToCncCommand().Execute(new ExternalCommandData { Application = ModelFiles.Open(model) }, ref message, new ElementSet()));
+            return Assert.Single(Directory.GetFiles(folder));
+        }
+
+        static BTLx ExportBtlx(string model)
+        {
+            using (var stream = File.OpenRead(Export(CncType.BtlX, model)))
+                return (BTLx)new XmlSerializer(typeof(BTLx)).Deserialize(stream);
+        }
+
+        [Fact]
+        public void ExportCommand_WritesTheFrameMembersAsPartsWithTheirCuts()
+        {
+            var parts = ExportBtlx("frame_wall.xml").Project.Parts.Part;
+
+            Assert.Equal(new[] { "BP 3000", "TP 3000", "S 2410", "SD 2410", "S 2410" }, parts.Select(p => p.Designation + " " + p.Length));
+            Assert.All(parts, p => Assert.Equal((145d, 45d), (p.Width, p.Height)));
+            var angled = parts[0].Processings.Items.OfType<JackRafterCutType>().First();
+            Assert.Equal((OrientationType.start, 45d, 72.5), (angled.Orientation, angled.Angle, angled.StartX));
+            var drill = Assert.Single(parts[3].Processings.Items.OfType<DrillingType>());
+            Assert.Equal((1u, 20d, 1455d, 145d), (drill.ReferencePlaneID, drill.Diameter, drill.StartX, drill.Depth));
+        }
+
+        [Fact]
+        public void ExportCommand_ComposesTheLayersOfTheirPartsAndTheFrameOfItsLayers()
+        {
+            var project = ExportBtlx("wall_sheathing.xml").Project;
+
+            var layers = project.Composites.CompositeLayer;
+            Assert.Contains(2, layers.Select(l => l.Layer));
+            foreach (var layer in layers)
+                Assert.Equal(project.Parts.Part.Where(p => p.Layer == layer.Layer).Select(p => p.Transformations.Transformation[0].GUID), layer.PartRefs.PartRef.Select(r => r.GUID));
+            var sheets = project.Parts.Part.Where(p => p.Layer == 2).ToList();
+            Assert.Equal(new[] { 1200d, 1200, 300 }, sheets.Select(p => p.Length));
+            Assert.All(sheets, p => Assert.Equal(4, p.Outlines.Outline[0].Item.Items.Count));
+            var element = Assert.Single(project.Composites.CompositeElement);
+            Assert.Equal(layers.Select(l => l.Transformations.Transformation[0].GUID), element.LayerRefs.LayerRef.Select(r => r.GUID));
         }
 
         [Fact]
@@ -49,11 +81,11 @@ namespace ElveVio.Tests
             var manager = new BtlxCutsManager(new DocumentContainer(null));
 
             var cut = Assert.IsType<JackRafterCutType>(manager.CalculateCut(null, null, new MachineOperation
-                { Position = CutPosition.Right, ActualPosition = CutPosition.TopSide, Angle = Math.PI / 4, Bevel = Math.PI / 2, DistanceFromStart1 = 1 }));
+                { Position = CutPosition.Left, ActualPosition = CutPosition.TopSide, Angle = Math.PI / 4, Bevel = Math.PI / 2, DistanceFromStart1 = 1 }));
             var drill = Assert.IsType<DrillingType>(manager.CalculateCut(null, null, new DrillCut
                 { Position = CutPosition.FenceSide, Diameter = 20 / 304.8, Depth = 145 / 304.8, DistanceFromStart1 = 1000 / 304.8, CrossMeas1 = 72.5 / 304.8 }));
 
-            Assert.Equal((4u, 45d, 90d, 304.8), (cut.ReferencePlaneID, cut.Angle, cut.Inclination, cut.StartX));
+            Assert.Equal((4u, OrientationType.end, 45d, 90d, 304.8), (cut.ReferencePlaneID, cut.Orientation, cut.Angle, cut.Inclination, cut.StartX));
             Assert.Equal((3u, 20d, 145d, 1000d, 72.5), (drill.ReferencePlaneID, drill.Diameter, drill.Depth, drill.StartX, drill.StartY));
             Assert.Null(manager.CalculateCut(null, null, new MachineOperation { Type = CutType.NailingLine }));
         }

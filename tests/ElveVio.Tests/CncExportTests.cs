@@ -56,6 +56,7 @@ namespace ElveVio.Tests
                 .Select(o => o.Name.LocalName[0] + A(o, "LengthMeas") + (o.Name == "SawCut" ? "/" + A(o, "Angle") : "")));
             Assert.Equal("BP TP S SD", string.Join(" ", parts.Keys));
             Assert.All(parts.Values, p => Assert.Equal("145x45 W1", A(p, "Width") + "x" + A(p, "Height") + " " + A(p, "Unit")));
+            Assert.Equal("3000 3000 2410 2410", string.Join(" ", parts.Values.Select(p => A(p, "Length"))));
             // the saw first squares the raw end, then makes the mitre; the last cut gives the length
             Assert.Equal("S0/90 S72.5/45 S3000/90", Ops("BP"));
             Assert.Equal("S0/90 S3000/90", Ops("TP"));

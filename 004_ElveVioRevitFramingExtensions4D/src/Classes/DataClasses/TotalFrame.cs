@@ -33,7 +33,7 @@ namespace ElveVio.Revit.FramingExtensions4D.Classes.DataClasses
 
         public List<Element> GetMembers(Document doc) => MemberIds.Select(doc.GetElement).Where(e => e != null).ToList();
 
-        /// <summary>The layer the frame stands in: the host's first core layer.</summary>
+        /// <summary>The layer the frame stands in (GetFrames), else the host's first core layer.</summary>
         public FrameLayerInfo LayerInfo => _layerInfo ?? (_layerInfo = new FrameLayerInfo
         {
             MainLayer = CompoundStructureExtensions.Utilities.HostObjectProfileUtilities.GetAllLayers(Host).Find(l => l.IsInCoreBoundary)
@@ -48,6 +48,10 @@ namespace ElveVio.Revit.FramingExtensions4D.Classes.DataClasses
 
         public ConfigurationType GetConfigurationType()
         {
+            // boards ("siding") of a layer outside the core: vertical or horizontal siding by their direction
+            if (LayerInfo.MainLayer?.IsInCoreBoundary == false && GetMembers(Host.Document).Any(e => GetFramingMember(e) == "siding"))
+                return GetMembers(Host.Document).Any(e => Math.Abs(ElveVio.Geometry.LocationUtils.GetVectorOfElementLocationLine(e)?.Z ?? 0) > 0.9)
+                    ? ConfigurationType.VerticalSiding : ConfigurationType.HorizontalSiding;
             var value = Host.LookupParameter(FrameConfigurationParameter)?.AsString();
             return Enum.TryParse(value, true, out ConfigurationType t) ? t : ConfigurationType.Standard;
         }
@@ -80,8 +84,20 @@ namespace ElveVio.Revit.FramingExtensions4D.Classes.DataClasses
             if (h == null) return new List<TotalFrame>();
             var id = h.Id.IntegerValue.ToString();
             var members = new FilteredElementCollector(h.Document).WhereElementIsNotElementType()
-                .Where(e => GetHostId(e) == id).Select(e => e.Id).ToList();
-            return members.Count == 0 ? new List<TotalFrame>() : new List<TotalFrame> { new TotalFrame(h, members) };
+                .Where(e => GetHostId(e) == id).ToList();
+            // members standing in a layer outside the core make a frame of that layer; the others the core frame (first)
+            var n = host.Fv.Normal;
+            var outer = ElveVio.CompoundStructureExtensions.Utilities.HostObjectProfileUtilities.GetAllLayers(h).Where(l => !l.IsInCoreBoundary && l.CenterCurve != null).ToList();
+            ElveVio.CompoundStructureExtensions.Classes.CompoundStructureLayerInfo LayerOf(Element e)
+            {
+                var pts = ElveVio.ElementUtils.GeometryUtils.ElementGeometryBoundaryUtils.GetAllPoints(new List<Element> { e }, true);
+                if (pts.Count == 0) return null;
+                double d = pts.Average(p => p.DotProduct(n));
+                return outer.Find(l => Math.Abs(d - l.CenterCurve.GetEndPoint(0).DotProduct(n)) <= l.Layer.Width / 2 + 1e-6);
+            }
+            return members.GroupBy(LayerOf).OrderBy(g => g.Key == null ? 0 : 1)
+                .Select(g => new TotalFrame(h, g.Select(e => e.Id).ToList()) { _layerInfo = g.Key == null ? null : new FrameLayerInfo { MainLayer = g.Key } })
+                .ToList();
         }
     }
 }

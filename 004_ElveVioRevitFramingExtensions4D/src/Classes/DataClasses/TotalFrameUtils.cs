@@ -8,8 +8,9 @@ namespace ElveVio.Revit.FramingExtensions4D.Classes.DataClasses
     {
         public static List<TotalFrame> GetTotalFramesFromElement(FramingHost host) => TotalFrame.GetFrames(host);
 
-        // The frames standing in a layer: a host's frames fill its core layers.
+        // The frames standing in a layer (TotalFrame.GetFrames).
         public static List<TotalFrame> GetTotalFramesFromElement(FramingHost host, CompoundStructureLayerInfo layer) =>
-            layer?.IsInCoreBoundary == true ? TotalFrame.GetFrames(host) : new List<TotalFrame>();
+            layer == null ? new List<TotalFrame>() : TotalFrame.GetFrames(host).FindAll(f => layer.IsInCoreBoundary
+                ? f.LayerInfo.MainLayer?.IsInCoreBoundary != false : f.LayerInfo.MainLayer?.Layer.LayerId == layer.Layer.LayerId);
     }
 }

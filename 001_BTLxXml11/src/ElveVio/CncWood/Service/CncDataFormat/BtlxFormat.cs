@@ -10,6 +10,7 @@ using ElveVio.CncWood.Service.CncDataFormat.BtlxParsers;
 using ElveVio.CncWood.Service.CncDataFormat.Implementations.Btlx;
 using ElveVio.CncWood.Service.Frame.CncFrameAnalysis.Implementations.BoundaryPointsCalculators;
 using ElveVio.CncWood.Service.Frame.LayeredFrame.Parsed;
+using ElveVio.CncWood.Utils;
 using ElveVio.ElementExtentions;
 using ElveVio.GeometryAnalyzer.Enums;
 using ElveVio.GeometryAnalyzer.GeometryParsers.BeamParsers.Interfaces;
@@ -76,7 +77,7 @@ namespace ElveVio.CncWood.Service.CncDataFormat
                 var parts = CreateLayerParts(frame, layer);
                 btlx.Project.Parts.Part.AddRange(parts);
                 var compositeLayer = parts.Any() ? layerProvider.Provide(new CompositionLayerProviderArgs(frame, layer)) : null;
-                if (compositeLayer == null)
+                if (compositeLayer?.Transformations == null) // the provider gives a half-made layer when the layer lacks its compound layer
                     continue;
                 foreach (var part in parts)
                     compositeLayer.PartRefs.PartRef.AddRange(referenceProvider.Provide(new PartAsLayerReferenceProviderArgs(frame, layer, compositeLayer, part)));
@@ -96,9 +97,9 @@ namespace ElveVio.CncWood.Service.CncDataFormat
             var sheetProvider = new SheatingAsPartProvider(DocH, _cutsManager);
             var beams = (layer as ParsedLayerFrame ?? (layer as ParsedLayerCombined)?.Framings)?.ParsedBeams ?? (layer as ParsedLayerCLT)?.ParsedBeams;
             var sheets = (layer as ParsedLayerPaneling ?? (layer as ParsedLayerCombined)?.Panels)?.Sheets ?? (layer as ParsedLayerCLT)?.Sheets;
-            var parts = (beams ?? new List<IParsedBeamWithCuts>()).Select(b => beamProvider.Provide(new BeamAsPartProviderArgs(frame, layer, b)))
-                .Concat((sheets ?? new List<IParsedSheat>()).Select(s => sheetProvider.Provide(new SheatingAsPartProviderArgs(frame, layer, s))));
-            return parts.Where(p => p != null).ToList();
+            var sheetParts = (sheets ?? new List<IParsedSheat>()).Select(s => sheetProvider.Provide(new SheatingAsPartProviderArgs(frame, layer, s))).Where(p => p != null).ToList();
+            sheetParts.ForEach(p => p.MemberRole = HelperUtils.DefineComponentType(layer.Layers[0].LayerDesignation));
+            return (beams ?? new List<IParsedBeamWithCuts>()).Select(b => beamProvider.Provide(new BeamAsPartProviderArgs(frame, layer, b))).Concat(sheetParts).ToList();
         }
 
         public bool PersistData()

@@ -647,6 +647,7 @@ namespace ElveVio.CncWood.Service.CncDataFormat
                 }
 
                 hmm.Length = analyzedBeam.ParsedBeam.L_by_Solids.ConvertToMillimetersFromApiWithRounding(DocH.CurrentProjectDocument, true, true);
+                hmm.LengthSpecified = true;
                 hmm.Width = analyzedBeam.ParsedBeam.W_by_Solids.ConvertToMillimetersFromApiWithRounding(DocH.CurrentProjectDocument, true, true);
                 hmm.Height = analyzedBeam.ParsedBeam.H_by_Solids.ConvertToMillimetersFromApiWithRounding(DocH.CurrentProjectDocument, true, true);
 

@@ -33,7 +33,7 @@ namespace ElveVio.CncWood.Service.CncDataFormat
             _nailerProvider = nailerProvider;
         }
 
-        public double lx { get; private set; }
+        public double lx { get; set; }
         public double X0 { get; set; }
         public LayeredHostM Host { get; private set; }
         public List<HostLayer> FrameLayers { get; } = new List<HostLayer>();
@@ -55,7 +55,7 @@ namespace ElveVio.CncWood.Service.CncDataFormat
                 else if (layer.ParsedHostLayer is ParsedLayerPaneling && !layer.IsVirtualLayer)
                 {
                     if (nailingConfig != null) layer.CalculateNailCurves(nailingConfig, _nailerProvider);
-                    SheetingLayersTrimmer.TrimSheeting(_docH, parsedHost, hostLayer, config);
+                    if (hostLayer.Components.Count > 0) SheetingLayersTrimmer.TrimSheeting(_docH, parsedHost, hostLayer, config);
                 }
             }
             return this;

@@ -35,7 +35,7 @@ namespace ElveVio.CncWood.Service.Frame.LayeredFrame
                 return null;
             var frame = new CncFrame { DocH = docH, HostElement = host.DirectFrameHost, FrameVectors = host.Fv };
             var layer = FrameLayerM.CreateLayer(frame, new List<Element>(), new List<Part>());
-            layer.LayerTotalFrames = wallAndFrames.Frames ?? new List<TotalFrame>();
+            layer.LayerTotalFrames = (wallAndFrames.Frames ?? new List<TotalFrame>()).FindAll(f => f.LayerInfo.MainLayer?.IsInCoreBoundary != false);
             if (layer.LayerTotalFrames.Count > 0)
                 layer.FramesConfigType = layer.LayerTotalFrames[0].GetConfigurationType();
             var n = host.Fv.Normal;

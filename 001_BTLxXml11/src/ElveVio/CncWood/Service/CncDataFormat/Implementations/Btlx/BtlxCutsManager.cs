@@ -897,7 +897,7 @@ namespace ElveVio.CncWood.Service.CncDataFormat.Implementations.Btlx
           result.ReferencePlaneID = BtlxFormat.GetRederenceSide(cI.ActualPosition);
         }
 
-        result.Orientation = cI.Position == CutPosition.EndSide ? OrientationType.start : OrientationType.end;
+        result.Orientation = cI.Position == CutPosition.Right ? OrientationType.start : OrientationType.end;
         result.Angle = MyUnit.ConvertToDecimalDegreesFromApiWithRoundingSpecified(cI.Angle, _docH.CurrentProjectDocument);
         result.Inclination = MyUnit.ConvertToDecimalDegreesFromApiWithRoundingSpecified(cI.Bevel, _docH.CurrentProjectDocument);
         result.StartX = MyUnit.ConvertToMillimetersFromApiWithRoundingSpecified(cI.DistanceFromStart1, _docH.CurrentProjectDocument);

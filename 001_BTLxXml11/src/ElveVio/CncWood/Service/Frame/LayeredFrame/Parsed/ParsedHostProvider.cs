@@ -19,6 +19,10 @@ namespace ElveVio.CncWood.Service.Frame.LayeredFrame.Parsed
                     {
                         DocH = docH,
                     };
+                case CncType.BtlX:
+                case CncType.Spida:
+                case CncType.TopsOneSix:
+                case CncType.WeinmannCombimat:
                 case CncType.Hundegger:
                     return new ParsedHost()
                     {

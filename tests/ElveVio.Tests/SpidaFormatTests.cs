@@ -1,0 +1,24 @@
+using System.IO;
+using System.Linq;
+using ElveVio.ElementExtentions.StorageClasses.CNC.DataClasses;
+using Xunit;
+
+namespace ElveVio.Tests
+{
+    [Collection("ExportConfiguration.xml")]
+    public class SpidaFormatTests
+    {
+        [Fact]
+        public void ExportCommand_WritesOneMemberLinePerPartFollowedByItsCuts()
+        {
+            var file = BtlxFormatTests.Export(CncType.Spida, "frame_wall.xml");
+            var lines = File.ReadAllLines(file).Select(l => l.Trim()).Where(l => !l.StartsWith("PEC")).ToList();
+
+            Assert.Equal(".ssf", Path.GetExtension(file));
+            Assert.Equal(new[] { "BottomPlate", "TopPlate", "Stud", "Stud", "Stud" }, lines.Where(l => l.StartsWith("MEM,")).Select(l => l.Split(',')[3]));
+            var bottomPlate = lines.FindIndex(l => l.StartsWith("MEM,1,BP,"));
+            Assert.Equal("ECT,45,90,0,1", lines[bottomPlate + 1]);
+            Assert.StartsWith("HCD,1455,22.5,20,", lines[lines.FindIndex(l => l.StartsWith("MEM,4,SD,")) + 1]);
+        }
+    }
+}
