@@ -56,11 +56,12 @@ namespace ElveVio.Tests
             var project = ExportBtlx("wall_sheathing.xml").Project;
 
             var layers = project.Composites.CompositeLayer;
-            Assert.Contains(2, layers.Select(l => l.Layer));
+            Assert.Equal(new[] { 0, 1, 2 }, layers.Select(l => l.Layer).OrderBy(l => l));
+            Assert.Equal(145d, layers.Single(l => l.Layer == 0).Height);
             foreach (var layer in layers)
                 Assert.Equal(project.Parts.Part.Where(p => p.Layer == layer.Layer).Select(p => p.Transformations.Transformation[0].GUID), layer.PartRefs.PartRef.Select(r => r.GUID));
             var sheets = project.Parts.Part.Where(p => p.Layer == 2).ToList();
-            Assert.Equal(new[] { 1200d, 1200, 300 }, sheets.Select(p => p.Length));
+            Assert.Equal(new[] { (1200d, 15d), (1200, 15), (300, 15) }, sheets.Select(p => (p.Length, p.Width)));
             Assert.All(sheets, p => Assert.Equal(4, p.Outlines.Outline[0].Item.Items.Count));
             var element = Assert.Single(project.Composites.CompositeElement);
             Assert.Equal(layers.Select(l => l.Transformations.Transformation[0].GUID), element.LayerRefs.LayerRef.Select(r => r.GUID));

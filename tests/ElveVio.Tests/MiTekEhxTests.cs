@@ -20,13 +20,12 @@ namespace ElveVio.Tests
     [Collection("ExportConfiguration.xml")]
     public class MiTekEhxTests
     {
-        // the model with the 45x145 symbol's b/d sizes; plates and studs named by their "Framing Member" parameter
+        // plates and studs named by their "Framing Member" parameter
         static XElement Export(Func<string, string> edit, out Result result)
         {
             var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "elvevio-ehx-" + Guid.NewGuid().ToString("N"))).FullName;
             var model = Path.Combine(folder, "wall.model");
-            File.WriteAllText(model, edit(File.ReadAllText(ModelFiles.PathOf("frame_wall.xml")).Replace("section=\"0.147637795 0.475721785\"/>",
-                "section=\"0.147637795 0.475721785\"><param name=\"b\" value=\"0.147637795\" storage=\"Double\"/><param name=\"d\" value=\"0.475721785\" storage=\"Double\"/></element>")));
+            File.WriteAllText(model, edit(File.ReadAllText(ModelFiles.PathOf("frame_wall.xml"))));
             var dir = Path.GetDirectoryName(ExportConfiguration.DefaultPath);
             new ExportConfiguration { Machine = CncType.TopsOneSix, OutputFolder = folder }.Save(ExportConfiguration.DefaultPath);
             var rule = new NamingRuleByParameter();

@@ -9,12 +9,22 @@ namespace ElveVio.GeometryAnalyzer.Utils
 {
     public static class BoundingPlanesUtils
     {
-        // Box of a face with sides along the frame vectors; Front and Back both lie in the face.
+        // Box, with sides along the frame vectors, of the solid the face bounds (the faces reached over shared edges),
+        // so a sheet's front face gives its thickness too.
         public static BoundingPlanes DefineBoundingPlanesForFace(PlanarFace face, FrameVectors fv)
         {
-            var pts = face?.EdgeLoops.Cast<EdgeArray>().SelectMany(l => l.Cast<Edge>()).SelectMany(e => e.Tessellate()).ToList();
-            if (pts == null || pts.Count == 0 || fv == null) return null;
-            return Box(pts, fv.GetPV(fv.Normal));
+            if (face == null || fv == null) return null;
+            var faces = new HashSet<Face> { face };
+            var todo = new Stack<Face>(faces);
+            var pts = new List<XYZ>();
+            while (todo.Count > 0)
+                foreach (var e in todo.Pop().EdgeLoops.Cast<EdgeArray>().SelectMany(l => l.Cast<Edge>()))
+                {
+                    pts.AddRange(e.Tessellate());
+                    foreach (var f in new[] { e.GetFace(0), e.GetFace(1) })
+                        if (f != null && faces.Add(f)) todo.Push(f);
+                }
+            return pts.Count == 0 ? null : Box(pts, fv.GetPV(fv.Normal));
         }
 
         // Box of a member, from its solid.

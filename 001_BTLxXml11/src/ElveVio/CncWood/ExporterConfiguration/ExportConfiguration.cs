@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
+using ElveVio.BimCore.Models.Parameters;
 using ElveVio.CncWood.ExporterConfiguration.AssemblyStation;
 using ElveVio.CncWood.Service.CncDataFormat;
 using ElveVio.ElementExtentions.StorageClasses.CNC.DataClasses;
@@ -45,16 +46,15 @@ namespace ElveVio.CncWood.ExporterConfiguration
         /// <summary>Reads the file; a missing file gives the default configuration, which is then saved.</summary>
         public static ExportConfiguration Load(string path)
         {
-            var serializer = new XmlSerializer(typeof(ExportConfiguration));
+            ExportConfiguration config;
             if (File.Exists(path))
                 using (var stream = File.OpenRead(path))
-                {
-                    var read = (ExportConfiguration)serializer.Deserialize(stream);
-                    read.FilePath = path;
-                    return read;
-                }
-            var config = new ExportConfiguration { FilePath = path };
-            config.Save(path);
+                    config = (ExportConfiguration)new XmlSerializer(typeof(ExportConfiguration)).Deserialize(stream);
+            else
+                (config = new ExportConfiguration()).Save(path);
+            config.FilePath = path;
+            // the MiTek bundle split parameter, stored as its shared parameter guid
+            config.AssemblyStationConfig.SplitBundlesByParamInfo = new ParamInfo { SharedGuid = config.AssemblyStationConfig.SplitBundlesByParameterGuid };
             return config;
         }
 

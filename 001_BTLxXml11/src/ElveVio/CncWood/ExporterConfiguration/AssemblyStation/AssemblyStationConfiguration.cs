@@ -24,7 +24,7 @@ namespace ElveVio.CncWood.ExporterConfiguration.AssemblyStation
 		private bool _markPlateCuts;
 		private bool _mergeSidingTrimmingLine;
 		private double _clearSpacing;
-		private double _panelIn4StudSpacing = 16;
+		private double _panelIn4StudSpacing = 16 / 12d;
 		private bool _keepTrailingZeros;
 		private ParameterInfoBase _joinedFileNameParameter;
 		private bool _separateFramesByFileNameParameter;

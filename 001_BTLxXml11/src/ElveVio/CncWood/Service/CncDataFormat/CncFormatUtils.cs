@@ -18,17 +18,17 @@ namespace ElveVio.CncWood.Service.CncDataFormat
             {
                 case CncType.Hundegger:
                 case CncType.Hundegger2:
-                    return new HundeggerSc1Format(docH, new FileNameAndFolderCachedProvider(docH, exportedHostType, ".xml"));
+                    return new HundeggerSc1Format(docH, new FileNameAndFolderCachedProvider(docH, exportedHostType, ".xml", machine));
                 case CncType.TopsOneSix: // MiTek iN4 Hornet saw (EHX)
-                    return new MiTekEHXSawFrameFormat(docH, new FileNameAndFolderCachedProvider(docH, exportedHostType, ".ehx"));
+                    return new MiTekEHXSawFrameFormat(docH, new FileNameAndFolderCachedProvider(docH, exportedHostType, ".ehx", machine));
                 case CncType.BtlX:
-                    return new BtlxFormat(docH, new FileNameAndFolderCachedProvider(docH, exportedHostType, ".btlx"));
+                    return new BtlxFormat(docH, new FileNameAndFolderCachedProvider(docH, exportedHostType, ".btlx", machine));
                 case CncType.Spida:
-                    return machineFormat ? new SpidaFormat(docH, new FileNameAndFolderCachedProvider(docH, exportedHostType, ".ssf"))
-                        : (ICncFormat)new BtlxFormat(docH, new FileNameAndFolderCachedProvider(docH, exportedHostType, ".btlx"));
+                    return machineFormat ? new SpidaFormat(docH, new FileNameAndFolderCachedProvider(docH, exportedHostType, ".ssf", machine))
+                        : (ICncFormat)new BtlxFormat(docH, new FileNameAndFolderCachedProvider(docH, exportedHostType, ".btlx", machine));
                 case CncType.WeinmannCombimat:
                 case CncType.WeinmannLK873:
-                    return new Implementations.WupMachine.WupFormat(docH, new FileNameAndFolderCachedProvider(docH, exportedHostType, ".wup"));
+                    return new Implementations.WupMachine.WupFormat(docH, new FileNameAndFolderCachedProvider(docH, exportedHostType, ".wup", machine));
                 default:
                     return null;
             }

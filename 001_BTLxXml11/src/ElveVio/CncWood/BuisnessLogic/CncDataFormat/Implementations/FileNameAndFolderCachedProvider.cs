@@ -6,6 +6,7 @@ using ElveVio.CncUtils.Model.FileNamimg.Providers;
 using ElveVio.CncWood.ExporterConfiguration;
 using ElveVio.CncWood.Service.CncDataFormat;
 using ElveVio.ElementExtentions;
+using ElveVio.ElementExtentions.StorageClasses.CNC.DataClasses;
 
 namespace ElveVio.CncWood.BuisnessLogic.CncDataFormat.Implementations
 {
@@ -14,10 +15,12 @@ namespace ElveVio.CncWood.BuisnessLogic.CncDataFormat.Implementations
     {
         private readonly DocumentContainer _docH;
         private readonly string _fileExtention;
+        private readonly CncType _machine;
         private readonly Dictionary<FrameAnalyzerConfiguration, FileNameAndFolder> _cache = new Dictionary<FrameAnalyzerConfiguration, FileNameAndFolder>();
 
-        public FileNameAndFolderCachedProvider(DocumentContainer docH, ExportedHostType exportedHostType, string fileExtention)
+        public FileNameAndFolderCachedProvider(DocumentContainer docH, ExportedHostType exportedHostType, string fileExtention, CncType machine)
         {
+            _machine = machine;
             _docH = docH;
             ExportedHostType = exportedHostType;
             _fileExtention = fileExtention;
@@ -29,9 +32,17 @@ namespace ElveVio.CncWood.BuisnessLogic.CncDataFormat.Implementations
         {
             if (!_cache.TryGetValue(config, out var result))
             {
+                // the machine's own file naming
+                IFileNameProvider names = _machine switch
+                {
+                    CncType.Spida => new FileNameProviderSpida(new HostMarkNameProvider()),
+                    CncType.TopsOneSix => new FileNameProvideriN4HornetSaw(_docH, config.MarkingConfig.FrameMarkingRules.FrameNamingRule),
+                    _ => new FileNameProviderBtl(new HostMarkNameProvider()),
+                };
+                names.FileExtention = _fileExtention;
                 result = new FileNameAndFolder
                 {
-                    FileNameProvider = new FileNameProviderBtl(new HostMarkNameProvider()) { FileExtention = _fileExtention },
+                    FileNameProvider = names,
                     FolderCreator = new FolderCreator(config.ExportConfig?.OutputFolder, DefaultFolder),
                 };
                 _cache[config] = result;

@@ -26,7 +26,7 @@ namespace ElveVio.CncWood.Service.Frame.LayeredFrame
 
         /// <summary>
         /// The frame of a host: one main layer holding the host's frames; its interior / exterior planes
-        /// bound the frame members across the frame normal. Then a layer per compound-structure layer outside the core.
+        /// bound the frame members across the frame normal; its compound layer is the core's. Then a layer per compound-structure layer outside the core.
         /// </summary>
         public static CncFrame CreateCncFrameStructure(DocumentContainer docH, WallAndFrames wallAndFrames)
         {
@@ -34,7 +34,10 @@ namespace ElveVio.CncWood.Service.Frame.LayeredFrame
             if (host?.DirectFrameHost == null || host.Fv == null)
                 return null;
             var frame = new CncFrame { DocH = docH, HostElement = host.DirectFrameHost, FrameVectors = host.Fv };
+            var hostLayers = CompoundStructureExtensions.Utilities.HostObjectProfileUtilities.GetAllLayers(host.DirectFrameHost);
             var layer = FrameLayerM.CreateLayer(frame, new List<Element>(), new List<Part>());
+            // the core's structure layer (else its first layer) is the main layer's compound layer
+            layer.CompoundLayerStructureInfo = hostLayers.Where(l => l.IsInCoreBoundary).OrderBy(l => l.Layer.Function != MaterialFunctionAssignment.Structure).FirstOrDefault();
             layer.LayerTotalFrames = (wallAndFrames.Frames ?? new List<TotalFrame>()).FindAll(f => f.LayerInfo.MainLayer?.IsInCoreBoundary != false);
             if (layer.LayerTotalFrames.Count > 0)
                 layer.FramesConfigType = layer.LayerTotalFrames[0].GetConfigurationType();
@@ -49,7 +52,7 @@ namespace ElveVio.CncWood.Service.Frame.LayeredFrame
             frame.Layers.Add(layer);
             // the host's layers outside the core (sheathing, siding, ...), each by its layer configuration
             var hostConfig = new Revit.FramingExtensions4D.UI.ViewModels.FrameHostTypes.HostObjectAttrbutesAndLayerInfo(host.DirectFrameHost);
-            foreach (var info in CompoundStructureExtensions.Utilities.HostObjectProfileUtilities.GetAllLayers(host.DirectFrameHost).Where(l => !l.IsInCoreBoundary))
+            foreach (var info in hostLayers.Where(l => !l.IsInCoreBoundary))
                 frame.Layers.Add(FrameLayerM.CreateLayer(frame, host, info, hostConfig, hostConfig.FindInConfig(docH.Doc, info)));
             return frame;
         }

@@ -3,6 +3,7 @@ using System.Linq;
 using ElveVio.CncWood.BuisnessLogic.Frame.CncFrameAnalysis.Implementations.FrameMembersAnalyzer.CutParsers;
 using ElveVio.CncWood.Service.Frame.CncFrameAnalysis.Implementations.BeamParserProviders;
 using ElveVio.Common.ValueProviders.Interfaces;
+using ElveVio.GeometryAnalyzer.Analyzers;
 using ElveVio.GeometryAnalyzer.ExtensionMethods;
 using ElveVio.GeometryAnalyzer.GeometryParsers.BeamParsers;
 using ElveVio.GeometryAnalyzer.GeometryParsers.BeamParsers.Interfaces;
@@ -46,6 +47,8 @@ namespace ElveVio.CncWood.Service.Frame.CncFrameAnalysis.Implementations.FrameMe
                 if (withCuts != null)
                     result.Add(withCuts);
             }
+            // layout marks of the members touching each other (the formats print them as the marking configuration says)
+            BeamMarkingsAnalyzer.SetBeamMarkings(result.Select(x => x.ParsedBeam).ToList());
             foreach (var pad in result.Where(x => args.Layer.MemberIsPad(x.ParsedBeam.E)).ToList())
                 pad.Cuts.AddRange(_padsNailing.Calculate(pad, result, args.ParsedFrame, args.Layer));
             return result;
