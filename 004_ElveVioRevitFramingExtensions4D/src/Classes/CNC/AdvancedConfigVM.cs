@@ -1,5 +1,6 @@
 using System.IO;
 using System.Xml.Serialization;
+using ElveVio.Utilities.XmlExtentions;
 using ElveVio.Revit.FramingExtensions4D.Classes.CNC.ExportConfig;
 
 namespace ElveVio.Revit.FramingExtensions4D.Classes.CNC
@@ -19,21 +20,17 @@ namespace ElveVio.Revit.FramingExtensions4D.Classes.CNC
 		// Reads the file; a missing file gives the default settings, which are then saved.
 		public static AdvancedConfigVM Load(string path)
 		{
-			AdvancedConfigVM config = new AdvancedConfigVM();
-			if (File.Exists(path))
-				using (var stream = File.OpenRead(path))
-					config = (AdvancedConfigVM)new XmlSerializer(typeof(AdvancedConfigVM)).Deserialize(stream);
+			var saved = path.DeserializeXmlFile<AdvancedConfigVM>();
+			var config = saved ?? new AdvancedConfigVM();
 			config.SheetingTrimmingSettings?.AddMissing();
-			if (!File.Exists(path))
+			if (saved == null)
 				config.Save(path);
 			return config;
 		}
 
 		public void Save(string path)
 		{
-			Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(path)));
-			using (var stream = File.Create(path))
-				new XmlSerializer(typeof(AdvancedConfigVM)).Serialize(stream, this);
+			this.SerializeXmlFile(path);
 		}
 	}
 }

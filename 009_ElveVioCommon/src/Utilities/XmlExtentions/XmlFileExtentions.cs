@@ -20,5 +20,17 @@ namespace ElveVio.Utilities.XmlExtentions
 			using (FileStream s = File.Create(path))
 				new XmlSerializer(item.GetType()).Serialize(s, item);
 		}
+
+		// a deep copy, through XML
+		public static T CopyThroughXml<T>(this T item) where T : class
+		{
+			var serializer = new XmlSerializer(typeof(T));
+			using (var writer = new StringWriter())
+			{
+				serializer.Serialize(writer, item);
+				using (var reader = new StringReader(writer.ToString()))
+					return (T)serializer.Deserialize(reader);
+			}
+		}
 	}
 }

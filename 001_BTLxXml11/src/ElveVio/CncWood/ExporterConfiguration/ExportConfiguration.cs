@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
+using ElveVio.Utilities.XmlExtentions;
 using ElveVio.BimCore.Models.Parameters;
 using ElveVio.CncWood.ExporterConfiguration.AssemblyStation;
 using ElveVio.CncWood.Service.CncDataFormat;
@@ -46,11 +47,8 @@ namespace ElveVio.CncWood.ExporterConfiguration
         /// <summary>Reads the file; a missing file gives the default configuration, which is then saved.</summary>
         public static ExportConfiguration Load(string path)
         {
-            ExportConfiguration config;
-            if (File.Exists(path))
-                using (var stream = File.OpenRead(path))
-                    config = (ExportConfiguration)new XmlSerializer(typeof(ExportConfiguration)).Deserialize(stream);
-            else
+            var config = path.DeserializeXmlFile<ExportConfiguration>();
+            if (config == null)
                 (config = new ExportConfiguration()).Save(path);
             config.FilePath = path;
             // the MiTek bundle split parameter, stored as its shared parameter guid
@@ -83,8 +81,7 @@ namespace ElveVio.CncWood.ExporterConfiguration
 
         public void Save(string path)
         {
-            using (var stream = File.Create(path))
-                new XmlSerializer(typeof(ExportConfiguration)).Serialize(stream, this);
+            this.SerializeXmlFile(path);
         }
     }
 }

@@ -93,13 +93,7 @@ namespace ElveVio.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
 		public MarkingConfigVM Copy()
 		{
 			ApplyViewModels();
-			var serializer = new XmlSerializer(typeof(MarkingConfigVM));
-			using (var writer = new StringWriter())
-			{
-				serializer.Serialize(writer, this);
-				using (var reader = new StringReader(writer.ToString()))
-					return (MarkingConfigVM)serializer.Deserialize(reader);
-			}
+			return this.CopyThroughXml();
 		}
 
 		private void ApplyViewModels()

@@ -28,13 +28,7 @@ namespace ElveVio.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
 		// a deep copy (through XML)
 		public T Copy()
 		{
-			var serializer = new XmlSerializer(typeof(T));
-			using (var writer = new StringWriter())
-			{
-				serializer.Serialize(writer, this);
-				using (var reader = new StringReader(writer.ToString()))
-					return (T)serializer.Deserialize(reader);
-			}
+			return (this as T).CopyThroughXml();
 		}
 
 		public void Persist()

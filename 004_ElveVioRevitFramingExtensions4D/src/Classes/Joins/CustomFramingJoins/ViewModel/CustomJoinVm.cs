@@ -16,13 +16,7 @@ namespace ElveVio.Revit.FramingExtensions4D.Classes.Joins.CustomFramingJoins.Vie
 
         public CustomJoinVm Copy()
         {
-            var serializer = new XmlSerializer(typeof(CustomJoinVm));
-            using (var writer = new StringWriter())
-            {
-                serializer.Serialize(writer, this);
-                using (var reader = new StringReader(writer.ToString()))
-                    return (CustomJoinVm)serializer.Deserialize(reader);
-            }
+            return this.CopyThroughXml();
         }
 
         public void Persist()

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Xml.Serialization;
+using ElveVio.Utilities.XmlExtentions;
 using ElveVio.Revit.FramingExtensions4D.Classes.CNC.ExportConfig;
 using ElveVio.Revit.FramingExtensions4D.Classes.Parts.PartAnalysis.CncNailing;
 
@@ -14,16 +15,13 @@ namespace ElveVio.Revit.FramingExtensions4D.Classes.Parts.PartAnalysis.PartAndFr
         public static SheatingNailingConfig Load(string folder)
         {
             var path = Path.Combine(folder, FileName);
-            var serializer = new XmlSerializer(typeof(SheatingNailingConfig));
-            if (File.Exists(path))
-                using (var stream = File.OpenRead(path))
-                    return (SheatingNailingConfig)serializer.Deserialize(stream);
-            var config = new SheatingNailingConfig { CncNailingSettings = new CncNailingConfiguration() };
+            var config = path.DeserializeXmlFile<SheatingNailingConfig>();
+            if (config != null)
+                return config;
+            config = new SheatingNailingConfig { CncNailingSettings = new CncNailingConfiguration() };
             for (int n = 1; n <= 2; n++)
                 config.CncNailingSettings.LayersConfig.Add(Default(n));
-            Directory.CreateDirectory(folder);
-            using (var stream = File.Create(path))
-                serializer.Serialize(stream, config);
+            config.SerializeXmlFile(path);
             return config;
         }
 
