@@ -13,19 +13,20 @@ namespace ElveVio.Utilities
     {
         public const string FramingMemberParameter = "Framing Member";
 
-        static string Usage(Element e)
+        /// <summary>The member's "Framing Member" text, trimmed and lower case ("" when it has none).</summary>
+        public static string GetFramingMember(this Element e)
         {
-            return (e.GetParameter_InstanceOrType(FramingMemberParameter)?.GetParameterValueString(false) ?? "").Trim().ToLowerInvariant();
+            return e == null ? "" : (e.GetParameter_InstanceOrType(FramingMemberParameter)?.GetParameterValueString(false) ?? "").Trim().ToLowerInvariant();
         }
 
         static bool UsageContains(Element e, string word)
         {
-            return e != null && Usage(e).Contains(word);
+            return e != null && GetFramingMember(e).Contains(word);
         }
 
         public static bool IsPlateByContains(this Element e) => UsageContains(e, "plate");
 
-        public static bool IsStudByContainsOrEmptyUsage(this Element e) => e != null && (Usage(e).Length == 0 || Usage(e).Contains("stud"));
+        public static bool IsStudByContainsOrEmptyUsage(this Element e) => e != null && (GetFramingMember(e).Length == 0 || GetFramingMember(e).Contains("stud"));
 
         public static bool IsDetail(this Element e) => UsageContains(e, "detail");
 
@@ -46,12 +47,12 @@ namespace ElveVio.Utilities
             Members(doc, frames, material).Where(e => !IsPad(e)).ToList();
 
         public static List<Element> GetFrameTopPadsWoodenNonEmptyMembers(Document doc, List<TotalFrame> frames, StructuralMaterialType material) =>
-            Members(doc, frames, material).Where(e => TotalFrame.GetFramingMember(e) == "top pad").ToList();
+            Members(doc, frames, material).Where(e => GetFramingMember(e) == "top pad").ToList();
 
         public static List<Element> GetFrameBottomPadsWoodenNonEmptyMembers(Document doc, List<TotalFrame> frames, StructuralMaterialType material) =>
-            Members(doc, frames, material).Where(e => TotalFrame.GetFramingMember(e) == "bottom pad").ToList();
+            Members(doc, frames, material).Where(e => GetFramingMember(e) == "bottom pad").ToList();
 
-        private static bool IsPad(Element e) => TotalFrame.GetFramingMember(e).EndsWith(" pad");
+        private static bool IsPad(Element e) => GetFramingMember(e).EndsWith(" pad");
 
         private static IEnumerable<Element> Members(Document doc, List<TotalFrame> frames, StructuralMaterialType material) =>
             (frames ?? new List<TotalFrame>()).SelectMany(f => f.GetMembers(doc))

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
+using ElveVio.Utilities;
 using ElveVio.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.Config;
 using ElveVio.Revit.FramingExtensions4D.Classes.Framing.FramingServices;
 using ElveVio.Revit.FramingExtensions4D.Classes.DataClasses.Opening;
@@ -16,7 +17,7 @@ namespace ElveVio.Revit.FramingExtensions4D.Classes.DataClasses
     {
         public const string FrameHostParameter = "Frame Host";
         public const string FrameConfigurationParameter = "Frame Configuration";
-        public const string FramingMemberParameter = "Framing Member";
+        public const string FramingMemberParameter = TotalFrameHelperUtils.FramingMemberParameter;
 
         public TotalFrame(Element host, List<ElementId> memberIds)
         {
@@ -49,7 +50,7 @@ namespace ElveVio.Revit.FramingExtensions4D.Classes.DataClasses
         public ConfigurationType GetConfigurationType()
         {
             // boards ("siding") of a layer outside the core: vertical or horizontal siding by their direction
-            if (LayerInfo.MainLayer?.IsInCoreBoundary == false && GetMembers(Host.Document).Any(e => GetFramingMember(e) == "siding"))
+            if (LayerInfo.MainLayer?.IsInCoreBoundary == false && GetMembers(Host.Document).Any(e => e.GetFramingMember() == "siding"))
                 return GetMembers(Host.Document).Any(e => Math.Abs(ElveVio.Geometry.LocationUtils.GetVectorOfElementLocationLine(e)?.Z ?? 0) > 0.9)
                     ? ConfigurationType.VerticalSiding : ConfigurationType.HorizontalSiding;
             var value = Host.LookupParameter(FrameConfigurationParameter)?.AsString();
@@ -62,7 +63,7 @@ namespace ElveVio.Revit.FramingExtensions4D.Classes.DataClasses
         public StudType DefineBeamStudType(FamilyInstance member, bool rotated90Clockwise)
         {
             if (member == null || !MemberIds.Contains(member.Id)) return StudType.Undefined;
-            switch (GetFramingMember(member))
+            switch (member.GetFramingMember())
             {
                 case "top plate": return StudType.Top;
                 case "bottom plate": return StudType.Bottom;
@@ -71,9 +72,8 @@ namespace ElveVio.Revit.FramingExtensions4D.Classes.DataClasses
             }
         }
 
-        internal static string GetFramingMember(Element e) => e?.LookupParameter(FramingMemberParameter)?.AsString()?.Trim().ToLower() ?? "";
 
-        internal static bool IsOpeningMember(Element e) => GetFramingMember(e) is "sill" or "header";
+        internal static bool IsOpeningMember(Element e) => e.GetFramingMember() is "sill" or "header";
 
         public static string GetHostId(Element member) => member?.LookupParameter(FrameHostParameter)?.AsString();
 

@@ -1,3 +1,4 @@
+using ElveVio.Utilities;
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
@@ -18,6 +19,6 @@ namespace ElveVio.Revit.FramingExtensions4D.Classes.DataClasses.Opening
         public List<FamilyInstance> GetAllBeams(Document doc, bool includeNested, bool removeDuplicates) => GetAllBeams(doc);
 
         private List<FamilyInstance> Get(Document doc, string kind) =>
-            _frame.GetMembers(doc).OfType<FamilyInstance>().Where(e => TotalFrame.GetFramingMember(e) == kind).ToList();
+            _frame.GetMembers(doc).OfType<FamilyInstance>().Where(e => e.GetFramingMember() == kind).ToList();
     }
 }

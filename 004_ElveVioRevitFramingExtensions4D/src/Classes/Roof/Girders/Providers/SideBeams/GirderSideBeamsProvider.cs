@@ -1,3 +1,4 @@
+using ElveVio.Utilities;
 using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
@@ -29,7 +30,7 @@ namespace ElveVio.Revit.FramingExtensions4D.Classes.Roof.Girders.Providers.SideB
                 .Where(e => e.StructuralType == StructuralType.Beam && (e.Location as LocationCurve)?.Curve is Line).ToList();
             var schema = new GirderPersistanceSchemaProvider().Provide();
             var girder = selected.FirstOrDefault(e => schema.GetInfo(e) != null)
-                ?? selected.FirstOrDefault(e => TotalFrame.GetFramingMember(e) == ParametersWithValuesForInsertedGirderProvider.GirderMember);
+                ?? selected.FirstOrDefault(e => e.GetFramingMember() == ParametersWithValuesForInsertedGirderProvider.GirderMember);
             var info = girder == null ? null : schema.GetInfo(girder);
             var beams = info != null ? info.SideBeamUniqueIds.Select(doc.GetElement).OfType<FamilyInstance>().ToList() : selected.Where(e => e != girder).ToList();
             if (beams.Count != 2)
