@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using ElveVio.Revit.FramingExtensions4D;
 using ElveVio.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.OpeningModel;
 using ElveVio.Revit.FramingExtensions4D.Classes.Joins.CustomFramingJoins.Model;
 using ElveVio.Revit.FramingExtensions4D.Classes.Joins.CustomFramingJoins.ViewModel;
@@ -20,6 +21,23 @@ namespace ElveVio.Tests
             Assert.Equal(("Double Header", "Double Header", CustomJoinKind.Header, 3), (tab.DisplayName, header.ConfigurationName, header.Identity.Kind, header.GetTotalBeamCount()));
             Assert.Equal("Single Sill", ((CustomJoinVm)((CustomJoinVmTabProvider)nodes[1].TabsProvider.Single()).Data).ConfigurationName);
             Assert.Empty(nodes[2].TabsProvider);
+        }
+
+        [Fact]
+        public void JoinsScreen_AfterACancelledEdit_ShowsTheStoredJoinsOfTheHostItSavesTo()
+        {
+            CustomJoinVm OpenHeader() => (CustomJoinVm)((CustomJoinVmTabProvider)new CustomJoinsTreeWindowVM().TreeNodes[0].TabsProvider.Single()).Data;
+            OpenHeader().Items[0].JoinItemDefinition.Count = 9; // then Cancel: nothing saved
+            Assert.Equal(3, OpenHeader().GetTotalBeamCount());
+            GLOBAL_STATE.FRAME_HOST_TYPE = FrameHostType.Floor;
+            try
+            {
+                Assert.Empty(new CustomJoinsTreeWindowVM().TreeNodes[0].TabsProvider); // no Floor header joins stored
+            }
+            finally
+            {
+                GLOBAL_STATE.FRAME_HOST_TYPE = FrameHostType.Wall;
+            }
         }
 
         [Fact]

@@ -1,5 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using ElveVio.CncWood;
+using ElveVio.CncWood.ExporterConfiguration;
+using ElveVio.ElementExtentions;
+using ElveVio.ElementExtentions.StorageClasses.CNC.DataClasses;
 using ElveVio.Revit.FramingExtensions4D.Classes.CNC;
 using ElveVio.Revit.FramingExtensions4D.Classes.CNC.ExportConfig;
 using Xunit;
@@ -40,6 +45,28 @@ namespace ElveVio.Tests
             }
             finally
             {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void MachineChange_RaisesTheChangeOfTheMachineDependentFlags()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "settings17_" + Guid.NewGuid().ToString("N"));
+            var config = new ExportConfiguration { FilePath = Path.Combine(dir, ExportConfiguration.FileName) };
+            var vm = new ExportConfigurationVM(new DocumentContainer(null), config);
+            var raised = new List<object>(); // null: all properties, the *Visible flags among them
+            config.AssemblyStationConfig.PropertyChanged += (s, e) => { if (e.PropertyName == null) raised.Add(s); };
+            config.ElementPositionMarking.PropertyChanged += (s, e) => { if (e.PropertyName == null) raised.Add(s); };
+            try
+            {
+                vm.Machine = CncType.ArdisVarios;
+                Assert.Equal(new object[] { config.AssemblyStationConfig, config.ElementPositionMarking }, raised);
+                Assert.True(config.AssemblyStationConfig.ConnectTopBottomPlatesVisible && config.ElementPositionMarking.ElementPositionMarkingContriolCodeVisible);
+            }
+            finally
+            {
+                Core.SawType = CncType.Hundegger;
                 Directory.Delete(dir, true);
             }
         }

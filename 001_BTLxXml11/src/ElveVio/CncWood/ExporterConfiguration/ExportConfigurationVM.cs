@@ -48,6 +48,8 @@ namespace ElveVio.CncWood.ExporterConfiguration
                 Config.Machine = Core.SawType = value;
                 Config.AssemblyStationConfig.FillAvailableFramesParameters(_docH.Doc);
                 OnPropertyChanged(null); // the saw-dependent *Visible flags
+                Config.AssemblyStationConfig.OnPropertyChanged(null);
+                Config.ElementPositionMarking.OnPropertyChanged(null);
             }
         }
 

@@ -18,7 +18,7 @@ namespace ElveVio.Revit.WPFStyles.Base
 			return true;
 		}
 
-		protected void OnPropertyChanged(string propertyName)
+		public void OnPropertyChanged(string propertyName)
 		{
 			PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
 		}

@@ -19,7 +19,7 @@ namespace ElveVio.Revit.FramingExtensions4D.Classes.Joins.CustomFramingJoins.Vie
 
         public static CachedCustomJoinVmRepository GetCachedRepository(string folderName)
         {
-            var repository = CacheManager.Get<CachedCustomJoinVmRepository>(folderName, () =>
+            var repository = CacheManager.Get<CachedCustomJoinVmRepository>(folderName + "|" + GLOBAL_PARAMETERS.CONF_PREFIX, () =>
                 {
                     return new CachedCustomJoinVmRepository(folderName);
                 });
