@@ -8,13 +8,16 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using ElveVio.CncWood;
 using ElveVio.CncWood.BuisnessLogic.Export;
+using ElveVio.CncWood.BuisnessLogic.Providers;
 using ElveVio.CncWood.Commands;
 using ElveVio.CncWood.ExporterConfiguration;
 using ElveVio.CncWood.Service.Frame.CncFrameAnalysis;
 using ElveVio.CncWood.Service.Frame.CncFrameDataProvider.Implementations;
 using ElveVio.CncWood.Service.Frame.LayeredFrame;
+using ElveVio.Common.Filtering.Model;
 using ElveVio.CompoundStructureExtensions.Classes;
 using ElveVio.ElementExtentions;
+using ElveVio.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig;
 using ElveVio.Revit.FramingExtensions4D.Classes.DataClasses;
 using ElveVio.Revit.FramingExtensions4D.Classes.Framing.FramingServices;
 using Xunit;
@@ -65,6 +68,27 @@ namespace ElveVio.Tests
             Assert.Equal("S0/90 D1455 S2410/90", Ops("SD"));
             var drill = parts["SD"].Descendants("Drilling").Single();
             Assert.Equal("20 145 22.5", A(drill, "DrillDiam") + " " + A(drill, "HoleDepth") + " " + A(drill, "CrossMeas1"));
+        }
+
+        [Fact]
+        public void ExportCommand_ExportsOnlyTheMembersKeptByTheMarkingConfigurationsSavedFilterRow()
+        {
+            // a row chosen in the marking configuration's filtering view model, saved where the export reads it
+            string markingFolder = MarkingConfigVM.GetPath(Path.GetDirectoryName(ExportConfiguration.DefaultPath));
+            var marking = MarkingConfigVM.GetConfig();
+            marking.FilteringVM = new FilteringBy3ViewModel<Element, Parameter, object>(
+                FiltersProvider.CollectFrameElementAvailableFilters(new DocumentContainer(ModelFiles.Open("frame_wall.xml")), true));
+            marking.FilteringVM.Filter1.SelectedFilter = marking.FilteringVM.Filter1.AvailableFilters.Single(f => f.ToString() == "Framing Member");
+            marking.FilteringVM.Filter1.Value = "stud";
+            marking.Persist();
+            try
+            {
+                var folder = Export("frame_wall.xml", out var result, out _);
+
+                Assert.Equal(Result.Succeeded, result);
+                Assert.Equal("S SD", string.Join(" ", XDocument.Load(Path.Combine(folder, "W1.xml")).Descendants("Part").Select(p => (string)p.Attribute("Name"))));
+            }
+            finally { Directory.Delete(markingFolder, true); }
         }
 
         [Fact]

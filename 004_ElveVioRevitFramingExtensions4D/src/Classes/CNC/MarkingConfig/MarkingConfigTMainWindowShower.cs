@@ -9,6 +9,7 @@ using ElveVio.Common.Filtering.Interfaces;
 using ElveVio.Common.Filtering.Model;
 using ElveVio.CommonControls.Views;
 using ElveVio.ElementExtentions;
+using ElveVio.Revit.FramingExtensions4D.Forms;
 
 namespace ElveVio.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
 {
@@ -30,6 +31,12 @@ namespace ElveVio.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
 			foreach (string tag in new[] { "CommonMarkingConfigTab", "CommonPlatesMarkingConfigTab", "CommonStudsMarkingConfigTab" })
 				view.Resources[tag] = Template(typeof(CommonMarkingView));
 			view.Resources["MarkingByParametersConfigTab"] = Template(typeof(MarkingByParametersView));
+			// module, position and annotation marking: the generic editor of the tab's Data
+			var editor = new FrameworkElementFactory(typeof(SettingsEditor));
+			editor.SetBinding(FrameworkElement.DataContextProperty, new Binding("Data"));
+			foreach (string tag in new[] { "ModuleMarkingConfigTab", "PositionMarkingConfigTab", "ElementAnnotationConfigTab" })
+				view.Resources[tag] = new DataTemplate { VisualTree = editor };
+			view.Resources.MergedDictionaries.Add(new FilteringConfigTemplates());
 
 			if (view.ShowDialog() != true)
 				return false;

@@ -161,7 +161,7 @@ namespace ElveVio.CncWood.BuisnessLogic.Export
 
         }
 
-        private static bool FilterOutMembersQuietly(ref List<CncFrame> selectedFramesForExport)
+        internal static bool FilterOutMembersQuietly(ref List<CncFrame> selectedFramesForExport)
 {
     List<CncFrame> res = new List<CncFrame>();
 

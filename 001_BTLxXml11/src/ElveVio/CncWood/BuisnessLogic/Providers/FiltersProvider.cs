@@ -14,6 +14,9 @@ using ElveVio.Revit.FramingExtensions4D.Classes.Utils.ElementFiltering;
 using Autodesk.Revit.DB.Structure;
 using CncFramePreparationProviderFactory = ElveVio.CncWood.Service.Frame.CncFrameDataProvider.Implementations.StructuralConnectionsForFrameLayerProviderFactory;
 using System.Collections.Generic;
+using ElveVio.Common.Filtering.Model;
+using ElveVio.CommonControls.Filtering.Implementations.Persistance;
+using ElveVio.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig;
 
 namespace ElveVio.CncWood.BuisnessLogic.Providers
 {
@@ -112,6 +115,16 @@ namespace ElveVio.CncWood.BuisnessLogic.Providers
                             BuiltInCategory.OST_StructConnections,
                         });
             return resultFilters;
+        }
+
+        // the saved filter rows of a marking configuration over the available filters; rows with no filter chosen keep everything
+        public static IFilter<Element> ConstructSavedRowsFilter(List<IFilterBy<Element, Parameter, object>> availableFilters, MarkingFilterRules rules)
+        {
+            var filtering = new FilteringBy3ViewModel<Element, Parameter, object>(availableFilters);
+            var rows = new[] { filtering.Filter1, filtering.Filter2, filtering.Filter3 };
+            for (int i = 0; i < rows.Length && i < (rules?.Filters?.Count ?? 0); i++)
+                PersitedFilterWithBooleanOperationManager<Element, Parameter>.SetValuesByConfig(rows[i], rules.Filters[i]);
+            return filtering;
         }
 
         public static IFilter<Element> ConstructWoodenDetailsFilter()
