@@ -1,5 +1,4 @@
-using System.IO;
-using System.Xml.Serialization;
+using ElveVio.Utilities.XmlExtentions;
 
 namespace ElveVio.Revit.Extentions.Common
 {
@@ -7,9 +6,7 @@ namespace ElveVio.Revit.Extentions.Common
     {
         public static void SerializeXml(object data, string path)
         {
-            var serializer = new XmlSerializer(data.GetType());
-            using (var stream = File.Create(path))
-                serializer.Serialize(stream, data);
+            data.SerializeXmlFile(path);
         }
     }
 }

@@ -15,8 +15,16 @@ namespace ElveVio.Revit.FramingExtensions4D.Classes.DataClasses.Opening
         public List<FamilyInstance> GetSillBeams(Document doc) => Get(doc, "sill");
         public List<FamilyInstance> GetHeaderBeams(Document doc) => Get(doc, "header");
         public List<FamilyInstance> GetAllBeams(Document doc) => GetSillBeams(doc).Concat(GetHeaderBeams(doc)).ToList();
-        // LayerM's call; the stand-in model has no nested members and keeps each member once.
-        public List<FamilyInstance> GetAllBeams(Document doc, bool includeNested, bool removeDuplicates) => GetAllBeams(doc);
+        // The sills and headers; with includeNested also the family instances nested in them (at any depth),
+        // with removeDuplicates each element once.
+        public List<FamilyInstance> GetAllBeams(Document doc, bool includeNested, bool removeDuplicates)
+        {
+            var beams = GetAllBeams(doc);
+            if (includeNested)
+                for (int i = 0; i < beams.Count; i++)
+                    beams.AddRange(beams[i].GetSubComponentIds().Select(doc.GetElement).OfType<FamilyInstance>());
+            return removeDuplicates ? beams.GroupBy(b => b.Id).Select(g => g.First()).ToList() : beams;
+        }
 
         private List<FamilyInstance> Get(Document doc, string kind) =>
             _frame.GetMembers(doc).OfType<FamilyInstance>().Where(e => e.GetFramingMember() == kind).ToList();

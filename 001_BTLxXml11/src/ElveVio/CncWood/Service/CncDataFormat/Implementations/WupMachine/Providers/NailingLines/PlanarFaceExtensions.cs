@@ -4,7 +4,7 @@ namespace ElveVio.CncWood.Service.CncDataFormat.Implementations.WupMachine.Provi
 {
     public static class PlanarFaceExtensions
     {
-        // A planar face is its own smallest planar face (the stand-in's faces are not split).
+        // The face itself: a planar face is its own smallest planar face.
         public static PlanarFace GetSmallestFace(this PlanarFace face) => face;
     }
 }
