@@ -22,15 +22,16 @@ using Xunit;
 namespace ElveVio.Tests
 {
     // frame_wall.xml (mm): wall W1 (10) framed by plates BP 101 (3000, right end mitred 45 deg), TP 102 (3000) and studs 103, 105
-    // (S, 2410) and 104 (SD, 2410, drilled d20 through its 145 depth, 1000 above the floor); frame_none.xml: the wall without frame.
+    // (S, 2410) and 104 (SD, 2410, drilled d20 through its 145 depth, 1000 above the floor); frame_none.xml: the wall without frame;
+    // two_walls_one_mark.xml: walls 10 (3000) and 11 (2400), both marked W1, each framed by BP, TP and one stud S (2410).
     // Tests that run the command share ExportConfiguration.xml beside ElveVio.dll.
     [Collection("ExportConfiguration.xml")]
     public class CncExportTests
     {
-        static string Export(string model, out Result result, out string printed)
+        static string Export(string model, out Result result, out string printed, bool jointToOneFile = false)
         {
             var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "elvevio-cnc-" + Guid.NewGuid().ToString("N"))).FullName;
-            new ExportConfiguration { OutputFolder = folder }.Save(ExportConfiguration.DefaultPath); // machine: Hundegger
+            new ExportConfiguration { OutputFolder = folder, AssemblyStationConfig = { JointToOneFile = jointToOneFile } }.Save(ExportConfiguration.DefaultPath); // machine: Hundegger
             var console = Console.Out;
             var output = new StringWriter();
             Console.SetOut(output);
@@ -65,6 +66,17 @@ namespace ElveVio.Tests
             Assert.Equal("S0/90 D1455 S2410/90", Ops("SD"));
             var drill = parts["SD"].Descendants("Drilling").Single();
             Assert.Equal("20 145 22.5", A(drill, "DrillDiam") + " " + A(drill, "HoleDepth") + " " + A(drill, "CrossMeas1"));
+        }
+
+        [Fact]
+        public void ExportCommand_JointToOneFile_WithoutSeparatingParameter_WritesBothFramesPartsToOneFile()
+        {
+            var folder = Export("two_walls_one_mark.xml", out var result, out _, true);
+
+            Assert.Equal(Result.Succeeded, result);
+            var parts = XDocument.Load(Assert.Single(Directory.GetFiles(folder))).Descendants("Part");
+            Assert.Equal("BP 3000 1, TP 3000 1, S 2410 2, BP 2400 1, TP 2400 1",
+                string.Join(", ", parts.Select(p => p.Attribute("Name").Value + " " + p.Attribute("Length").Value + " " + p.Attribute("ReqQuantity").Value)));
         }
 
         [Fact]

@@ -55,6 +55,19 @@ namespace ElveVio.Tests
         }
 
         [Fact]
+        public void ExportCommand_Weinmann_TwoFramesOfOneMark_GiveTwoFiles()
+        {
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "elvevio-wup-" + Guid.NewGuid().ToString("N"))).FullName;
+            new ExportConfiguration { Machine = CncType.WeinmannLK873, OutputFolder = folder }.Save(ExportConfiguration.DefaultPath);
+            string message = "";
+            Assert.Equal(Result.Succeeded, new ExportToCncCommand().Execute(new ExternalCommandData { Application = ModelFiles.Open("two_walls_one_mark.xml") }, ref message, new ElementSet()));
+
+            // two_walls_one_mark.xml: walls 10 (3000) and 11 (2400), both marked W1
+            Assert.Equal("ELM 3000,2500,145,\"W1\",0", File.ReadLines(Path.Combine(folder, "W1.wup")).First());
+            Assert.Equal("ELM 2400,2500,145,\"W1\",0", File.ReadLines(Path.Combine(folder, "W1(2).wup")).First());
+        }
+
+        [Fact]
         public void SidingTrimming_OfFramesInOneFile_JoinsTheirTopLinesAlongTheTable()
         {
             var docH = new DocumentContainer(ModelFiles.Open("wall_sheathing.xml"));

@@ -36,10 +36,10 @@ namespace ElveVio.ElementUtils
             return GetParameter(e, bip)?.GetParameterValueString(false);
         }
 
-        // asValueString: numbers / ids as Revit displays them (AsValueString), else their raw value
+        // asValueString: numbers / ids as Revit displays them (AsValueString), else their raw value; a missing parameter gives ""
         public static string GetParameterValueString(this Parameter p, bool asValueString)
         {
-            if (p == null) return null;
+            if (p == null) return "";
             switch (p.StorageType)
             {
                 case StorageType.String: return p.AsString();
