@@ -14,9 +14,14 @@
 //     <extrusion profile="x y z; x y z; ..." direction="x y z" depth="d"> <hole profile="..."/> </extrusion>   (one solid each)
 //     <layer function="Structure|Substrate|Insulation|Finish1|Finish2|Membrane|StructuralDeck" width="w" material="id"/>  (types)
 //     <source id="..."/> (Part, PartMaker)   <member id="..."/> (Truss, BeamSystem, AssemblyInstance)   <show id="..."/> (views)
+//     <entity schema="guid" schemaName="Name">   (extensible storage; the schema is made from it when not yet known)
+//       <field name="Data" type="System.String" value="..."/>   (type: System.String|Int32|Double|Boolean|Guid, Autodesk.Revit.DB.ElementId|XYZ)
+//       <field name="L" container="Array" type="..."> <item value="..."/> </field>
+//       <field name="M" container="Map" key="System.String" type="..."> <item key="..." value="..."/> </field>
+//     </entity>
 //   </element>
 // </model>
-// Category defaults by class when omitted. Extensible storage entities, DirectShape shapes and sketch planes' planes are not written.
+// Category defaults by class when omitted. DirectShape shapes and sketch planes' planes are not written.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -61,6 +66,8 @@ namespace Autodesk.Revit.DB
         static string S(IEnumerable<XYZ> pts) => string.Join("; ", pts.Select(S));
         static ElementId Id(XElement x, string a) => x.Attribute(a) is XAttribute at && at.Value != "" ? new ElementId(int.Parse(at.Value, Inv)) : ElementId.InvalidElementId;
         static T E<T>(string s) where T : struct => (T)Enum.Parse(typeof(T), s);
+        static string V(object v) => v is XYZ p ? S(p) : v is ElementId id ? id.IntegerValue.ToString(Inv) : v is double d ? S(d) : Convert.ToString(v, Inv);
+        static object V(Type t, string s) => t == typeof(XYZ) ? P(s) : t == typeof(ElementId) ? new ElementId(int.Parse(s, Inv)) : t == typeof(Guid) ? new Guid(s) : Convert.ChangeType(s, t, Inv);
 
         public static Document Read(ApplicationServices.Application app, string path)
         {
@@ -92,6 +99,7 @@ namespace Autodesk.Revit.DB
                     e.Extrusions.Add(new ExtrusionDef { Profile = Pts(ex.Attribute("profile").Value), Direction = P((string)ex.Attribute("direction") ?? "0 0 1"), Depth = D(ex.Attribute("depth").Value), Holes = ex.Elements("hole").Select(h => Pts(h.Attribute("profile").Value)).ToList() });
                 e.Sources.AddRange(x.Elements("source").Select(s => Id(s, "id")));
                 e.Members.AddRange(x.Elements("member").Select(s => Id(s, "id")));
+                foreach (var en in x.Elements("entity")) ReadEntity(e, en);
                 switch (e)
                 {
                     case Wall w: w.FlippedFlag = (string)x.Attribute("flipped") == "1"; break;
@@ -148,6 +156,62 @@ namespace Autodesk.Revit.DB
             {
                 IsReadOnly = (string)p.Attribute("readonly") == "1", Guid = p.Attribute("guid") is XAttribute g ? new Guid(g.Value) : (Guid?)null
             };
+        }
+
+        static void ReadEntity(Element e, XElement x)
+        {
+            var guid = new Guid(x.Attribute("schema").Value);
+            var schema = ExtensibleStorage.Schema.Lookup(guid);
+            if (schema == null)
+            {
+                var b = new ExtensibleStorage.SchemaBuilder(guid).SetSchemaName(x.Attribute("schemaName").Value);
+                foreach (var f in x.Elements("field"))
+                {
+                    string name = f.Attribute("name").Value, c = (string)f.Attribute("container");
+                    var t = Type.GetType(f.Attribute("type").Value);
+                    if (c == "Array") b.AddArrayField(name, t); else if (c == "Map") b.AddMapField(name, Type.GetType(f.Attribute("key").Value), t); else b.AddSimpleField(name, t);
+                }
+                schema = b.Finish();
+            }
+            var entity = new ExtensibleStorage.Entity(schema);
+            foreach (var f in x.Elements("field"))
+            {
+                var field = schema.GetField(f.Attribute("name").Value);
+                var items = f.Elements("item").ToList();
+                if (field.ContainerType == ExtensibleStorage.ContainerType.Array)
+                {
+                    var list = (System.Collections.IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(field.ValueType));
+                    items.ForEach(i => list.Add(V(field.ValueType, i.Attribute("value").Value)));
+                    entity.Values[field.FieldName] = list;
+                }
+                else if (field.ContainerType == ExtensibleStorage.ContainerType.Map)
+                {
+                    var map = (System.Collections.IDictionary)Activator.CreateInstance(typeof(Dictionary<,>).MakeGenericType(field.KeyType, field.ValueType));
+                    items.ForEach(i => map.Add(V(field.KeyType, i.Attribute("key").Value), V(field.ValueType, i.Attribute("value").Value)));
+                    entity.Values[field.FieldName] = map;
+                }
+                else entity.Values[field.FieldName] = V(field.ValueType, f.Attribute("value").Value);
+            }
+            e.Entities[guid] = entity;
+        }
+
+        static XElement WriteEntity(ExtensibleStorage.Entity entity)
+        {
+            var x = new XElement("entity", new XAttribute("schema", entity.SchemaGUID), new XAttribute("schemaName", entity.Schema.SchemaName));
+            foreach (var field in entity.Schema.ListFields().Where(f => entity.Values.TryGetValue(f.FieldName, out var v) && v != null))
+            {
+                var f = new XElement("field", new XAttribute("name", field.FieldName));
+                var v = entity.Values[field.FieldName];
+                if (field.ContainerType != ExtensibleStorage.ContainerType.Simple) f.SetAttributeValue("container", field.ContainerType);
+                if (field.ContainerType == ExtensibleStorage.ContainerType.Map) f.SetAttributeValue("key", field.KeyType.FullName);
+                f.SetAttributeValue("type", field.ValueType.FullName);
+                if (field.ContainerType == ExtensibleStorage.ContainerType.Array) f.Add(((System.Collections.IList)v).Cast<object>().Select(i => new XElement("item", new XAttribute("value", V(i)))));
+                else if (field.ContainerType == ExtensibleStorage.ContainerType.Map)
+                    f.Add(((System.Collections.IDictionary)v).Cast<System.Collections.DictionaryEntry>().Select(i => new XElement("item", new XAttribute("key", V(i.Key)), new XAttribute("value", V(i.Value)))));
+                else f.SetAttributeValue("value", V(v));
+                x.Add(f);
+            }
+            return x;
         }
 
         static XElement WriteParam(Parameter p, bool instance)
@@ -221,6 +285,7 @@ namespace Autodesk.Revit.DB
                 foreach (var s in e.Sources) x.Add(new XElement("source", new XAttribute("id", s.IntegerValue)));
                 foreach (var s in e.Members) x.Add(new XElement("member", new XAttribute("id", s.IntegerValue)));
                 if (e is View vw) foreach (var s in vw.Shown) x.Add(new XElement("show", new XAttribute("id", s.IntegerValue)));
+                foreach (var en in e.Entities.Values) x.Add(WriteEntity(en));
                 root.Add(x);
             }
             new XDocument(root).Save(path);

@@ -89,6 +89,7 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
     public class Entity
     {
         readonly Dictionary<string, object> _values = new Dictionary<string, object>();
+        internal Dictionary<string, object> Values => _values;
         public Entity() { }
         public Entity(Schema schema) { Schema = schema; }
         public Entity(Guid schemaGuid) : this(Schema.Lookup(schemaGuid)) { }

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace ElveVio.Tests
 {
-    // roof.xml: rafters 30, 31, 32 (x = 0, 2, 4) rise from z 0 to 5; girder 40 (type 23, no stored info) between 31 and 32.
+    // roof.xml: rafters 30, 31, 32 (x = 0, 2, 4) rise from z 0 to 5; girder 40 (type 23, no stored info, G1) between 31 and 32, girder 39 (G3).
     public class GirderTests
     {
         static Result Run(IExternalCommand command, UIApplication app, params int[] selected)
@@ -31,7 +31,7 @@ namespace ElveVio.Tests
             var girder = new FilteredElementCollector(doc).OfClass(typeof(FamilyInstance)).Cast<FamilyInstance>().Single(e => e.Id.IntegerValue > 40);
             Assert.Equal(At(0.082, 3.918, 5, 2.5), Ends(girder)); // side faces of 30 and 32 at mid height
             Assert.Equal(22, girder.Symbol.Id.IntegerValue);
-            Assert.Equal("G2", girder.get_Parameter(BuiltInParameter.ALL_MODEL_MARK).AsString());
+            Assert.Equal("G4", girder.get_Parameter(BuiltInParameter.ALL_MODEL_MARK).AsString());
             Assert.Equal("10 girder 1 2", string.Join(" ", new[] { "Frame Host", "Framing Member", "y Justification", "z Justification" }
                 .Select(n => girder.LookupParameter(n)).Select(p => p.StorageType == StorageType.String ? p.AsString() : p.AsInteger().ToString())));
             Assert.False(StructuralFramingUtils.IsJoinAllowedAtEnd(girder, 0) || StructuralFramingUtils.IsJoinAllowedAtEnd(girder, 1));

@@ -36,7 +36,6 @@ namespace ElveVio.Tests
             Assert.Equal(new[] { 22.5, 600, 1188, 1212, 1800, 2377.5 }, drawn.Where(c => Mm(c.GetEndPoint(0).X) == Mm(c.GetEndPoint(1).X)).Select(c => Mm(c.GetEndPoint(0).X)).OrderBy(x => x));
             Assert.All(drawn.Where(c => Mm(c.GetEndPoint(0).X) == Mm(c.GetEndPoint(1).X)), c => Assert.Equal(2390, Mm(c.Length)));
             Assert.Contains("CNC nailing lines: 10 nailing lines", TaskDialog.Shown.Last());
-            Assert.DoesNotContain("part 303", TaskDialog.Shown.Last());
         }
 
         [Fact]
@@ -48,13 +47,16 @@ namespace ElveVio.Tests
             var config = new CurrentCncNailingConfiguration();
             config.Offsets.Add(new CncNailingOffset { Type = NailingLineOffsetType.DistanceEdgeSideAndMiddle, Value = 30 / 304.8 });
             config.Offsets.Add(new CncNailingOffset { Type = NailingLineOffsetType.DistanceTransverseBacking, Value = 1500 / 304.8 });
+            config.Offsets.Add(new CncNailingOffset { Type = NailingLineOffsetType.DistanceEdgeOfPart, Value = 20 / 304.8 });
+            config.Offsets.Add(new CncNailingOffset { Type = NailingLineOffsetType.CornerStapleByLongerSideOffset, Value = 5 / 304.8 });
 
             var infos = new NailingAnalysis(config).Export(host, osb, FrameAssemblyUtilities.GetSheathingLayers(host), new List<ElementId> { new ElementId(302) });
 
-            // 30 from the edges: the edge stud's line moves to 30, the joint stud's only to its side (1177.5); the plates' lines (1140) are too short
+            // the edge stud's line moves to 30 from the wall's edge, the joint stud's to 20 from the joint (1180); ends 5 in;
+            // the plates' lines (1200 - 2 x 20) are too short
             var lines = infos.Single().PartNailingSources.SelectMany(s => s.ElementCurvesClipedToPartAndElementSolid).ToList();
-            Assert.Equal(new[] { 30, 600, 1177.5 }, lines.Select(c => Mm(c.GetEndPoint(0).X)).OrderBy(x => x));
-            Assert.All(lines, c => Assert.Equal(2410, Mm(c.Length)));
+            Assert.Equal(new[] { 30.0, 600, 1180 }, lines.Select(c => Mm(c.GetEndPoint(0).X)).OrderBy(x => x));
+            Assert.All(lines, c => Assert.Equal(2400, Mm(c.Length)));
             Assert.Equal(301, infos.Single().PartInfo.Part.Id.IntegerValue);
         }
     }

@@ -8,7 +8,8 @@ using Xunit;
 
 namespace ElveVio.Tests
 {
-    // wall_plates.xml: stock 12 ft, splits of stacked rows 1.5 ft apart at least, minimal last piece 3 ft (wall 20 only).
+    // wall_plates.xml: stock 12 ft, splits of stacked rows 1.5 ft apart at least, minimal last piece 3 ft (wall 20 only);
+    // wall 30: stock 4 ft, splits 3 ft apart at least.
     public class PlateSplitTests
     {
         static Result Run(UIApplication app, int wall)
@@ -36,6 +37,9 @@ namespace ElveVio.Tests
             Assert.Equal("0-12 12-24 24-30", Pieces(doc, 10, 7.9));
             // 12.5 and 11 lie within 1.5 of 12: moved back twice
             Assert.Equal("0.5-9.5 9.5-21.5 21.5-30", Pieces(doc, 10, 8.05));
+            // no room to move 4.5 and 8.5 back clear of 4 and 8: they stay on their planes
+            Assert.Equal(Result.Succeeded, Run(app, 30));
+            Assert.Equal("0.5-4.5 4.5-8.5 8.5-12", Pieces(doc, 30, 8.05));
         }
 
         [Fact]

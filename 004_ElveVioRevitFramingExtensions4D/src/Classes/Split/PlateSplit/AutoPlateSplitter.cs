@@ -9,7 +9,7 @@ namespace ElveVio.Revit.FramingExtensions4D.Classes.Split.PlateSplit
 {
     // Splits every top and bottom plate longer than the stock length into pieces of at most that length, left to right.
     // Rows of plates stacked on each other are split bottom up; a split nearer than 1.5 x SplitLengthening to a split
-    // of the row below is moved back (NearSplitBetweenRowsFixer) until it is clear of them.
+    // of the row below is moved back (NearSplitBetweenRowsFixer) until it is clear of them; with no room for that it stays on its plane.
     public class AutoPlateSplitter : IAutoPlateSplitter
     {
         protected const double Eps = 1e-6;
@@ -71,7 +71,7 @@ namespace ElveVio.Revit.FramingExtensions4D.Classes.Split.PlateSplit
                     moved = p + (data.LengthenEnds == LengthenEndType.End ? data.LengthenEnd : -data.LengthenStart);
                 } while (moved < p - Eps && moved > last + Eps);
                 if (moved < p - Eps) // no room to move it back: it stays on its plane
-                    split.SetSplitLengtheningData(GetSplitLengtheningData(settings));
+                    split = new SegmentSplitInfo(new SplitPlane(Plane.CreateByNormalAndOrigin(u, start + u * (p = NextSplit(last, length, settings)))), GetSplitLengtheningData(settings));
                 rowSplits.Add(split);
                 at.Add(p);
             }

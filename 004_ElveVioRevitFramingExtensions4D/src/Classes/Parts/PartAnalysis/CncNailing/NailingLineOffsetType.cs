@@ -5,9 +5,10 @@ namespace ElveVio.Revit.FramingExtensions4D.Classes.Parts.PartAnalysis.CncNailin
     {
         FromStandWidth, FromBottomForRidgesFrame, FromMargin, FromCorner, FromLeftEdge, FromTopEdge, TorturadaVertical, TorturadaHorizontal,
         DistanceTransverseBacking, // shortest nailing line
-        DistanceEdgeOfPart, CornerStapleByLongerSideOffset,
-        DistanceEdgeSideAndMiddle, // line from a vertical sheet edge over a member
-        DistanceEdgeBottomAndTop, // line from a horizontal sheet edge over a member; first/last nail from the line's ends
+        DistanceEdgeOfPart, // line from a sheet edge where sheets meet; ends of non-vertical lines
+        CornerStapleByLongerSideOffset, // ends of vertical lines
+        DistanceEdgeSideAndMiddle, // line from a vertical edge of the host's outline over a member
+        DistanceEdgeBottomAndTop, // line from a non-vertical edge of the host's outline over a member
         NailingSpacingInterior // nail spacing along a line
     }
 }

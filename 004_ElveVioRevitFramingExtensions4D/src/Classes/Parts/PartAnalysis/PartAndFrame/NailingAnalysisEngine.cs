@@ -9,9 +9,10 @@ using ElveVio.Revit.FramingExtensions4D.Classes.Parts.PartAnalysis.CncNailing;
 
 namespace ElveVio.Revit.FramingExtensions4D.Classes.Parts.PartAnalysis.PartAndFrame
 {
-    // Nailing lines of sheathing parts: along every frame member under a part, on the part's outer face,
-    // kept off the part's parallel edges (DistanceEdgeSideAndMiddle / DistanceEdgeBottomAndTop, but on the member),
-    // ends shortened by the distance for the edges they run to; lines shorter than DistanceTransverseBacking are dropped.
+    // Nailing lines of sheathing parts: along every frame member under a part, on the part's outer face, kept off the part's
+    // parallel edges, but on the member: DistanceEdgeOfPart from an edge where parts meet, DistanceEdgeSideAndMiddle /
+    // DistanceEdgeBottomAndTop from the host's outline; ends of vertical lines shortened by CornerStapleByLongerSideOffset,
+    // of others by DistanceEdgeOfPart; lines not longer than DistanceTransverseBacking + 2 x DistanceEdgeOfPart are dropped.
     public class NailingAnalysisEngine
     {
         private readonly CurrentCncNailingConfiguration _cfg;
@@ -57,20 +58,22 @@ namespace ElveVio.Revit.FramingExtensions4D.Classes.Parts.PartAnalysis.PartAndFr
             if (!(clip.CurveProjectionOnPlane(plane) is Line line) || line.Length < 1e-6) return null;
             bool vertical = IsVertical(_host, line);
             double sideOffset = _cfg.GetOffset(vertical ? NailingLineOffsetType.DistanceEdgeSideAndMiddle : NailingLineOffsetType.DistanceEdgeBottomAndTop);
-            double endOffset = _cfg.GetOffset(vertical ? NailingLineOffsetType.DistanceEdgeBottomAndTop : NailingLineOffsetType.DistanceEdgeSideAndMiddle);
+            double edgeOfPart = _cfg.GetOffset(NailingLineOffsetType.DistanceEdgeOfPart);
+            double endOffset = vertical ? _cfg.GetOffset(NailingLineOffsetType.CornerStapleByLongerSideOffset) : edgeOfPart;
             XYZ d = line.Direction, mid = line.Evaluate(0.5, true);
             foreach (var model in info.GetOutterAndInnerModels())
                 foreach (var edge in model.GetAllEdges().Where(e => e.EdgeCurve is Line el && el.Direction.AreEqualInAnyDirection(d, 1e-4) && Overlap(el, line)))
                 {
                     var inward = VectorFromPartEdgeToInsidePart(model, edge, info.PartFrontFace);
                     double dist = (mid - edge.EdgeCurve.GetEndPoint(0)).DotProduct(inward);
-                    if (dist < -1e-6 || dist >= sideOffset) continue;
-                    double shift = Math.Min(sideOffset - dist, BeamExtent(source, mid, inward));
+                    double offset = edge.EdgeType == PartEdgeType.PartEdge ? edgeOfPart : sideOffset;
+                    if (dist < -1e-6 || dist >= offset) continue;
+                    double shift = Math.Min(offset - dist, BeamExtent(source, mid, inward));
                     if (shift <= 0) continue;
                     line = (Line)line.CreateTransformed(Transform.CreateTranslation(inward * shift));
                     mid = line.Evaluate(0.5, true);
                 }
-            if (line.Length - 2 * endOffset < Math.Max(_cfg.GetOffset(NailingLineOffsetType.DistanceTransverseBacking), 1e-3)) return null;
+            if (line.Length - 2 * edgeOfPart < Math.Max(_cfg.GetOffset(NailingLineOffsetType.DistanceTransverseBacking), 1e-3)) return null;
             return endOffset > 0 ? CurveUtils.LenthenCurve(line, -endOffset, -endOffset) : line;
         }
 

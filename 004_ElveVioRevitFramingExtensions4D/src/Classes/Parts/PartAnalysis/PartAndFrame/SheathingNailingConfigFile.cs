@@ -25,7 +25,8 @@ namespace ElveVio.Revit.FramingExtensions4D.Classes.Parts.PartAnalysis.PartAndFr
             return config;
         }
 
-        // Nails every 150 mm; lines 12 mm from sheet edges, first/last nail 10 mm from a line's ends; lines under 50 mm dropped.
+        // Nails every 150 mm; lines 12 mm from sheet edges, 10 mm from the host's bottom and top; vertical lines' ends 10 mm in,
+        // other lines' 12 mm in; lines under 50 mm (+ 2 x 12) dropped.
         private static CurrentCncNailingConfiguration Default(int layerNumber)
         {
             var c = new CurrentCncNailingConfiguration { SheathingLayerNumber = layerNumber };
@@ -34,6 +35,7 @@ namespace ElveVio.Revit.FramingExtensions4D.Classes.Parts.PartAnalysis.PartAndFr
             Set(NailingLineOffsetType.DistanceEdgeSideAndMiddle, 12);
             Set(NailingLineOffsetType.DistanceEdgeBottomAndTop, 10);
             Set(NailingLineOffsetType.DistanceEdgeOfPart, 12);
+            Set(NailingLineOffsetType.CornerStapleByLongerSideOffset, 10);
             Set(NailingLineOffsetType.DistanceTransverseBacking, 50);
             return c;
         }
