@@ -15,12 +15,6 @@ namespace Ac.Mui
 
         // The string table <strings><s key="..">text</s></strings>. Unset: Strings.xml or Resources/Strings.xml
         // in the application base directory or next to the assembly that asks.
-        public static string StringsPath
-        {
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return _path ?? FindDefault(Assembly.GetCallingAssembly()); }
-            set { _path = value; }
-        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetString(string key) => Lookup(key, key, Assembly.GetCallingAssembly());

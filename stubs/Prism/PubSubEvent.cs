@@ -10,11 +10,6 @@ namespace Prism.Events
 
         public void Subscribe(Action action) => _subscribers.Add(action);
 
-        public void Unsubscribe(Action action) => _subscribers.Remove(action);
 
-        public void Publish()
-        {
-            foreach (var a in _subscribers.ToArray()) a();
-        }
     }
 }

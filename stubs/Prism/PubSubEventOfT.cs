@@ -10,7 +10,6 @@ namespace Prism.Events
 
         public void Subscribe(Action<TPayload> action) => _subscribers.Add(action);
 
-        public void Unsubscribe(Action<TPayload> action) => _subscribers.Remove(action);
 
         public void Publish(TPayload payload)
         {

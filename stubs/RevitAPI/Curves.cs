@@ -8,8 +8,6 @@ namespace Autodesk.Revit.DB
 {
     public abstract class GeometryObject
     {
-        public ElementId GraphicsStyleId => ElementId.InvalidElementId;
-        public bool IsElementGeometry => false;
     }
 
     public class IntersectionResult
@@ -18,15 +16,11 @@ namespace Autodesk.Revit.DB
         public UV UVPoint { get; set; }
         public double Parameter { get; set; }
         public double Distance { get; set; }
-        public Edge EdgeObject { get; set; }
-        public double EdgeParameter { get; set; }
     }
 
     public class IntersectionResultArray : IEnumerable<IntersectionResult>
     {
         readonly List<IntersectionResult> _items = new List<IntersectionResult>();
-        public int Size => _items.Count;
-        public bool IsEmpty => _items.Count == 0;
         public IntersectionResult get_Item(int i) => _items[i];
         public void Append(IntersectionResult r) => _items.Add(r);
         public IEnumerator<IntersectionResult> GetEnumerator() => _items.GetEnumerator();
@@ -48,15 +42,12 @@ namespace Autodesk.Revit.DB
 
         public Reference Reference { get; internal set; }
         public bool IsBound => Bound;
-        public virtual bool IsCyclic => false;
-        public virtual double Period => 0;
         public double Length => Bound ? Math.Abs(P1 - P0) * Scale : double.PositiveInfinity;
         internal virtual double Scale => 1;
         public double ApproximateLength => Length;
         public XYZ GetEndPoint(int i) { if (!Bound) throw new Exceptions.InvalidOperationException("Curve is unbound."); return At(i == 0 ? P0 : P1); }
         public double GetEndParameter(int i) => i == 0 ? P0 : P1;
         public double ComputeRawParameter(double n) => P0 + n * (P1 - P0);
-        public double ComputeNormalizedParameter(double r) => (r - P0) / (P1 - P0);
         public XYZ Evaluate(double p, bool normalized) => At(normalized ? ComputeRawParameter(p) : p);
         public bool IsInside(double p) => !Bound || (p >= P0 - 1e-9 && p <= P1 + 1e-9);
         public Transform ComputeDerivatives(double p, bool normalized)
@@ -85,8 +76,6 @@ namespace Autodesk.Revit.DB
             var q = At(t);
             return new IntersectionResult { XYZPoint = q, Parameter = t, Distance = q.DistanceTo(point) };
         }
-        public double Distance(XYZ point) => Project(point).Distance;
-        public SetComparisonResult Intersect(Curve other) => Intersect(other, out _);
         public SetComparisonResult Intersect(Curve other, out IntersectionResultArray results)
         {
             results = null;
@@ -187,11 +176,7 @@ namespace Autodesk.Revit.DB
         Arc(XYZ c, double r, XYZ x, XYZ y, double a0, double a1) { _c = c; _r = r; _x = x.Normalize(); _y = y.Normalize(); P0 = a0; P1 = a1; }
         public XYZ Center => _c;
         public double Radius => _r;
-        public XYZ XDirection => _x;
-        public XYZ YDirection => _y;
         public XYZ Normal => _x.CrossProduct(_y).Normalize();
-        public override bool IsCyclic => true;
-        public override double Period => 2 * Math.PI;
         internal override double Scale => _r;
         public static Arc Create(XYZ end0, XYZ end1, XYZ pointOnArc)
         {
@@ -206,10 +191,6 @@ namespace Autodesk.Revit.DB
             arc.P1 = arc.AngleOf(end1, 0); if (arc.P1 < 1e-12) arc.P1 = 2 * Math.PI;
             return arc;
         }
-        public static Arc Create(Plane plane, double radius, double startAngle, double endAngle) =>
-            new Arc(plane.Origin, radius, plane.XVec, plane.YVec, startAngle, endAngle);
-        public static Arc Create(XYZ center, double radius, double startAngle, double endAngle, XYZ xAxis, XYZ yAxis) =>
-            new Arc(center, radius, xAxis, yAxis, startAngle, endAngle);
         double AngleOf(XYZ p, double from)
         {
             var d = p - _c; var a = Math.Atan2(d.DotProduct(_y), d.DotProduct(_x));
@@ -253,8 +234,6 @@ namespace Autodesk.Revit.DB
         readonly List<Curve> _curves = new List<Curve>();
         public CurveLoop() { }
         public static CurveLoop Create(IList<Curve> curves) { var l = new CurveLoop(); foreach (var c in curves) l.Append(c); return l; }
-        public static CurveLoop CreateViaCopy(CurveLoop loop) => Create(loop._curves.Select(c => c.Clone()).ToList());
-        public static CurveLoop CreateViaTransform(CurveLoop loop, Transform t) => Create(loop._curves.Select(c => c.CreateTransformed(t)).ToList());
         public void Append(Curve curve)
         {
             if (!curve.IsBound) throw new Exceptions.ArgumentException("The curve is unbound.");
@@ -262,11 +241,8 @@ namespace Autodesk.Revit.DB
                 throw new Exceptions.ArgumentException("This curve will make the loop not contiguous.");
             _curves.Add(curve);
         }
-        public int NumberOfCurves() => _curves.Count;
         public bool IsOpen() => _curves.Count == 0 || !_curves[_curves.Count - 1].GetEndPoint(1).IsAlmostEqualTo(_curves[0].GetEndPoint(0), ApplicationServices.Application.VertexToleranceValue);
-        public double GetExactLength() => _curves.Sum(c => c.Length);
         internal List<XYZ> Points() => _curves.SelectMany(c => c.Tessellate().Take(c.Tessellate().Count - 1)).ToList();
-        public bool HasPlane() { try { GetPlane(); return true; } catch (Exceptions.InvalidOperationException) { return false; } }
         public Plane GetPlane()
         {
             var pts = Points(); var n = Poly.Newell(pts);
@@ -280,9 +256,6 @@ namespace Autodesk.Revit.DB
             var x = (_curves[0].GetEndPoint(1) - _curves[0].GetEndPoint(0)).Normalize(); n = n.Normalize();
             return Plane.CreateByOriginAndBasis(_curves[0].GetEndPoint(0), x, n.CrossProduct(x));
         }
-        public bool IsCounterclockwise(XYZ normal) => Poly.Newell(Points()).DotProduct(normal) > 0;
-        public void Flip() { var r = _curves.Select(c => c.CreateReversed()).Reverse().ToList(); _curves.Clear(); _curves.AddRange(r); }
-        public void Transform(Transform t) { var r = _curves.Select(c => c.CreateTransformed(t)).ToList(); _curves.Clear(); _curves.AddRange(r); }
         public static CurveLoop CreateViaOffset(CurveLoop loop, double offsetDist, XYZ normal) =>
             CreateViaOffset(loop, loop._curves.Select(_ => offsetDist).ToList(), normal);
         public static CurveLoop CreateViaOffset(CurveLoop loop, IList<double> offsetDists, XYZ normal)
@@ -326,24 +299,8 @@ namespace Autodesk.Revit.DB
     public class CurveArray : IEnumerable<Curve>
     {
         readonly List<Curve> _items = new List<Curve>();
-        public int Size => _items.Count;
-        public bool IsEmpty => _items.Count == 0;
-        public void Append(Curve c) => _items.Add(c);
-        public void Insert(Curve c, int index) => _items.Insert(index, c);
-        public void Clear() => _items.Clear();
-        public Curve get_Item(int i) => _items[i];
         public IEnumerator<Curve> GetEnumerator() => _items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    public class CurveArrArray : IEnumerable<CurveArray>
-    {
-        readonly List<CurveArray> _items = new List<CurveArray>();
-        public int Size => _items.Count;
-        public bool IsEmpty => _items.Count == 0;
-        public void Append(CurveArray c) => _items.Add(c);
-        public CurveArray get_Item(int i) => _items[i];
-        public IEnumerator<CurveArray> GetEnumerator() => _items.GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
-    }
 }

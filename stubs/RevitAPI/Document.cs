@@ -24,10 +24,6 @@ namespace Autodesk.Revit.DB
         public ApplicationServices.Application Application { get; }
         public Creation.Document Create { get; }
         public bool IsModifiable => OpenTransaction != null;
-        public bool IsReadOnly => false;
-        public bool IsFamilyDocument => false;
-        public bool IsWorkshared => false;
-        public bool IsValidObject => true;
         public Units GetUnits() => UnitsValue;
         public void Dispose() { }
 
@@ -57,7 +53,6 @@ namespace Autodesk.Revit.DB
         public Element GetElement(ElementId id) => id != null && _byId.TryGetValue(id.IntegerValue, out var e) ? e : null;
         public Element GetElement(string uniqueId) => _order.FirstOrDefault(e => e.UniqueId == uniqueId);
         public Element GetElement(Reference reference) => reference == null ? null : GetElement(reference.ElementId);
-        public ICollection<ElementId> Delete(ElementId elementId) => Delete(new List<ElementId> { elementId });
         public ICollection<ElementId> Delete(ICollection<ElementId> elementIds)
         {
             var gone = new List<Element>(); var todo = new Queue<ElementId>(elementIds);
@@ -83,24 +78,15 @@ namespace Autodesk.Revit.DB
         {
             ModelFile.Write(this, filepath); PathName = Path.GetFullPath(filepath); Title = Path.GetFileNameWithoutExtension(filepath);
         }
-        public bool Close(bool saveModified) { if (saveModified && PathName != "") Save(); return true; }
     }
 
     public class Transaction : IDisposable
     {
         readonly Document _doc; string _name; int _mark; TransactionStatus _status = TransactionStatus.Uninitialized;
         FailureHandlingOptions _options = new FailureHandlingOptions();
-        public Transaction(Document document) : this(document, "") { }
         public Transaction(Document document, string name) { _doc = document; _name = name; }
-        public string GetName() => _name;
-        public void SetName(string name) => _name = name;
-        public TransactionStatus GetStatus() => _status;
-        public bool HasStarted() => _status != TransactionStatus.Uninitialized;
-        public bool HasEnded() => _status == TransactionStatus.Committed || _status == TransactionStatus.RolledBack;
-        public bool IsValidObject => true;
         public FailureHandlingOptions GetFailureHandlingOptions() => _options;
         public void SetFailureHandlingOptions(FailureHandlingOptions options) => _options = options;
-        public TransactionStatus Start(string name) { _name = name; return Start(); }
         public TransactionStatus Start()
         {
             if (_doc.OpenTransaction != null) throw new Exceptions.InvalidOperationException("Starting a new transaction is not permitted. It could be because another transaction already started and has not been completed yet.");
@@ -108,7 +94,6 @@ namespace Autodesk.Revit.DB
             _doc.OpenTransaction = this; _mark = _doc.UndoLog.Count; _doc.PendingFailures.Clear();
             return _status = TransactionStatus.Started;
         }
-        public TransactionStatus Commit(FailureHandlingOptions options) { _options = options; return Commit(); }
         public TransactionStatus Commit()
         {
             if (_status != TransactionStatus.Started) throw new Exceptions.InvalidOperationException("The transaction has not been started.");
@@ -125,7 +110,6 @@ namespace Autodesk.Revit.DB
             if (_doc.OpenGroups == 0) _doc.UndoLog.Clear();
             return _status = TransactionStatus.Committed;
         }
-        public TransactionStatus RollBack(FailureHandlingOptions options) => RollBack();
         public TransactionStatus RollBack()
         {
             if (_status != TransactionStatus.Started) throw new Exceptions.InvalidOperationException("The transaction has not been started.");
@@ -135,42 +119,11 @@ namespace Autodesk.Revit.DB
         public void Dispose() { if (_status == TransactionStatus.Started) RollBack(); }
     }
 
-    public class TransactionGroup : IDisposable
-    {
-        readonly Document _doc; string _name; int _mark; TransactionStatus _status = TransactionStatus.Uninitialized;
-        public TransactionGroup(Document document) : this(document, "") { }
-        public TransactionGroup(Document document, string name) { _doc = document; _name = name; }
-        public bool IsFailureHandlingForcedModal { get; set; }
-        public TransactionStatus GetStatus() => _status;
-        public bool HasStarted() => _status != TransactionStatus.Uninitialized;
-        public bool HasEnded() => _status == TransactionStatus.Committed || _status == TransactionStatus.RolledBack;
-        public TransactionStatus Start(string name) { _name = name; return Start(); }
-        public TransactionStatus Start()
-        {
-            if (_doc.OpenTransaction != null) throw new Exceptions.InvalidOperationException("A transaction is open.");
-            _mark = _doc.UndoLog.Count; _doc.OpenGroups++; return _status = TransactionStatus.Started;
-        }
-        public TransactionStatus Commit() => End(TransactionStatus.Committed);
-        public TransactionStatus Assimilate() => End(TransactionStatus.Committed);
-        public TransactionStatus RollBack()
-        {
-            var t = new Transaction(_doc, "rollback"); _doc.OpenTransaction = t; _doc.UndoTo(_mark); _doc.OpenTransaction = null;
-            return End(TransactionStatus.RolledBack);
-        }
-        TransactionStatus End(TransactionStatus s)
-        {
-            if (_status != TransactionStatus.Started) throw new Exceptions.InvalidOperationException("The group has not been started.");
-            if (--_doc.OpenGroups == 0) _doc.UndoLog.Clear();
-            return _status = s;
-        }
-        public void Dispose() { if (_status == TransactionStatus.Started) RollBack(); }
-    }
 
     public class SubTransaction : IDisposable
     {
         readonly Document _doc; int _mark; TransactionStatus _status = TransactionStatus.Uninitialized;
         public SubTransaction(Document document) { _doc = document; }
-        public TransactionStatus GetStatus() => _status;
         public TransactionStatus Start()
         {
             if (_doc.OpenTransaction == null) throw new Exceptions.InvalidOperationException("A sub-transaction needs an open transaction.");
@@ -209,17 +162,10 @@ namespace Autodesk.Revit.Creation
         }
         public FamilyInstance NewFamilyInstance(Curve curve, FamilySymbol symbol, Level level, StructuralType structuralType) =>
             Place(symbol, new LocationCurve { Curve = curve }, level, structuralType, null);
-        public FamilyInstance NewFamilyInstance(XYZ location, FamilySymbol symbol, StructuralType structuralType) =>
-            Place(symbol, new LocationPoint { Point = location }, null, structuralType, null);
-        public FamilyInstance NewFamilyInstance(XYZ location, FamilySymbol symbol, Level level, StructuralType structuralType) =>
-            Place(symbol, new LocationPoint { Point = location }, level, structuralType, null);
-        public FamilyInstance NewFamilyInstance(XYZ location, FamilySymbol symbol, Element host, StructuralType structuralType) =>
-            Place(symbol, new LocationPoint { Point = location }, null, structuralType, host);
         public ModelCurve NewModelCurve(Curve geometryCurve, SketchPlane sketchPlane)
         {
             var mc = new ModelCurve { Location = new LocationCurve { Curve = geometryCurve }, SketchPlane = sketchPlane }; _doc.AddNew(mc); return mc;
         }
-        public Dimension NewDimension(View view, Line line, ReferenceArray references) => NewDimension(view, line, references, null);
         public Dimension NewDimension(View view, Line line, ReferenceArray references, DimensionType dimensionType)
         {
             if (references.Size < 2) throw new Exceptions.ArgumentException("At least two references are needed.");
@@ -239,13 +185,9 @@ namespace Autodesk.Revit.ApplicationServices
         internal const double ShortCurveToleranceValue = 1.0 / 256, VertexToleranceValue = 0.0005233;
         public Application() { }
         public double ShortCurveTolerance => ShortCurveToleranceValue;
-        public double VertexTolerance => VertexToleranceValue;
-        public double AngleTolerance => 0.00174532925199433;
         public string Username { get; set; } = Environment.UserName;
         public string VersionName => "Autodesk Revit 2021";
         public string VersionNumber => "2021";
-        public string SubVersionNumber => "2021.1";
-        public string VersionBuild => "20200826_1250(x64)";
         public Document OpenDocumentFile(string modelPathName) => ModelFile.Read(this, modelPathName);
     }
 }

@@ -10,14 +10,12 @@ namespace Autodesk.Revit.DB
     {
         public ElementId(int id) { IntegerValue = id; }
         public ElementId(BuiltInCategory category) : this((int)category) { }
-        public ElementId(BuiltInParameter parameter) : this((int)parameter) { }
         public int IntegerValue { get; }
         public static ElementId InvalidElementId => new ElementId(-1);
         public bool Equals(ElementId o) => !(o is null) && o.IntegerValue == IntegerValue;
         public override bool Equals(object o) => Equals(o as ElementId);
         public override int GetHashCode() => IntegerValue;
         public int CompareTo(ElementId o) => IntegerValue.CompareTo(o.IntegerValue);
-        public int Compare(ElementId o) => CompareTo(o);
         public static bool operator ==(ElementId a, ElementId b) => a is null ? b is null : a.Equals(b);
         public static bool operator !=(ElementId a, ElementId b) => !(a == b);
         public static bool operator <(ElementId a, ElementId b) => a.IntegerValue < b.IntegerValue;
@@ -29,8 +27,6 @@ namespace Autodesk.Revit.DB
     {
         public LinkElementId(ElementId hostElementId) { HostElementId = hostElementId; }
         public ElementId HostElementId { get; }
-        public ElementId LinkInstanceId => ElementId.InvalidElementId;
-        public ElementId LinkedElementId => ElementId.InvalidElementId;
     }
 
     public class Category
@@ -42,16 +38,12 @@ namespace Autodesk.Revit.DB
             [BuiltInCategory.OST_StructuralFramingSystem] = "Structural Beam Systems", [BuiltInCategory.OST_StructuralColumns] = "Structural Columns",
             [BuiltInCategory.OST_StructuralTruss] = "Structural Trusses", [BuiltInCategory.OST_StructConnections] = "Structural Connections",
             [BuiltInCategory.OST_Truss] = "Trusses", [BuiltInCategory.OST_GenericAnnotation] = "Generic Annotations",
-            [BuiltInCategory.OST_StructuralFramingTags] = "Structural Framing Tags", [BuiltInCategory.OST_MultiCategoryTags] = "Multi-Category Tags",
+            [BuiltInCategory.OST_StructuralFramingTags] = "Structural Framing Tags", [BuiltInCategory.OST_MultiCategoryTags] = "Multi-Category Tags"
         };
         Category(int id) { Id = new ElementId(id); var b = (BuiltInCategory)id; Name = _names.TryGetValue(b, out var n) ? n : b.ToString().Replace("OST_", ""); }
         public ElementId Id { get; }
         public string Name { get; }
-        public Category Parent => null;
-        public bool AllowsBoundParameters => true;
         internal static Category Get(int id) { lock (_all) { if (!_all.TryGetValue(id, out var c)) _all[id] = c = new Category(id); return c; } }
-        public static Category GetCategory(Document document, BuiltInCategory categoryId) => Get((int)categoryId);
-        public static Category GetCategory(Document document, ElementId categoryId) => Get(categoryId.IntegerValue);
     }
 
     public class Reference
@@ -60,10 +52,8 @@ namespace Autodesk.Revit.DB
         internal Reference(Element element, ElementReferenceType type, int index, GeometryObject target) : this(element) { ElementReferenceType = type; Index = index; Target = target; }
         internal readonly string UniqueId; internal int Index = -1; internal GeometryObject Target;
         public ElementId ElementId { get; }
-        public ElementId LinkedElementId => ElementId.InvalidElementId;
         public ElementReferenceType ElementReferenceType { get; } = ElementReferenceType.REFERENCE_TYPE_NONE;
         public XYZ GlobalPoint { get; set; }
-        public UV UVPoint { get; set; }
         public string ConvertToStableRepresentation(Document document) =>
             Index < 0 ? UniqueId : $"{UniqueId}:{Index}:{(ElementReferenceType == ElementReferenceType.REFERENCE_TYPE_LINEAR ? "LINEAR" : "SURFACE")}";
         public static Reference ParseFromStableRepresentation(Document document, string representation)
@@ -74,17 +64,14 @@ namespace Autodesk.Revit.DB
             var type = parts[2] == "LINEAR" ? ElementReferenceType.REFERENCE_TYPE_LINEAR : ElementReferenceType.REFERENCE_TYPE_SURFACE;
             var r = new Reference(e, type, int.Parse(parts[1]), null); r.Target = e.GetGeometryObjectFromReference(r); return r;
         }
-        public bool EqualTo(Reference other) => other != null && other.UniqueId == UniqueId && other.Index == Index && other.ElementReferenceType == ElementReferenceType;
     }
 
     public class ReferenceArray : System.Collections.Generic.IEnumerable<Reference>
     {
         readonly List<Reference> _items = new List<Reference>();
         public int Size => _items.Count;
-        public bool IsEmpty => _items.Count == 0;
         public Reference get_Item(int i) => _items[i];
         public void Append(Reference r) => _items.Add(r);
-        public void Clear() => _items.Clear();
         public IEnumerator<Reference> GetEnumerator() => _items.GetEnumerator();
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }
@@ -116,16 +103,11 @@ namespace Autodesk.Revit.DB
         public Location Location { get; internal set; }
         public ElementId LevelId { get; internal set; } = ElementId.InvalidElementId;
         public ElementId OwnerViewId { get; internal set; } = ElementId.InvalidElementId;
-        public ElementId AssemblyInstanceId { get; internal set; } = ElementId.InvalidElementId;
         public bool ViewSpecific => OwnerViewId != ElementId.InvalidElementId;
-        public bool Pinned { get; set; }
-        public bool IsValidObject => Document != null && Document.GetElement(Id) == this;
         public void Dispose() { }
 
         public Parameter LookupParameter(string name) => Params.FirstOrDefault(p => p.Definition.Name == name);
-        public IList<Parameter> GetParameters(string name) => Params.Where(p => p.Definition.Name == name).ToList();
         public Parameter get_Parameter(Guid guid) => Params.FirstOrDefault(p => p.Guid == guid);
-        public Parameter get_Parameter(Definition definition) => Params.FirstOrDefault(p => p.Definition == definition) ?? LookupParameter(definition.Name);
         public Parameter get_Parameter(BuiltInParameter parameterId)
         {
             var p = Params.FirstOrDefault(x => x.Bip == parameterId);
@@ -200,12 +182,6 @@ namespace Autodesk.Revit.DB
             Document.Modify(() => { if (had) Entities[g] = old; else Entities.Remove(g); });
             Entities[g] = entity.Copy();
         }
-        public bool DeleteEntity(Schema schema)
-        {
-            if (!Entities.TryGetValue(schema.GUID, out var old)) return false;
-            Document.Modify(() => Entities[schema.GUID] = old); return Entities.Remove(schema.GUID);
-        }
-        public IList<Guid> GetEntitySchemaGuids() => Entities.Keys.ToList();
         internal void MoveGeometry(Transform t)
         {
             var ex = Extrusions.ToList(); Document?.Modify(() => { Extrusions.Clear(); Extrusions.AddRange(ex); });
@@ -215,16 +191,12 @@ namespace Autodesk.Revit.DB
 
     public class ElementType : Element
     {
-        public virtual string FamilyName => "";
-        public bool CanBeDeleted => true;
     }
 
     public class Family : Element
     {
         /// <summary>A family's own Category is null, as in Revit; its category is this.</summary>
         public Category FamilyCategory { get; internal set; }
-        public bool IsInPlace => false;
-        public ISet<ElementId> GetFamilySymbolIds() => new HashSet<ElementId>(Document.All.OfType<FamilySymbol>().Where(s => s.Family == this).Select(s => s.Id));
     }
 
     public class FamilySymbol : ElementType
@@ -232,7 +204,7 @@ namespace Autodesk.Revit.DB
         internal ElementId FamilyId = ElementId.InvalidElementId; internal bool Active = true; internal double[] Section;
         internal readonly List<Parameter> InstanceTemplate = new List<Parameter>();
         public Family Family => Document?.GetElement(FamilyId) as Family;
-        public override string FamilyName => Family?.Name ?? "";
+        public string FamilyName => Family?.Name ?? "";
         public bool IsActive => Active;
         public void Activate() { if (Active) return; Document.Modify(() => Active = false); Active = true; }
     }
@@ -240,7 +212,6 @@ namespace Autodesk.Revit.DB
     public class Instance : Element
     {
         public virtual Transform GetTransform() => Transform.Identity;
-        public Transform GetTotalTransform() => GetTransform();
     }
 
     public class FamilyInstance : Instance
@@ -250,11 +221,6 @@ namespace Autodesk.Revit.DB
         public Element Host => Document?.GetElement(HostId);
         public Reference HostFace => HostFaceRep == null ? null : Reference.ParseFromStableRepresentation(Document, HostFaceRep);
         public XYZ FacingOrientation => Facing;
-        public XYZ HandOrientation => Hand;
-        public bool FacingFlipped { get; internal set; }
-        public bool HandFlipped { get; internal set; }
-        public bool Mirrored => false;
-        public bool CanFlipFacing => true;
         public Structure.StructuralType StructuralType { get; internal set; }
         public Structure.StructuralMaterialType StructuralMaterialType { get; internal set; }
         /// <summary>The "Structural Material" parameter of the instance, else of its type.</summary>
@@ -282,23 +248,19 @@ namespace Autodesk.Revit.DB
 
     public class HostObject : Element
     {
-        public IList<ElementId> FindInserts(bool addRectOpenings, bool includeShadows, bool includeEmbeddedWalls, bool includeSharedEmbeddedInserts) =>
-            Document.All.OfType<FamilyInstance>().Where(f => f.HostId == Id).Select(f => f.Id).ToList();
     }
 
     public class HostObjAttributes : ElementType
     {
         internal CompoundStructure Structure;
         public CompoundStructure GetCompoundStructure() => Structure?.Copy();
-        public void SetCompoundStructure(CompoundStructure structure) { var old = Structure; Document.Modify(() => Structure = old); Structure = structure.Copy(); }
     }
     public class WallType : HostObjAttributes
     {
         public WallFunction Function { get; set; }
-        public WallKind Kind => WallKind.Basic;
         public double Width => Structure?.GetWidth() ?? 0;
     }
-    public class FloorType : HostObjAttributes { public bool IsFoundationSlab => false; }
+    public class FloorType : HostObjAttributes { }
     public class CeilingType : HostObjAttributes { }
     public class RoofType : HostObjAttributes { }
 
@@ -306,9 +268,6 @@ namespace Autodesk.Revit.DB
     {
         internal bool FlippedFlag;
         public WallType WallType { get => Document?.GetElement(TypeId) as WallType; set => ChangeTypeId(value.Id); }
-        public double Width => WallType?.Width ?? 0;
-        public bool Flipped => FlippedFlag;
-        public void Flip() { var f = FlippedFlag; Document.Modify(() => FlippedFlag = f); FlippedFlag = !f; }
         /// <summary>Exterior side: left of the location line seen from above, negated when flipped.</summary>
         public XYZ Orientation
         {
@@ -321,9 +280,9 @@ namespace Autodesk.Revit.DB
         }
     }
     public class CeilingAndFloor : HostObject { }
-    public class Floor : CeilingAndFloor { public FloorType FloorType { get => Document?.GetElement(TypeId) as FloorType; set => ChangeTypeId(value.Id); } }
+    public class Floor : CeilingAndFloor { }
     public class Ceiling : CeilingAndFloor { }
-    public class RoofBase : HostObject { public RoofType RoofType { get => Document?.GetElement(TypeId) as RoofType; set => ChangeTypeId(value.Id); } }
+    public class RoofBase : HostObject { }
     public class FootPrintRoof : RoofBase { }
     public class ExtrusionRoof : RoofBase { }
 
@@ -345,16 +304,10 @@ namespace Autodesk.Revit.DB
         internal CompoundStructure Copy() => CreateSimpleCompoundStructure(_layers.Select(l => new CompoundStructureLayer(l.Width, l.Function, l.MaterialId) { LayerCapFlag = l.LayerCapFlag }).ToList());
         public IList<CompoundStructureLayer> GetLayers() => _layers.ToList();
         public void SetLayers(IList<CompoundStructureLayer> layers) { _layers.Clear(); _layers.AddRange(layers); for (int i = 0; i < _layers.Count; i++) _layers[i].LayerId = i; }
-        public int LayerCount => _layers.Count;
         public double GetWidth() => _layers.Sum(l => l.Width);
-        public double GetLayerWidth(int i) => _layers[i].Width;
-        public MaterialFunctionAssignment GetLayerFunction(int i) => _layers[i].Function;
-        public ElementId GetMaterialId(int i) => _layers[i].MaterialId;
         /// <summary>Core: from the first to the last Structure layer (all layers when there is none).</summary>
         public int GetFirstCoreLayerIndex() { var i = _layers.FindIndex(l => l.Function == MaterialFunctionAssignment.Structure); return i < 0 ? 0 : i; }
         public int GetLastCoreLayerIndex() { var i = _layers.FindLastIndex(l => l.Function == MaterialFunctionAssignment.Structure); return i < 0 ? _layers.Count - 1 : i; }
-        public int GetNumberOfShellLayers(ShellLayerType t) => t == ShellLayerType.Exterior ? GetFirstCoreLayerIndex() : _layers.Count - 1 - GetLastCoreLayerIndex();
-        public int StructuralMaterialIndex => GetFirstCoreLayerIndex();
     }
 
     public class Part : Element
@@ -362,14 +315,10 @@ namespace Autodesk.Revit.DB
         internal ElementId MakerId = ElementId.InvalidElementId;
         public PartMaker PartMaker => Document?.GetElement(MakerId) as PartMaker;
         public ICollection<LinkElementId> GetSourceElementIds() => Sources.Select(s => new LinkElementId(s)).ToList();
-        public ElementId OriginalCategoryId => Sources.Select(s => Document.GetElement(s)?.Category?.Id).FirstOrDefault(c => c != null) ?? ElementId.InvalidElementId;
-        public bool Excluded { get; set; }
     }
 
     public class PartMaker : Element
     {
-        public ICollection<LinkElementId> GetSourceElementIds() => Sources.Select(s => new LinkElementId(s)).ToList();
-        public bool IsSourceElement(ElementId id) => Sources.Contains(id);
     }
 
     public static class PartUtils
@@ -389,10 +338,6 @@ namespace Autodesk.Revit.DB
             }
             return res;
         }
-        public static bool HasAssociatedParts(Document document, ElementId elementId) => document.All.OfType<Part>().Any(p => p.Sources.Contains(elementId));
-        public static PartMaker GetAssociatedPartMaker(Document document, ElementId elementId) =>
-            document.All.OfType<PartMaker>().FirstOrDefault(m => m.Sources.Contains(elementId));
-        public static bool IsPartDerivedFromLink(Part part) => false;
         /// <summary>Each curve, a line on the sketch plane, divides along the plane through it square to the sketch plane, across the whole part
         /// (cuts must run along the part's extrusion direction). As in Revit the divided parts stay, as sources of the new ones.</summary>
         public static PartMaker DivideParts(Document document, ICollection<ElementId> elementIdsToDivide, ICollection<ElementId> intersectingReferenceIds, IList<Curve> curveArray, ElementId sketchPlaneId)
@@ -434,21 +379,16 @@ namespace Autodesk.Revit.DB
 
     public class AssemblyInstance : Element
     {
-        public ICollection<ElementId> GetMemberIds() => Members.ToList();
-        public string AssemblyTypeName => Document?.GetElement(TypeId)?.Name ?? Name;
-        public ElementId NamingCategoryId => Category?.Id ?? ElementId.InvalidElementId;
     }
 
     public class Material : Element
     {
         public string MaterialClass { get; set; } = "";
-        public string MaterialCategory { get; set; } = "";
     }
 
     public class Level : Element
     {
         public double Elevation { get; set; }
-        public double ProjectElevation => Elevation;
     }
 
     public class View : Element
@@ -460,17 +400,10 @@ namespace Autodesk.Revit.DB
         public XYZ RightDirection { get; internal set; } = XYZ.BasisX;
         public XYZ UpDirection { get; internal set; } = XYZ.BasisY;
         public XYZ Origin { get; internal set; } = XYZ.Zero;
-        public Level GenLevel => Document?.GetElement(LevelId) as Level;
-        public bool IsTemplate => false;
-        public ViewDetailLevel DetailLevel { get; set; } = ViewDetailLevel.Coarse;
-        public BoundingBoxXYZ CropBox { get; set; }
-        public bool CropBoxActive { get; set; }
     }
 
     public class ViewSchedule : View
     {
-        /// <summary>Stand-in: the elements the schedule shows (FilteredElementCollector(doc, schedule.Id) returns them).</summary>
-        public IList<ElementId> ShownElementIds => Shown;
     }
 
     public class DimensionType : ElementType { }
@@ -479,10 +412,8 @@ namespace Autodesk.Revit.DB
     {
         internal Line Line0; internal ReferenceArray Refs = new ReferenceArray();
         public ReferenceArray References => Refs;
-        public Curve Curve => Line0;
         public View View => Document?.GetElement(OwnerViewId) as View;
         public DimensionType DimensionType { get => Document?.GetElement(TypeId) as DimensionType; set => ChangeTypeId(value.Id); }
-        public int NumberOfSegments => Refs.Size > 2 ? Refs.Size - 1 : 0;
         /// <summary>Distance of the two references along the dimension line; null for multi-segment dimensions.</summary>
         public double? Value
         {
@@ -493,7 +424,6 @@ namespace Autodesk.Revit.DB
                 return a == null || b == null ? (double?)null : Math.Abs((b - a).DotProduct(d));
             }
         }
-        public string ValueString => Value == null ? null : Math.Round(UnitUtils.ConvertFromInternalUnits(Value.Value, DisplayUnitType.DUT_MILLIMETERS)).ToString(System.Globalization.CultureInfo.InvariantCulture);
         XYZ RefPoint(Reference r)
         {
             var e = Document.GetElement(r); var g = r.Target ?? e?.GetGeometryObjectFromReference(r);
@@ -508,29 +438,14 @@ namespace Autodesk.Revit.DB
     public class IndependentTag : Element
     {
         internal ElementId Tagged = ElementId.InvalidElementId;
-        public ElementId TaggedLocalElementId => Tagged;
         public XYZ TagHeadPosition { get; set; }
         public bool HasLeader { get; set; }
         public TagOrientation TagOrientation { get; set; }
-        public static IndependentTag Create(Document document, ElementId ownerDBViewId, Reference referenceToTag, bool addLeader, TagMode tagMode, TagOrientation tagOrientation, XYZ pnt)
-        {
-            var t = new IndependentTag { Tagged = referenceToTag.ElementId, TagHeadPosition = pnt, HasLeader = addLeader, TagOrientation = tagOrientation, OwnerViewId = ownerDBViewId };
-            t.Category = Category.Get((int)BuiltInCategory.OST_MultiCategoryTags);
-            document.AddNew(t); return t;
-        }
     }
 
     public class DirectShape : Element
     {
-        public string ApplicationId { get; set; } = "";
-        public string ApplicationDataId { get; set; } = "";
-        public static DirectShape CreateElement(Document document, ElementId categoryId)
-        {
-            var d = new DirectShape { Category = Category.Get(categoryId.IntegerValue), Shape = new List<GeometryObject>() };
-            document.AddNew(d); return d;
-        }
         public void SetShape(IList<GeometryObject> shape) { var old = Shape; Document.Modify(() => Shape = old); Shape = shape.ToList(); }
-        public void AppendShape(IList<GeometryObject> shape) { SetShape((Shape ?? new List<GeometryObject>()).Concat(shape).ToList()); }
     }
 
     public class Location
@@ -559,21 +474,8 @@ namespace Autodesk.Revit.DB
     public static class ElementTransformUtils
     {
         public static void MoveElement(Document document, ElementId elementId, XYZ translation) => document.GetElement(elementId).Location?.Move(translation);
-        public static void RotateElement(Document document, ElementId elementId, Line axis, double angle) => document.GetElement(elementId).Location?.Rotate(axis, angle);
     }
 
-    public static class HostObjectUtils
-    {
-        static IList<Reference> Faces(HostObject h, Func<PlanarFace, bool> pick) =>
-            h.get_Geometry(new Options { ComputeReferences = true })?.OfType<Solid>().SelectMany(s => s.Faces).OfType<PlanarFace>().Where(pick).Select(f => f.Reference).ToList() ?? new List<Reference>();
-        public static IList<Reference> GetTopFaces(HostObject hostObject) => Faces(hostObject, f => f.FaceNormal.Z > 0.5);
-        public static IList<Reference> GetBottomFaces(HostObject hostObject) => Faces(hostObject, f => f.FaceNormal.Z < -0.5);
-        public static IList<Reference> GetSideFaces(HostObject hostObject, ShellLayerType side)
-        {
-            var o = (hostObject as Wall)?.Orientation ?? XYZ.BasisY; if (side == ShellLayerType.Interior) o = o.Negate();
-            return Faces(hostObject, f => f.FaceNormal.DotProduct(o) > 0.99);
-        }
-    }
 }
 
 namespace Autodesk.Revit.DB.Structure
@@ -582,10 +484,8 @@ namespace Autodesk.Revit.DB.Structure
     public class Truss : Element
     {
         public TrussType TrussType { get => Document?.GetElement(TypeId) as TrussType; set => ChangeTypeId(value.Id); }
-        public new ICollection<ElementId> Members => base.Members.ToList();
     }
     public class BeamSystem : Element
     {
-        public ICollection<ElementId> GetBeamIds() => Members.ToList();
     }
 }

@@ -30,13 +30,7 @@ namespace Autodesk.Revit.DB
         public bool IsAlmostEqualTo(XYZ o) => IsAlmostEqualTo(o, 1e-9);
         public bool IsAlmostEqualTo(XYZ o, double tol) => DistanceTo(o) <= tol;
         public bool IsZeroLength() => GetLength() < 1e-9;
-        public bool IsUnitLength() => Math.Abs(GetLength() - 1) < 1e-9;
         public double AngleTo(XYZ o) { var c = Normalize().DotProduct(o.Normalize()); return Math.Acos(Math.Max(-1, Math.Min(1, c))); }
-        public double AngleOnPlaneTo(XYZ right, XYZ normal)
-        {
-            var a = Math.Atan2(CrossProduct(right).DotProduct(normal), DotProduct(right));
-            return a < 0 ? a + 2 * Math.PI : a;
-        }
         public static XYZ operator +(XYZ a, XYZ b) => a.Add(b);
         public static XYZ operator -(XYZ a, XYZ b) => a.Subtract(b);
         public static XYZ operator -(XYZ a) => a.Negate();
@@ -52,18 +46,15 @@ namespace Autodesk.Revit.DB
         public UV(double u, double v) { U = u; V = v; }
         public double U { get; }
         public double V { get; }
-        public static UV Zero => new UV(0, 0);
         public static UV operator +(UV a, UV b) => new UV(a.U + b.U, a.V + b.V);
         public static UV operator -(UV a, UV b) => new UV(a.U - b.U, a.V - b.V);
         public static UV operator *(UV a, double d) => new UV(a.U * d, a.V * d);
         public double DistanceTo(UV o) => Math.Sqrt((U - o.U) * (U - o.U) + (V - o.V) * (V - o.V));
-        public bool IsAlmostEqualTo(UV o) => DistanceTo(o) <= 1e-9;
         public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:F9}, {1:F9})", U, V);
     }
 
     public class Transform
     {
-        public Transform(Transform source) { Origin = source.Origin; BasisX = source.BasisX; BasisY = source.BasisY; BasisZ = source.BasisZ; }
         Transform() { }
         public XYZ Origin { get; set; } = XYZ.Zero;
         public XYZ BasisX { get; set; } = XYZ.BasisX;
@@ -71,7 +62,6 @@ namespace Autodesk.Revit.DB
         public XYZ BasisZ { get; set; } = XYZ.BasisZ;
         public static Transform Identity => new Transform();
         public static Transform CreateTranslation(XYZ v) => new Transform { Origin = v };
-        public static Transform CreateRotation(XYZ axis, double angle) => CreateRotationAtPoint(axis, angle, XYZ.Zero);
         public static Transform CreateRotationAtPoint(XYZ axis, double angle, XYZ point)
         {
             var k = axis.Normalize(); double c = Math.Cos(angle), s = Math.Sin(angle);
@@ -80,38 +70,15 @@ namespace Autodesk.Revit.DB
             t.Origin = point - t.OfVector(point);
             return t;
         }
-        public static Transform CreateReflection(Plane plane)
-        {
-            var n = plane.Normal.Normalize();
-            XYZ Ref(XYZ v) => v - n * (2 * v.DotProduct(n));
-            var t = new Transform { BasisX = Ref(XYZ.BasisX), BasisY = Ref(XYZ.BasisY), BasisZ = Ref(XYZ.BasisZ) };
-            t.Origin = plane.Origin - t.OfVector(plane.Origin);
-            return t;
-        }
         public XYZ OfVector(XYZ v) => BasisX * v.X + BasisY * v.Y + BasisZ * v.Z;
         public XYZ OfPoint(XYZ p) => Origin + OfVector(p);
         public double Determinant => BasisX.TripleProduct(BasisY, BasisZ);
-        public bool HasReflection => Determinant < 0;
         public bool IsIdentity => AlmostEqual(Identity);
-        public bool IsTranslation => BasisX.IsAlmostEqualTo(XYZ.BasisX) && BasisY.IsAlmostEqualTo(XYZ.BasisY) && BasisZ.IsAlmostEqualTo(XYZ.BasisZ);
         public bool AlmostEqual(Transform o) => Origin.IsAlmostEqualTo(o.Origin) && BasisX.IsAlmostEqualTo(o.BasisX) && BasisY.IsAlmostEqualTo(o.BasisY) && BasisZ.IsAlmostEqualTo(o.BasisZ);
-        public Transform Inverse
-        {
-            get
-            {
-                // rows of the inverse 3x3 are the cross products of the columns divided by the determinant
-                var d = Determinant;
-                var r0 = BasisY.CrossProduct(BasisZ) / d; var r1 = BasisZ.CrossProduct(BasisX) / d; var r2 = BasisX.CrossProduct(BasisY) / d;
-                var t = new Transform { BasisX = new XYZ(r0.X, r1.X, r2.X), BasisY = new XYZ(r0.Y, r1.Y, r2.Y), BasisZ = new XYZ(r0.Z, r1.Z, r2.Z) };
-                t.Origin = t.OfVector(Origin).Negate();
-                return t;
-            }
-        }
         /// <summary>this * right: applies right first.</summary>
         public Transform Multiply(Transform right) =>
             new Transform { Origin = OfPoint(right.Origin), BasisX = OfVector(right.BasisX), BasisY = OfVector(right.BasisY), BasisZ = OfVector(right.BasisZ) };
         public static Transform operator *(Transform l, Transform r) => l.Multiply(r);
-        public Transform ScaleBasis(double s) => new Transform { Origin = Origin, BasisX = BasisX * s, BasisY = BasisY * s, BasisZ = BasisZ * s };
     }
 
     public abstract class Surface { }
@@ -131,22 +98,10 @@ namespace Autodesk.Revit.DB
             var x = (Math.Abs(n.X) < 1.0 / 64 && Math.Abs(n.Y) < 1.0 / 64 ? XYZ.BasisY.CrossProduct(n) : XYZ.BasisZ.CrossProduct(n)).Normalize();
             return new Plane(origin, x, n.CrossProduct(x), n);
         }
-        public static Plane CreateByThreePoints(XYZ a, XYZ b, XYZ c)
-        {
-            var x = (b - a).Normalize(); var n = x.CrossProduct(c - a).Normalize();
-            if (n.IsZeroLength()) throw new Exceptions.ArgumentException("points are collinear");
-            return new Plane(a, x, n.CrossProduct(x), n);
-        }
         public static Plane CreateByOriginAndBasis(XYZ origin, XYZ basisX, XYZ basisY)
         {
             var x = basisX.Normalize(); var y = basisY.Normalize();
             return new Plane(origin, x, y, x.CrossProduct(y).Normalize());
-        }
-        public void Project(XYZ point, out UV uv, out double distance)
-        {
-            var d = point - Origin;
-            uv = new UV(d.DotProduct(XVec), d.DotProduct(YVec));
-            distance = Math.Abs(d.DotProduct(Normal));
         }
         internal double SignedDistance(XYZ p) => (p - Origin).DotProduct(Normal);
     }
@@ -155,8 +110,6 @@ namespace Autodesk.Revit.DB
     {
         public XYZ Min { get; set; }
         public XYZ Max { get; set; }
-        public Transform Transform { get; set; } = Transform.Identity;
-        public bool Enabled { get; set; } = true;
     }
 
     public class BoundingBoxUV
@@ -172,17 +125,6 @@ namespace Autodesk.Revit.DB
         public Outline(XYZ min, XYZ max) { MinimumPoint = min; MaximumPoint = max; }
         public XYZ MinimumPoint { get; set; }
         public XYZ MaximumPoint { get; set; }
-        public bool IsEmpty => MinimumPoint.X > MaximumPoint.X || MinimumPoint.Y > MaximumPoint.Y || MinimumPoint.Z > MaximumPoint.Z;
-        public void AddPoint(XYZ p)
-        {
-            MinimumPoint = new XYZ(Math.Min(p.X, MinimumPoint.X), Math.Min(p.Y, MinimumPoint.Y), Math.Min(p.Z, MinimumPoint.Z));
-            MaximumPoint = new XYZ(Math.Max(p.X, MaximumPoint.X), Math.Max(p.Y, MaximumPoint.Y), Math.Max(p.Z, MaximumPoint.Z));
-        }
-        public bool Contains(XYZ p, double tol)
-        {
-            for (int i = 0; i < 3; i++) if (p[i] < MinimumPoint[i] - tol || p[i] > MaximumPoint[i] + tol) return false;
-            return true;
-        }
         public bool Intersects(Outline o, double tol)
         {
             for (int i = 0; i < 3; i++) if (o.MaximumPoint[i] < MinimumPoint[i] - tol || o.MinimumPoint[i] > MaximumPoint[i] + tol) return false;

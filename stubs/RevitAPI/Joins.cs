@@ -15,7 +15,6 @@ namespace Autodesk.Revit.DB.Structure
             if (allowed) set.Remove(end); else set.Add(end);
         }
         public static void DisallowJoinAtEnd(FamilyInstance familyInstance, int end) => SetAllowed(familyInstance, end, false);
-        public static void AllowJoinAtEnd(FamilyInstance familyInstance, int end) => SetAllowed(familyInstance, end, true);
         public static bool IsJoinAllowedAtEnd(FamilyInstance familyInstance, int end) => !Disallowed.GetOrCreateValue(familyInstance).Contains(end);
     }
 }
@@ -60,13 +59,10 @@ namespace Autodesk.Revit.DB
         }
         public static ICollection<ElementId> GetCuttingSolids(Element element) =>
             Cuts.GetOrCreateValue(element.Document).Where(p => p[0] == element.Id).Select(p => p[1]).ToList();
-        public static ICollection<ElementId> GetSolidsBeingCut(Element element) =>
-            Cuts.GetOrCreateValue(element.Document).Where(p => p[1] == element.Id).Select(p => p[0]).ToList();
     }
 
     public static class InstanceVoidCutUtils
     {
-        public static void AddInstanceVoidCut(Document document, Element element, Element cuttingInstance) => SolidSolidCutUtils.AddCutBetweenSolids(document, element, cuttingInstance);
         public static ICollection<ElementId> GetCuttingVoidInstances(Element element) =>
             SolidSolidCutUtils.GetCuttingSolids(element).Where(id => element.Document.GetElement(id) is FamilyInstance).ToList();
     }

@@ -36,10 +36,8 @@ namespace Autodesk.Revit.DB
         public Element Element { get; }
         public StorageType StorageType { get; }
         public bool IsReadOnly { get; internal set; }
-        public bool UserModifiable => !IsReadOnly;
         public bool IsShared => Guid.HasValue;
         public Guid GUID => Guid ?? throw new Exceptions.InvalidOperationException("The parameter is not a shared parameter.");
-        public ElementId Id => Bip != BuiltInParameter.INVALID ? new ElementId((int)Bip) : new ElementId(100000 + (Math.Abs(StableHash(Definition.Name)) % 900000));
         public bool HasValue => Value != null;
         public DisplayUnitType DisplayUnitType => Definition.UnitType == UnitType.UT_Length ? Element?.Document?.GetUnits().GetFormatOptions(UnitType.UT_Length).DisplayUnits ?? DisplayUnitType.DUT_MILLIMETERS
             : Definition.UnitType == UnitType.UT_Angle ? DisplayUnitType.DUT_DECIMAL_DEGREES : DisplayUnitType.DUT_GENERAL;
@@ -93,10 +91,7 @@ namespace Autodesk.Revit.DB
     public class ParameterSet : IEnumerable<Parameter>
     {
         readonly List<Parameter> _items = new List<Parameter>();
-        public int Size => _items.Count;
-        public bool IsEmpty => _items.Count == 0;
         public bool Insert(Parameter p) { if (_items.Contains(p)) return false; _items.Add(p); return true; }
-        public bool Contains(Parameter p) => _items.Contains(p);
         public IEnumerator<Parameter> GetEnumerator() => _items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
@@ -108,7 +103,6 @@ namespace Autodesk.Revit.DB
         public FormatOptions(DisplayUnitType displayUnits, double accuracy) : this(displayUnits) { Accuracy = accuracy; }
         public DisplayUnitType DisplayUnits { get; set; } = DisplayUnitType.DUT_MILLIMETERS;
         public double Accuracy { get; set; } = 1;
-        public bool UseDefault { get; set; }
     }
 
     public class Units
@@ -122,7 +116,6 @@ namespace Autodesk.Revit.DB
             _fo[UnitType.UT_Angle] = new FormatOptions(DisplayUnitType.DUT_DECIMAL_DEGREES, 0.01);
         }
         public FormatOptions GetFormatOptions(UnitType unitType) => _fo.TryGetValue(unitType, out var f) ? f : new FormatOptions(DisplayUnitType.DUT_GENERAL, 0.01);
-        public void SetFormatOptions(UnitType unitType, FormatOptions options) => _fo[unitType] = options;
     }
 
     public static class UnitUtils
@@ -145,6 +138,5 @@ namespace Autodesk.Revit.DB
         }
         public static double ConvertFromInternalUnits(double value, DisplayUnitType displayUnit) => value * Factor(displayUnit);
         public static double ConvertToInternalUnits(double value, DisplayUnitType displayUnit) => value / Factor(displayUnit);
-        public static bool IsValidDisplayUnit(UnitType unitType, DisplayUnitType displayUnitType) => true;
     }
 }

@@ -172,17 +172,6 @@ namespace Autodesk.Revit.DB
         public FaceArray Faces => _faces;
         public EdgeArray Edges => _edges;
         public double Volume => Pieces.Sum(p => p.Volume);
-        public double SurfaceArea => _faces.Sum(f => f.Area);
-        public XYZ ComputeCentroid()
-        {
-            XYZ s = XYZ.Zero; double vol = 0;
-            foreach (var f in Pieces.SelectMany(p => p.Faces))
-                for (int i = 1; i < f.Count - 1; i++)
-                {
-                    var v = f[0].DotProduct(f[i].CrossProduct(f[i + 1])) / 6; vol += v; s += (f[0] + f[i] + f[i + 1]) * (v / 4);
-                }
-            return vol > 0 ? s / vol : XYZ.Zero;
-        }
         public BoundingBoxXYZ GetBoundingBox()
         {
             var pts = Pieces.SelectMany(p => p.Faces).SelectMany(f => f).ToList();
@@ -255,9 +244,6 @@ namespace Autodesk.Revit.DB
     {
         internal readonly List<Curve> Segments = new List<Curve>();
         internal readonly List<CurveExtents> Extents = new List<CurveExtents>();
-        public int SegmentCount => Segments.Count;
-        public Curve GetCurveSegment(int i) => Segments[i];
-        public CurveExtents GetCurveSegmentExtents(int i) => Extents[i];
         public IEnumerator<Curve> GetEnumerator() => Segments.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
@@ -266,16 +252,11 @@ namespace Autodesk.Revit.DB
     {
         public Reference Reference { get; internal set; }
         public ElementId MaterialElementId { get; internal set; } = ElementId.InvalidElementId;
-        public bool OrientationMatchesSurfaceOrientation => true;
         public virtual double Area => 0;
         public EdgeArrayArray EdgeLoops => Loops;
         internal readonly EdgeArrayArray Loops = new EdgeArrayArray();
-        public virtual XYZ Evaluate(UV uv) => throw new NotSupportedException();
         public virtual IntersectionResult Project(XYZ point) => throw new NotSupportedException();
-        public virtual bool IsInside(UV uv) => throw new NotSupportedException();
-        public virtual XYZ ComputeNormal(UV uv) => throw new NotSupportedException();
         public virtual SetComparisonResult Intersect(Curve curve, out IntersectionResultArray results) => throw new NotSupportedException();
-        public SetComparisonResult Intersect(Curve curve) => Intersect(curve, out _);
         public IList<CurveLoop> GetEdgesAsCurveLoops() =>
             Loops.Select(ea => CurveLoop.Create(ea.Select(e => e.AsCurveFollowingFace(this)).ToList())).ToList();
     }
@@ -293,10 +274,9 @@ namespace Autodesk.Revit.DB
         public XYZ XVector { get; }
         public XYZ YVector { get; }
         public override double Area => Pts.Sum(l => Poly.Newell(l).DotProduct(FaceNormal));
-        public override XYZ ComputeNormal(UV uv) => FaceNormal;
-        public override XYZ Evaluate(UV uv) => Origin + XVector * uv.U + YVector * uv.V;
+        public XYZ Evaluate(UV uv) => Origin + XVector * uv.U + YVector * uv.V;
         UV ToUV(XYZ p) { var d = p - Origin; return new UV(d.DotProduct(XVector), d.DotProduct(YVector)); }
-        public override bool IsInside(UV uv)
+        public bool IsInside(UV uv)
         {
             bool inside = false;
             foreach (var l in Pts.Select(l => l.Select(ToUV).ToList()))
@@ -345,18 +325,11 @@ namespace Autodesk.Revit.DB
             foreach (var p in hits) results.Append(new IntersectionResult { XYZPoint = p, UVPoint = ToUV(p), Parameter = curve.Project(p).Parameter });
             return SetComparisonResult.Overlap;
         }
-        public BoundingBoxUV GetBoundingBox()
-        {
-            var uvs = Pts[0].Select(ToUV).ToList();
-            return new BoundingBoxUV(uvs.Min(p => p.U), uvs.Min(p => p.V), uvs.Max(p => p.U), uvs.Max(p => p.V));
-        }
     }
 
     /// <summary>Only a type here: the stand-in's solids have planar faces.</summary>
     public class CylindricalFace : Face
     {
-        public XYZ Axis { get; internal set; }
-        public XYZ Origin { get; internal set; }
     }
 
     public class Edge : GeometryObject
@@ -364,7 +337,6 @@ namespace Autodesk.Revit.DB
         internal readonly XYZ A, B; internal readonly Face F0; internal Face F1;
         internal Edge(XYZ a, XYZ b, Face f0) { A = a; B = b; F0 = f0; }
         public Reference Reference { get; internal set; }
-        public double ApproximateLength => A.DistanceTo(B);
         public Curve AsCurve() => Line.Make(A, B);
         public Curve AsCurveFollowingFace(Face face) => face == F1 ? Line.Make(B, A) : Line.Make(A, B);
         public Face GetFace(int i) => i == 0 ? F0 : F1;
@@ -375,9 +347,6 @@ namespace Autodesk.Revit.DB
     public class FaceArray : IEnumerable<Face>
     {
         readonly List<Face> _items = new List<Face>();
-        public int Size => _items.Count;
-        public bool IsEmpty => _items.Count == 0;
-        public Face get_Item(int i) => _items[i];
         public void Append(Face f) => _items.Add(f);
         public IEnumerator<Face> GetEnumerator() => _items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
@@ -386,9 +355,6 @@ namespace Autodesk.Revit.DB
     public class EdgeArray : IEnumerable<Edge>
     {
         readonly List<Edge> _items = new List<Edge>();
-        public int Size => _items.Count;
-        public bool IsEmpty => _items.Count == 0;
-        public Edge get_Item(int i) => _items[i];
         public void Append(Edge e) => _items.Add(e);
         public IEnumerator<Edge> GetEnumerator() => _items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
@@ -398,8 +364,6 @@ namespace Autodesk.Revit.DB
     {
         readonly List<EdgeArray> _items = new List<EdgeArray>();
         public int Size => _items.Count;
-        public bool IsEmpty => _items.Count == 0;
-        public EdgeArray get_Item(int i) => _items[i];
         public void Append(EdgeArray e) => _items.Add(e);
         public IEnumerator<EdgeArray> GetEnumerator() => _items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
@@ -425,7 +389,6 @@ namespace Autodesk.Revit.DB
     {
         public static Solid CreateTransformed(Solid solid, Transform transform) => solid.Transformed(transform);
         public static Solid Clone(Solid solid) => solid.Transformed(Transform.Identity);
-        public static IList<Solid> SplitVolumes(Solid solid) => new List<Solid> { Clone(solid) };
     }
 
     public static class BooleanOperationsUtils
@@ -445,15 +408,12 @@ namespace Autodesk.Revit.DB
                     return Solid.FromPieces(solid0.Pieces.SelectMany(a => solid1.Pieces.Select(b => Poly.Intersect(a, b))).Where(p => p != null).ToList());
             }
         }
-        public static void ExecuteBooleanOperationModifyingOriginalSolid(Solid solid0, Solid solid1, BooleanOperationsType type) =>
-            throw new NotSupportedException("Stand-in: use ExecuteBooleanOperation.");
     }
 
     public class Options
     {
         public bool ComputeReferences { get; set; }
         public bool IncludeNonVisibleObjects { get; set; }
-        public ViewDetailLevel DetailLevel { get; set; } = ViewDetailLevel.Undefined;
         public View View { get; set; }
     }
 
@@ -469,11 +429,7 @@ namespace Autodesk.Revit.DB
     public class GeometryInstance : GeometryObject
     {
         readonly GeometryElement _symbolGeometry;
-        internal GeometryInstance(GeometryElement symbolGeometry, Transform transform) { _symbolGeometry = symbolGeometry; Transform = transform; }
         public Transform Transform { get; }
-        public GeometryElement GetSymbolGeometry() => _symbolGeometry;
-        public GeometryElement GetSymbolGeometry(Transform t) => _symbolGeometry.GetTransformed(t);
         public GeometryElement GetInstanceGeometry() => _symbolGeometry.GetTransformed(Transform);
-        public GeometryElement GetInstanceGeometry(Transform t) => _symbolGeometry.GetTransformed(t.Multiply(Transform));
     }
 }

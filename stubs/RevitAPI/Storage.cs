@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB.ExtensibleStorage
 {
-    public enum AccessLevel { Public = 1, Vendor = 2, Application = 3 }
+    public enum AccessLevel { Public = 1 }
     public enum ContainerType { Simple = 0, Array = 1, Map = 2 }
 
     public class FieldBuilder
@@ -13,21 +13,16 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         internal readonly Field F;
         internal FieldBuilder(Field f) { F = f; }
         public FieldBuilder SetDocumentation(string documentation) { F.Documentation = documentation; return this; }
-        public FieldBuilder SetUnitType(UnitType unitType) { F.UnitType = unitType; return this; }
-        public FieldBuilder SetSubSchemaGUID(Guid guid) { F.SubSchemaGUID = guid; return this; }
-        public bool NeedsUnits() => F.ValueType == typeof(double) || F.ValueType == typeof(float) || F.ValueType == typeof(XYZ) || F.ValueType == typeof(UV);
     }
 
     public class SchemaBuilder
     {
         readonly Schema _s;
         public SchemaBuilder(Guid guid) { _s = new Schema(guid); }
-        public static bool GUIDIsValid(Guid guid) => guid != Guid.Empty;
         public static bool AcceptableName(string name) => !string.IsNullOrEmpty(name) && (char.IsLetter(name[0]) || name[0] == '_') && name.All(c => char.IsLetterOrDigit(c) || c == '_');
         public SchemaBuilder SetReadAccessLevel(AccessLevel level) { _s.ReadAccessLevel = level; return this; }
         public SchemaBuilder SetWriteAccessLevel(AccessLevel level) { _s.WriteAccessLevel = level; return this; }
         public SchemaBuilder SetVendorId(string vendorId) { _s.VendorId = vendorId; return this; }
-        public SchemaBuilder SetApplicationGUID(Guid guid) { _s.ApplicationGUID = guid; return this; }
         public SchemaBuilder SetSchemaName(string name)
         {
             if (!AcceptableName(name)) throw new Exceptions.ArgumentException("The schema name is not acceptable: " + name);
@@ -64,9 +59,7 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         public Guid ApplicationGUID { get; internal set; }
         public AccessLevel ReadAccessLevel { get; internal set; } = AccessLevel.Public;
         public AccessLevel WriteAccessLevel { get; internal set; } = AccessLevel.Public;
-        public bool IsValidObject => true;
         public static Schema Lookup(Guid guid) { lock (Registry) return Registry.TryGetValue(guid, out var s) ? s : null; }
-        public static IList<Schema> ListSchemas() { lock (Registry) return Registry.Values.ToList(); }
         public Field GetField(string fieldName) => Fields.FirstOrDefault(f => f.FieldName == fieldName);
         public IList<Field> ListFields() => Fields.ToList();
     }
@@ -82,8 +75,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         public string Documentation { get; internal set; } = "";
         public UnitType UnitType { get; internal set; } = UnitType.UT_Undefined;
         public Guid SubSchemaGUID { get; internal set; }
-        public Schema SubSchema => Schema.Lookup(SubSchemaGUID);
-        public bool IsValidObject => true;
     }
 
     public class Entity
@@ -92,17 +83,13 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         internal Dictionary<string, object> Values => _values;
         public Entity() { }
         public Entity(Schema schema) { Schema = schema; }
-        public Entity(Guid schemaGuid) : this(Schema.Lookup(schemaGuid)) { }
         public Entity(Entity other) { Schema = other.Schema; foreach (var kv in other._values) _values[kv.Key] = kv.Value; }
         internal Entity Copy() => new Entity(this);
         public Schema Schema { get; }
         public Guid SchemaGUID => Schema?.GUID ?? Guid.Empty;
         public bool IsValid() => Schema != null;
-        public bool IsValidObject => true;
         Field F(string name) => Schema?.GetField(name) ?? throw new Exceptions.ArgumentException("No field " + name + " in the schema.");
         public T Get<T>(string fieldName) => Get<T>(F(fieldName));
-        public T Get<T>(string fieldName, DisplayUnitType unit) => Get<T>(fieldName);
-        public T Get<T>(Field field, DisplayUnitType unit) => Get<T>(field);
         public T Get<T>(Field field)
         {
             var t = typeof(T);
@@ -114,8 +101,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
             return default(T);
         }
         public void Set<T>(string fieldName, T value) => Set(F(fieldName), value);
-        public void Set<T>(string fieldName, T value, DisplayUnitType unit) => Set(fieldName, value);
-        public void Set<T>(Field field, T value, DisplayUnitType unit) => Set(field, value);
         public void Set<T>(Field field, T value)
         {
             _values[field.FieldName] = value == null ? null : CopyContainer(typeof(T), value);
@@ -127,7 +112,5 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
             if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(IList<>)) return Activator.CreateInstance(typeof(List<>).MakeGenericType(t.GetGenericArguments()), v);
             return v;
         }
-        public void Clear(string fieldName) => _values.Remove(fieldName);
-        public void Clear(Field field) => _values.Remove(field.FieldName);
     }
 }

@@ -8,8 +8,8 @@ using Autodesk.Revit.DB;
 namespace Autodesk.Revit.UI
 {
     public enum Result { Failed = -1, Succeeded = 0, Cancelled = 1 }
-    public enum TaskDialogResult { None = 0, Ok = 1, Cancel = 2, Retry = 4, Yes = 6, No = 7, Close = 8, CommandLink1 = 1001, CommandLink2 = 1002, CommandLink3 = 1003, CommandLink4 = 1004 }
-    [Flags] public enum TaskDialogCommonButtons { None = 0, Ok = 1, Yes = 2, No = 4, Cancel = 8, Retry = 16, Close = 32 }
+    public enum TaskDialogResult { Ok = 1, Cancel = 2, Yes = 6, Close = 8 }
+    [Flags] public enum TaskDialogCommonButtons { None = 0, Ok = 1, Yes = 2, No = 4, Close = 32 }
 
     public interface IExternalCommand
     {
@@ -19,14 +19,11 @@ namespace Autodesk.Revit.UI
     public interface IExternalApplication
     {
         Result OnStartup(UIControlledApplication application);
-        Result OnShutdown(UIControlledApplication application);
     }
 
     public class ExternalCommandData
     {
         public UIApplication Application { get; set; }
-        public IDictionary<string, string> JournalData { get; set; } = new Dictionary<string, string>();
-        public View View => Application?.ActiveUIDocument?.ActiveView;
     }
 
     public class UIApplication
@@ -50,8 +47,6 @@ namespace Autodesk.Revit.UI
         public Selection.Selection Selection { get; }
         public View ActiveView { get => Document.ActiveView; set => Document.ActiveView = value; }
         public void RefreshActiveView() { }
-        public void ShowElements(ElementId elementId) { }
-        public void ShowElements(ICollection<ElementId> elementIds) { }
     }
 
     public class UIControlledApplication
@@ -64,12 +59,10 @@ namespace Autodesk.Revit.UI
             if (Tabs.Contains(tabName)) throw new Exceptions.ArgumentException("A tab with this name already exists.");
             Tabs.Add(tabName);
         }
-        public RibbonPanel CreateRibbonPanel(string panelName) => CreateRibbonPanel("Add-Ins", panelName);
         public RibbonPanel CreateRibbonPanel(string tabName, string panelName)
         {
             var p = new RibbonPanel(tabName, panelName); _panels.Add(p); return p;
         }
-        public List<RibbonPanel> GetRibbonPanels(string tabName) => _panels.Where(p => p.Tab == tabName).ToList();
     }
 
     public class RibbonPanel
@@ -79,15 +72,11 @@ namespace Autodesk.Revit.UI
         internal RibbonPanel(string tab, string name) { Tab = tab; Name = name; }
         internal string Tab;
         public string Name { get; }
-        public string Title { get; set; }
-        public bool Enabled { get; set; } = true;
-        public bool Visible { get; set; } = true;
         public RibbonItem AddItem(RibbonItemData itemData)
         {
             var b = itemData as PushButtonData ?? throw new NotSupportedException("Stand-in: only PushButtonData.");
             var pb = new PushButton(b, this); AddedButtons.Add(pb); return pb;
         }
-        public void AddSeparator() { }
     }
 
     public abstract class RibbonItemData
@@ -96,7 +85,6 @@ namespace Autodesk.Revit.UI
         public string Name { get; }
         public string Text { get; set; }
         public string ToolTip { get; set; }
-        public string LongDescription { get; set; }
     }
 
     public abstract class ButtonData : RibbonItemData { protected ButtonData(string name) : base(name) { } }
@@ -106,7 +94,6 @@ namespace Autodesk.Revit.UI
         public PushButtonData(string name, string text, string assemblyName, string className) : base(name) { Text = text; AssemblyName = assemblyName; ClassName = className; }
         public string AssemblyName { get; set; }
         public string ClassName { get; set; }
-        public string AvailabilityClassName { get; set; }
     }
 
     public abstract class RibbonItem
@@ -114,8 +101,6 @@ namespace Autodesk.Revit.UI
         public string Name { get; internal set; }
         public string ItemText { get; set; }
         public string ToolTip { get; set; }
-        public bool Enabled { get; set; } = true;
-        public bool Visible { get; set; } = true;
     }
 
     public abstract class RibbonButton : RibbonItem
@@ -131,7 +116,6 @@ namespace Autodesk.Revit.UI
         public string AssemblyName { get; }
         public string ClassName { get; }
         public RibbonPanel Panel { get; }
-        public string AvailabilityClassName { get; set; }
     }
 
     public class TaskDialog
@@ -140,15 +124,10 @@ namespace Autodesk.Revit.UI
         public static readonly List<string> Shown = new List<string>();
         /// <summary>Stand-in: answers for the next dialogs (Ok when empty).</summary>
         public static readonly Queue<TaskDialogResult> Answers = new Queue<TaskDialogResult>();
-        public TaskDialog(string title) { Title = title; }
         public string Title { get; set; }
         public string MainInstruction { get; set; }
         public string MainContent { get; set; }
-        public string FooterText { get; set; }
         public TaskDialogCommonButtons CommonButtons { get; set; }
-        public TaskDialogResult DefaultButton { get; set; }
-        public void AddCommandLink(TaskDialogCommandLinkId id, string mainContent) { }
-        public TaskDialogResult Show() => Show(Title, string.Join(" ", new[] { MainInstruction, MainContent }.Where(s => !string.IsNullOrEmpty(s))), CommonButtons);
         public static TaskDialogResult Show(string title, string mainInstruction) => Show(title, mainInstruction, TaskDialogCommonButtons.None);
         public static TaskDialogResult Show(string title, string mainInstruction, TaskDialogCommonButtons buttons)
         {
@@ -158,12 +137,12 @@ namespace Autodesk.Revit.UI
                 : buttons.HasFlag(TaskDialogCommonButtons.Yes) ? TaskDialogResult.Yes : buttons.HasFlag(TaskDialogCommonButtons.Close) ? TaskDialogResult.Close : TaskDialogResult.Cancel;
         }
     }
-    public enum TaskDialogCommandLinkId { CommandLink1 = 1001, CommandLink2 = 1002, CommandLink3 = 1003, CommandLink4 = 1004 }
+    public enum TaskDialogCommandLinkId { }
 }
 
 namespace Autodesk.Revit.UI.Selection
 {
-    public enum ObjectType { Nothing = 0, Element = 1, PointOnElement = 2, Edge = 3, Face = 4, LinkedElement = 5, Subelement = 6 }
+    public enum ObjectType { Element = 1 }
 
     public interface ISelectionFilter
     {
@@ -182,24 +161,17 @@ namespace Autodesk.Revit.UI.Selection
         public ICollection<ElementId> GetElementIds() => _ids.ToList();
         public void SetElementIds(ICollection<ElementId> elementIds) => _ids = elementIds.ToList();
         bool Ok(Reference r, ISelectionFilter f) => f == null || (f.AllowElement(_doc.GetElement(r)) && (r.Index < 0 || f.AllowReference(r, r.GlobalPoint)));
-        public Reference PickObject(ObjectType objectType) => PickObject(objectType, null, "");
-        public Reference PickObject(ObjectType objectType, string statusPrompt) => PickObject(objectType, null, statusPrompt);
-        public Reference PickObject(ObjectType objectType, ISelectionFilter selectionFilter) => PickObject(objectType, selectionFilter, "");
         public Reference PickObject(ObjectType objectType, ISelectionFilter selectionFilter, string statusPrompt)
         {
             while (Picks.Count > 0) { var r = Picks.Dequeue(); if (Ok(r, selectionFilter)) return r; }
             throw new Exceptions.OperationCanceledException("The user aborted the pick operation.");
         }
-        public IList<Reference> PickObjects(ObjectType objectType) => PickObjects(objectType, null, "");
-        public IList<Reference> PickObjects(ObjectType objectType, string statusPrompt) => PickObjects(objectType, null, statusPrompt);
-        public IList<Reference> PickObjects(ObjectType objectType, ISelectionFilter selectionFilter) => PickObjects(objectType, selectionFilter, "");
         public IList<Reference> PickObjects(ObjectType objectType, ISelectionFilter selectionFilter, string statusPrompt)
         {
             if (Picks.Count == 0) throw new Exceptions.OperationCanceledException("The user aborted the pick operation.");
             var res = new List<Reference>(); while (Picks.Count > 0) { var r = Picks.Dequeue(); if (Ok(r, selectionFilter)) res.Add(r); }
             return res;
         }
-        public XYZ PickPoint() => PickPoint("");
         public XYZ PickPoint(string statusPrompt)
         {
             if (PointPicks.Count == 0) throw new Exceptions.OperationCanceledException("The user aborted the pick operation.");
@@ -210,7 +182,7 @@ namespace Autodesk.Revit.UI.Selection
 
 namespace Autodesk.Revit.UI.Events
 {
-    public class IdlingEventArgs : EventArgs { public void SetRaiseWithoutDelay() { } }
+    public class IdlingEventArgs : EventArgs { }
 }
 
 namespace Autodesk.Revit.DB
@@ -218,11 +190,6 @@ namespace Autodesk.Revit.DB
     public class ElementSet : System.Collections.Generic.IEnumerable<Element>
     {
         readonly List<Element> _items = new List<Element>();
-        public int Size => _items.Count;
-        public bool IsEmpty => _items.Count == 0;
-        public bool Insert(Element e) { if (_items.Contains(e)) return false; _items.Add(e); return true; }
-        public bool Contains(Element e) => _items.Contains(e);
-        public void Clear() => _items.Clear();
         public System.Collections.Generic.IEnumerator<Element> GetEnumerator() => _items.GetEnumerator();
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }
@@ -230,14 +197,11 @@ namespace Autodesk.Revit.DB
 
 namespace Autodesk.Revit.Attributes
 {
-    public enum TransactionMode { Automatic = 0, Manual = 1, ReadOnly = 2 }
-    public enum RegenerationOption { Automatic = 0, Manual = 1 }
+    public enum TransactionMode { Manual = 1 }
 
     [AttributeUsage(AttributeTargets.Class)]
     public class TransactionAttribute : Attribute { public TransactionAttribute(TransactionMode mode) { Mode = mode; } public TransactionMode Mode { get; } }
 
-    [AttributeUsage(AttributeTargets.Class)]
-    public class RegenerationAttribute : Attribute { public RegenerationAttribute(RegenerationOption option) { Option = option; } public RegenerationOption Option { get; } }
 }
 
 namespace Autodesk.Revit.Exceptions
@@ -245,10 +209,7 @@ namespace Autodesk.Revit.Exceptions
     public class ApplicationException : System.Exception { public ApplicationException(string message) : base(message) { } }
     public class InvalidOperationException : ApplicationException { public InvalidOperationException(string message) : base(message) { } }
     public class ModificationOutsideTransactionException : InvalidOperationException { public ModificationOutsideTransactionException(string message) : base(message) { } }
-    public class InvalidObjectException : InvalidOperationException { public InvalidObjectException(string message) : base(message) { } }
     public class ArgumentException : ApplicationException { public ArgumentException(string message) : base(message) { } }
-    public class ArgumentNullException : ArgumentException { public ArgumentNullException(string message) : base(message) { } }
-    public class ArgumentOutOfRangeException : ArgumentException { public ArgumentOutOfRangeException(string message) : base(message) { } }
     public class ArgumentsInconsistentException : ArgumentException { public ArgumentsInconsistentException(string message) : base(message) { } }
     public class OperationCanceledException : ApplicationException { public OperationCanceledException(string message) : base(message) { } }
 }
