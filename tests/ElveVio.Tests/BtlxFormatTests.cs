@@ -40,7 +40,8 @@ namespace ElveVio.Tests
         [Fact]
         public void ExportCommand_WritesTheFrameMembersAsPartsWithTheirCuts()
         {
-            var parts = ExportBtlx("frame_wall.xml").Project.Parts.Part;
+            var project = ExportBtlx("frame_wall.xml").Project;
+            var parts = project.Parts.Part;
 
             Assert.Equal(new[] { "BP 3000", "TP 3000", "S 2410", "SD 2410", "S 2410" }, parts.Select(p => p.Designation + " " + p.Length));
             Assert.All(parts, p => Assert.Equal((145d, 45d), (p.Width, p.Height)));
@@ -48,6 +49,10 @@ namespace ElveVio.Tests
             Assert.Equal((OrientationType.start, 45d, 72.5), (angled.Orientation, angled.Angle, angled.StartX));
             var drill = Assert.Single(parts[3].Processings.Items.OfType<DrillingType>());
             Assert.Equal((1u, 20d, 1455d, 145d), (drill.ReferencePlaneID, drill.Diameter, drill.StartX, drill.Depth));
+            // in frame coordinates (x along the wall, y up it): bottom left corner and x along the length, as the part's PartRef in its layer
+            string Place(ReferenceType r) => $"{r.Position.ReferencePoint.X},{r.Position.ReferencePoint.Y} {r.Position.XVector.X + 0:0},{r.Position.XVector.Y + 0:0},{r.Position.XVector.Z + 0:0}";
+            Assert.Equal(new[] { "0,0 1,0,0", "0,2455 1,0,0", "45,45 0,1,0", "1522.5,45 0,1,0", "2855,45 0,1,0" }, parts.Select(p => Place(p.Transformations.Transformation[0])));
+            Assert.Equal(parts.Select(p => Place(p.Transformations.Transformation[0])), Assert.Single(project.Composites.CompositeLayer).PartRefs.PartRef.Select(Place));
         }
 
         [Fact]

@@ -59,7 +59,7 @@ namespace ElveVio.Tests
             // label, family member, section, length; elevation x and y (from the panel's left and bottom), bottom view y (from its front)
             string Range(XElement b, string view, string c)
             {
-                var v = b.Element(view).Elements("Point").Select(p => Math.Abs(double.Parse(V(p, c)))).ToList();
+                var v = b.Element(view).Elements("Point").Select(p => double.Parse(V(p, c))).ToList();
                 return v.Min() + "-" + v.Max();
             }
             var boards = panel.Elements("Board").Select(b => $"{V(b, "Label")}: {V(b, "FamilyMemberName")}={V(b, "FamilyMember")} {V(b, "Material/Size")} "
@@ -72,6 +72,8 @@ namespace ElveVio.Tests
                 "stud: stud=2 1.77x5.71 94.88 58.17-59.94 1.77-96.65 0-5.71",
                 "king stud: kingstud=10 1.77x5.71 94.88 110.63-112.4 1.77-96.65 0-5.71",
             }, boards);
+            // the bottom plate's angled end keeps both its corners
+            Assert.Equal("118.11,0 112.4,5.71 0,5.71 0,0", string.Join(" ", panel.Element("Board").Element("BottomView").Elements("Point").Select(p => V(p, "X") + "," + V(p, "Y"))));
         }
 
         [Fact]

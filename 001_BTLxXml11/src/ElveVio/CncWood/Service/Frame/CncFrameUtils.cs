@@ -12,12 +12,8 @@ namespace ElveVio.CncWood.Service.Frame
         public static IEnumerable<ElementId> CollectWallAndFrameElementsIds(WallAndFrames wallAndFrames) =>
             new[] { wallAndFrames.FrameHost.DirectFrameHost.Id }.Concat(wallAndFrames.Frames.SelectMany(f => f.MemberIds));
 
-        /// <summary>Rotation about Z bringing the frame's left-to-right direction onto X (walls, trusses).</summary>
-        public static Transform TranformToX(BoundingPlanes bp)
-        {
-            var l2r = bp.Left.Normal.Negate();
-            return Rotation(new XYZ(l2r.X, l2r.Y, 0).Normalize(), XYZ.BasisZ);
-        }
+        /// <summary>Rotation into the frame coordinates of the points (walls, trusses): away from the left, bottom and front planes onto X, Y and Z.</summary>
+        public static Transform TranformToX(BoundingPlanes bp) => Rows(bp.Left.Normal.Negate(), bp.Bottom.Normal.Negate(), bp.Front.Normal.Negate());
 
         /// <summary>Rotation bringing the frame plane onto XZ: left-to-right onto X, bottom-to-top onto Z.</summary>
         public static Transform TranformToXZ(BoundingPlanes bp) => Rotation(bp.Left.Normal.Negate(), bp.Top.Normal);
@@ -29,7 +25,12 @@ namespace ElveVio.CncWood.Service.Frame
         {
             x = x.Normalize();
             var z = (up - x * x.DotProduct(up)).Normalize();
-            var y = z.CrossProduct(x);
+            return Rows(x, z.CrossProduct(x), z);
+        }
+
+        // the transform giving a vector's components along x, y and z
+        private static Transform Rows(XYZ x, XYZ y, XYZ z)
+        {
             var t = Transform.Identity;
             t.BasisX = new XYZ(x.X, y.X, z.X);
             t.BasisY = new XYZ(x.Y, y.Y, z.Y);

@@ -53,14 +53,14 @@ namespace ElveVio.CncWood.Service.CncDataFormat.BtlxParsers
                 Transformations = new ComponentTypeTransformations(),
                 Processings = new ComponentTypeProcessings()
             };
-            // processings measure from the start (right) end: origin at its bottom corner in the frame, x towards the other end
+            // placed as its PartRef in the layer: origin at its bottom left corner in the frame, x along its length
             part.Transformations.Transformation.Add(new ReferenceType
             {
                 GUID = "{" + Guid.NewGuid().ToString().ToUpper() + "}",
                 Position = new CoordinateSystemType
                 {
-                    ReferencePoint = Coordinate(corners.BRPbyFrameBP, true),
-                    XVector = Coordinate(frame.RotationToXYZTransform.OfVector(beam.BP.Left.Normal).Normalize(), false),
+                    ReferencePoint = Coordinate(corners.BLPbyFrameBP, true),
+                    XVector = Coordinate(frame.RotationToXYZTransform.OfVector(beam.BP.Right.Normal).Normalize(), false),
                     YVector = Coordinate(frame.RotationToXYZTransform.OfVector(beam.BP.FenceSide.Normal).Normalize(), false)
                 }
             });
