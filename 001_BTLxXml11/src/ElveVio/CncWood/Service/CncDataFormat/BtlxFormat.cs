@@ -41,18 +41,12 @@ namespace ElveVio.CncWood.Service.CncDataFormat
 
         public bool FormatDataForPersistance(List<IParsedHost> parsedFrames)
         {
-            var names = new List<string>();
             foreach (var frame in parsedFrames)
             {
                 var btlx = CreateDocument(frame);
                 if (!btlx.Project.Parts.Part.Any())
                     continue;
-                var fileName = _fileNameAndFolderCachedProvider.Provide(frame.Frame.FrameAnalyzerConfig).FileNameProvider.GenerateFileName(new List<IParsedHost> { frame });
-                var name = Path.GetFileNameWithoutExtension(fileName);
-                names.Add(name);
-                var count = names.Count(x => x == name);
-                if (count > 1)
-                    fileName = $"{name}({count}){Path.GetExtension(fileName)}";
+                var fileName = _fileNameAndFolderCachedProvider.UniqueFileName(_fileNameAndFolderCachedProvider.Provide(frame.Frame.FrameAnalyzerConfig).FileNameProvider.GenerateFileName(new List<IParsedHost> { frame }));
                 JobsForPersistance.Add(Tuple.Create(fileName, btlx));
             }
             return JobsForPersistance.Any();

@@ -17,6 +17,7 @@ namespace ElveVio.CncWood.BuisnessLogic.CncDataFormat.Implementations
         private readonly string _fileExtention;
         private readonly CncType _machine;
         private readonly Dictionary<FrameAnalyzerConfiguration, FileNameAndFolder> _cache = new Dictionary<FrameAnalyzerConfiguration, FileNameAndFolder>();
+        private readonly List<string> _names = new List<string>();
 
         public FileNameAndFolderCachedProvider(DocumentContainer docH, ExportedHostType exportedHostType, string fileExtention, CncType machine)
         {
@@ -48,6 +49,15 @@ namespace ElveVio.CncWood.BuisnessLogic.CncDataFormat.Implementations
                 _cache[config] = result;
             }
             return result;
+        }
+
+        /// <summary>The file name, with "(n)" added when it is given the n-th time in this export run.</summary>
+        public string UniqueFileName(string fileName)
+        {
+            var name = Path.GetFileNameWithoutExtension(fileName);
+            _names.Add(name);
+            var count = _names.FindAll(x => x == name).Count;
+            return count > 1 ? $"{name}({count}){Path.GetExtension(fileName)}" : fileName;
         }
 
         /// <summary>"model_Walls_timestamp" beside the model file.</summary>

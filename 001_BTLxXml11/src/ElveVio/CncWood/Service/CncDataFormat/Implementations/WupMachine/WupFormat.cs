@@ -36,7 +36,6 @@ namespace ElveVio.CncWood.Service.CncDataFormat.Implementations.WupMachine
             var station = parsedFrames[0].Frame.FrameAnalyzerConfig.ExportConfig.AssemblyStationConfig;
             var groups = station?.JointToOneFile == true ? new List<List<Wup>> { wups } : wups.Select(w => new List<Wup> { w }).ToList();
             var trimmer = new SidingLayerTrimmer(DocH, new BlockedAreaCreator(DocH));
-            var names = new List<string>();
             foreach (var group in groups)
             {
                 for (int i = 1; i < group.Count; i++)
@@ -44,13 +43,7 @@ namespace ElveVio.CncWood.Service.CncDataFormat.Implementations.WupMachine
                 trimmer.ConnectSidingTrimingTopBottomOperations(group, station?.ClearSpacing ?? 0);
                 var hosts = group.Select(w => w.Host.FramedHost).ToList();
                 var files = _files.Provide(hosts[0].Frame.FrameAnalyzerConfig);
-                var fileName = files.FileNameProvider.GenerateFileName(hosts);
-                var name = Path.GetFileNameWithoutExtension(fileName);
-                names.Add(name);
-                var count = names.Count(x => x == name);
-                if (count > 1)
-                    fileName = $"{name}({count}){Path.GetExtension(fileName)}";
-                _jobs.Add(Tuple.Create(Path.Combine(files.FolderCreator.Create(), fileName), group));
+                _jobs.Add(Tuple.Create(Path.Combine(files.FolderCreator.Create(), _files.UniqueFileName(files.FileNameProvider.GenerateFileName(hosts))), group));
             }
             return _jobs.Count > 0;
         }
