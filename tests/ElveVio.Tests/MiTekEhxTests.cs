@@ -72,6 +72,8 @@ namespace ElveVio.Tests
                 "stud: stud=2 1.77x5.71 94.88 58.17-59.94 1.77-96.65 0-5.71",
                 "king stud: kingstud=10 1.77x5.71 94.88 110.63-112.4 1.77-96.65 0-5.71",
             }, boards);
+            // board feet: 1.77 x 5.71 x 118.11 in / 144
+            Assert.Equal("8.29", V(panel.Element("Board"), "BoardFeet"));
             // the bottom plate's angled end keeps both its corners
             Assert.Equal("118.11,0 112.4,5.71 0,5.71 0,0", string.Join(" ", panel.Element("Board").Element("BottomView").Elements("Point").Select(p => V(p, "X") + "," + V(p, "Y"))));
         }

@@ -60,9 +60,9 @@ namespace ElveVio.CncWood.BuisnessLogic.CncDataFormat.Implementations.EasyFrame
                         board.EndAngle = 0.0;
                         board.StartBevel = 0.0;
                         board.EndBevel = 0.0;
-                        board.BoardFeet = Math.Round(analyzedBeam.ParsedBeam.L_by_Solids.ConvertToDecimalInchesFromApiWithRoundingSpecified(_docH.CurrentProjectDocument),2);
                         double boardThickness = Math.Round(BeamUtils.GetB(element).ConvertToDecimalInchesFromApiWithRoundingSpecified(_docH.CurrentProjectDocument), 2);
                         double boardWidth = Math.Round(BeamUtils.GetBeamD(element).ConvertToDecimalInchesFromApiWithRoundingSpecified(_docH.CurrentProjectDocument), 2);
+                        board.BoardFeet = Math.Round(boardThickness * boardWidth * analyzedBeam.ParsedBeam.L_by_Solids.ConvertToDecimalInchesFromApiWithRoundingSpecified(_docH.CurrentProjectDocument) / 144.0, 2);
                         board.Material = new Material()
                         {
                             Description = markingRule.GenerateMaterialName(element, "0", _docH),
