@@ -7,6 +7,7 @@ using ElveVio.CncWood.ExporterConfiguration;
 using ElveVio.CncWood.Service.CncDataFormat;
 using ElveVio.ElementExtentions;
 using ElveVio.ElementExtentions.StorageClasses.CNC.DataClasses;
+using ElveVio.Utilities;
 
 namespace ElveVio.CncWood.BuisnessLogic.CncDataFormat.Implementations
 {
@@ -67,7 +68,7 @@ namespace ElveVio.CncWood.BuisnessLogic.CncDataFormat.Implementations
             var type = Localization.GetString(ExportedHostType == ExportedHostType.Floor ? "globalConstantFloors"
                 : ExportedHostType == ExportedHostType.Roof ? "globalConstantRoofs" : "globalConstantWalls");
             var name = Path.GetFileNameWithoutExtension(modelPath) + "_" + type + "_" + System.DateTime.Now.ToString("yyyyMMdd_HHmm");
-            return Path.Combine(Path.GetDirectoryName(Path.GetFullPath(modelPath)) ?? "", name);
+            return Path.Combine(InputOutputUtilities.GetFileDirectoryPath(modelPath), name);
         }
     }
 }
