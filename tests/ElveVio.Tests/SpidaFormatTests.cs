@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using ElveVio.ElementExtentions.StorageClasses.CNC.DataClasses;
@@ -11,7 +12,12 @@ namespace ElveVio.Tests
         [Fact]
         public void ExportCommand_WritesOneMemberLinePerPartFollowedByItsCuts()
         {
-            var file = BtlxFormatTests.Export(CncType.Spida, "frame_wall.xml");
+            // on a system whose decimal separator is a comma
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            string file;
+            try { file = BtlxFormatTests.Export(CncType.Spida, "frame_wall.xml"); }
+            finally { CultureInfo.CurrentCulture = culture; }
             var lines = File.ReadAllLines(file).Select(l => l.Trim()).Where(l => !l.StartsWith("PEC")).ToList();
 
             Assert.Equal(".ssf", Path.GetExtension(file));

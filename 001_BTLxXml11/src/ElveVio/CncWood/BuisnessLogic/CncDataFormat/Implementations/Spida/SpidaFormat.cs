@@ -158,7 +158,7 @@ namespace ElveVio.CncWood.BuisnessLogic.CncDataFormat.Implementations.Spida
             try
             {
                 //=== Header
-                wr.WriteLine($"     MEM,{part.UID},{part.Designation},{DefineMemberRole(btlxJob, part)},{part.Length},{part.Height},{part.Width},{part.TimberGrade},{DefineFenceLength(btlxJob, part)},{part.Count},P");
+                wr.WriteLine(FormattableString.Invariant($"     MEM,{part.UID},{part.Designation},{DefineMemberRole(btlxJob, part)},{part.Length},{part.Height},{part.Width},{part.TimberGrade},{DefineFenceLength(btlxJob, part)},{part.Count},P"));
 
                 //== Iterate over all ProcessingBase
                 if (part.Processings != null && part.Processings.Items != null &&
@@ -301,7 +301,7 @@ namespace ElveVio.CncWood.BuisnessLogic.CncDataFormat.Implementations.Spida
                 int typ = sawCut.Orientation == JackRafterCutType_Orientation.start ? 1 : 2;
                 if (sawCut.Angle.IsDoubleEqual(90))
                 {
-                    wr.WriteLine($"         ECT,{sawCut.Angle},{sawCut.Inclination},{0},{typ}");
+                    wr.WriteLine(FormattableString.Invariant($"         ECT,{sawCut.Angle},{sawCut.Inclination},{0},{typ}"));
                 }
             }
             catch (Exception ex)
@@ -315,7 +315,7 @@ namespace ElveVio.CncWood.BuisnessLogic.CncDataFormat.Implementations.Spida
         {
             try
             {
-                wr.WriteLine($"         PRT,{txt.StartX},{txt.StartY},{txt.Text[0]},L,Arial,{txt.TextHeight}");
+                wr.WriteLine(FormattableString.Invariant($"         PRT,{txt.StartX},{txt.StartY},{txt.Text[0]},L,Arial,{txt.TextHeight}"));
             }
             catch (Exception ex)
             {
@@ -359,7 +359,7 @@ namespace ElveVio.CncWood.BuisnessLogic.CncDataFormat.Implementations.Spida
                         var pntYNorm = MyUnit.ConvertFromApiWithRounding(providedPoint.Y, DisplayUnitType.DUT_MILLIMETERS, UnitType.UT_Length, _docH.CurrentProjectDocument, true, true);
                         var pntZNorm = MyUnit.ConvertFromApiWithRounding(providedPoint.Z, DisplayUnitType.DUT_MILLIMETERS, UnitType.UT_Length, _docH.CurrentProjectDocument, true, true);
 
-                        wr.WriteLine($"         PEC,{pntXNorm},{pntYNorm},{pntZNorm}");
+                        wr.WriteLine(FormattableString.Invariant($"         PEC,{pntXNorm},{pntYNorm},{pntZNorm}"));
                     }
                 }
 
@@ -381,7 +381,7 @@ namespace ElveVio.CncWood.BuisnessLogic.CncDataFormat.Implementations.Spida
                 {
                     beam = btlxJob.Project.Parts.Part.Find(x => x.ParsedBeam?.ParsedBeam?.E?.UniqueId == txt.MarkingInfo.Beam?.E?.UniqueId);
                 }
-                wr.WriteLine($"         MRK,{txt.StartX},{txt.Width},F,{panelId},{beam?.UID},{beam?.Designation}, ");
+                wr.WriteLine(FormattableString.Invariant($"         MRK,{txt.StartX},{txt.Width},F,{panelId},{beam?.UID},{beam?.Designation}, "));
             }
             catch (Exception ex)
             {
@@ -395,7 +395,7 @@ namespace ElveVio.CncWood.BuisnessLogic.CncDataFormat.Implementations.Spida
         {
             try
             {
-                wr.WriteLine($"         HCD,{drill.StartX},{drill.StartY},{drill.Diameter},,Arial,8");
+                wr.WriteLine(FormattableString.Invariant($"         HCD,{drill.StartX},{drill.StartY},{drill.Diameter},,Arial,8"));
             }
             catch (Exception ex)
             {
@@ -407,7 +407,7 @@ namespace ElveVio.CncWood.BuisnessLogic.CncDataFormat.Implementations.Spida
         {
             try
             {
-                wr.WriteLine($"         HCR,{housing.StartX},{housing.StartY},{housing.Width},{housing.Length},{housing.ShapeRadius},,Arial,8");
+                wr.WriteLine(FormattableString.Invariant($"         HCR,{housing.StartX},{housing.StartY},{housing.Width},{housing.Length},{housing.ShapeRadius},,Arial,8"));
             }
             catch (Exception ex)
             {
@@ -420,7 +420,7 @@ namespace ElveVio.CncWood.BuisnessLogic.CncDataFormat.Implementations.Spida
         {
             try
             {
-                wr.WriteLine($"         TRN,{seatCut.StartX},{seatCut.Length},{seatCut.Depth},F,,");
+                wr.WriteLine(FormattableString.Invariant($"         TRN,{seatCut.StartX},{seatCut.Length},{seatCut.Depth},F,,"));
             }
             catch (Exception ex)
             {
