@@ -693,11 +693,21 @@ namespace ElveVio.CncWood.BuisnessLogic.CncDataFormat.Implementations.WupMachine
                         {
                             joinFrame.Bottom.Operations = JoinWithNext(joinFrame.Bottom.Operations, frame.SidingsTrimOperations.Bottom.Operations, offsetSpacingMM);
                         }
+                        else if (!CollectionUtils.IsNullOrEmptyIList(frame.SidingsTrimOperations.Bottom?.Operations))
+                        {
+                            OffsetTrimmingOperations(frame.SidingsTrimOperations.Bottom.Operations, offsetSpacingMM);
+                            joinFrame.Bottom = new TrimOperationsWithConfig(frame.SidingsTrimOperations.Bottom.Config, frame.SidingsTrimOperations.Bottom.Operations.Select(x => x).ToList());
+                        }
 
                         if (!CollectionUtils.IsNullOrEmptyIList(joinFrame.Top?.Operations) &&
                             !CollectionUtils.IsNullOrEmptyIList(frame.SidingsTrimOperations.Top?.Operations))
                         {
                             joinFrame.Top.Operations = JoinWithNext(joinFrame.Top.Operations, frame.SidingsTrimOperations.Top.Operations, offsetSpacingMM);
+                        }
+                        else if (!CollectionUtils.IsNullOrEmptyIList(frame.SidingsTrimOperations.Top?.Operations))
+                        {
+                            OffsetTrimmingOperations(frame.SidingsTrimOperations.Top.Operations, offsetSpacingMM);
+                            joinFrame.Top = new TrimOperationsWithConfig(frame.SidingsTrimOperations.Top.Config, frame.SidingsTrimOperations.Top.Operations.Select(x => x).ToList());
                         }
 
 
@@ -869,7 +879,7 @@ namespace ElveVio.CncWood.BuisnessLogic.CncDataFormat.Implementations.WupMachine
         {
             foreach (var frame in analyzedFrames)
             {
-                bool allAreSidings = sidingLayersIndexes.All(i => frame.FrameLayers[i].IsSidingLayer());
+                bool allAreSidings = sidingLayersIndexes.All(i => i < frame.FrameLayers.Count && frame.FrameLayers[i].IsSidingLayer());
                 if (!allAreSidings)
                 {
                     return false;
