@@ -114,6 +114,7 @@ namespace ElveVio.CncWood.BuisnessLogic.CncDataFormat.Implementations.iN4HornetS
                         }
                         catch (Exception)
                         {
+                            throw;
                         }
                     }
 
@@ -152,6 +153,7 @@ namespace ElveVio.CncWood.BuisnessLogic.CncDataFormat.Implementations.iN4HornetS
             }
             catch (Exception)
             {
+                return false;
             }
 
             return this.JobsForPersistance.Any();
@@ -247,6 +249,7 @@ namespace ElveVio.CncWood.BuisnessLogic.CncDataFormat.Implementations.iN4HornetS
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
