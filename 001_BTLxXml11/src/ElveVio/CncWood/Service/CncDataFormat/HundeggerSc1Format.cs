@@ -223,6 +223,7 @@ namespace ElveVio.CncWood.Service.CncDataFormat
                             _partId = 1;
                             foreach (var layer in frame.ParsedLayers)
                             {
+                                if (layer.IsVirtualByCompoundLayerStructureInfo || layer.IsVirtual) continue;
                                 ParsedLayerFrame framing = layer as ParsedLayerFrame;
                                 ParsedLayerCombined combinedFramings = layer as ParsedLayerCombined;
                                 if (combinedFramings != null) framing = combinedFramings.Framings;
