@@ -218,8 +218,7 @@ namespace ElveVio.CncWood.Service.CncDataFormat.Implementations.Btlx
               positionLines = null;
             }
           }
-
-          if (!parsedHost.Frame.FrameAnalyzerConfig.MarkingConfig.PlatesMarkingRules.CommonNamingRule.PrintMembersPositions)
+          else if (!parsedHost.Frame.FrameAnalyzerConfig.MarkingConfig.PlatesMarkingRules.CommonNamingRule.PrintMembersPositions)
           {
             positionLines = null;
           }
