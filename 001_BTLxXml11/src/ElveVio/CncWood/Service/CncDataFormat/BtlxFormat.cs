@@ -71,7 +71,7 @@ namespace ElveVio.CncWood.Service.CncDataFormat
                 var parts = CreateLayerParts(frame, layer);
                 btlx.Project.Parts.Part.AddRange(parts);
                 var compositeLayer = parts.Any() ? layerProvider.Provide(new CompositionLayerProviderArgs(frame, layer)) : null;
-                if (compositeLayer?.Transformations == null) // the provider gives a half-made layer when the layer lacks its compound layer
+                if (compositeLayer == null) // no parts, or the layer lacks its compound layer
                     continue;
                 foreach (var part in parts)
                     compositeLayer.PartRefs.PartRef.AddRange(referenceProvider.Provide(new PartAsLayerReferenceProviderArgs(frame, layer, compositeLayer, part)));
