@@ -90,6 +90,7 @@ namespace ElveVio.CncWood.Service.CncDataFormat.Implementations.Btlx
             }
             catch (Exception ex)
             {
+                frameElementsType = null;
             }
 
             return frameElementsType;
