@@ -170,7 +170,7 @@ namespace ElveVio.CncWood.Service.CncDataFormat.Implementations.WupMachine.Provi
                         .FindUnderPartBeams(frameBeams).ToList();
 
                     if (CollectionUtils.IsNullOrEmptyIList(beamsUnderPart))
-                        return new List<PartNailingInfo>();
+                        continue;
 
                     List<PartNailingSource> partNailingSources = new List<PartNailingSource>();
                     List<Solid> beamsUnderPartSolids = new List<Solid>();
