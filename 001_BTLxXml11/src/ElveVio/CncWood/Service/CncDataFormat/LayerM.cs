@@ -482,7 +482,7 @@ namespace ElveVio.CncWood.Service.CncDataFormat
                         member.Width = parsedSheat.CornerPoints.BLP.DistanceTo(parsedSheat.CornerPoints.TLP);
                         member.Height = CompoundLayerInfo.Layer.Width;
 
-                        var matIndexParam = (CollectorUtils.GetElement(DocH.Doc, CompoundLayerInfo.Layer.MaterialId) as Material).GetParameter("Material Index");
+                        var matIndexParam = (CollectorUtils.GetElement(DocH.Doc, CompoundLayerInfo.Layer.MaterialId) as Material)?.GetParameter("Material Index");
                         if (matIndexParam != null)
                         {
                             member.MaterialIndex = matIndexParam.AsInteger();
@@ -701,15 +701,16 @@ namespace ElveVio.CncWood.Service.CncDataFormat
                                                                                 continue;
                                                                             }
                                                                             double endOffset = sideOffset;
+                                                                            XYZ offsetDirection = normalByFrame;
                                                                             if ((cutPos == CutPosition.Left || cutPos == CutPosition.End))
                                                                             {
                                                                                 if (cutPos == CutPosition.Left)
                                                                                 {
-                                                                                    normalByFrame = siding.MemberGeometryParser.ParsedBeam.BP.Right.Normal;
+                                                                                    offsetDirection = siding.MemberGeometryParser.ParsedBeam.BP.Right.Normal;
                                                                                 }
                                                                                 else
                                                                                 {
-                                                                                    normalByFrame = siding.MemberGeometryParser.ParsedBeam.BP.Left.Normal;
+                                                                                    offsetDirection = siding.MemberGeometryParser.ParsedBeam.BP.Left.Normal;
                                                                                 }
                                                                                 if ((cutPos == CutPosition.Left && positionLeftByPlane == BeamEndType.FreeEnd))
                                                                                 {
@@ -724,7 +725,7 @@ namespace ElveVio.CncWood.Service.CncDataFormat
                                                                                     endOffset = freeEndOffset;
                                                                                 }
                                                                             }
-                                                                            var locationPoint = layoutP.LayoutLocation + normalByFrame * endOffset;
+                                                                            var locationPoint = layoutP.LayoutLocation + offsetDirection * endOffset;
 
                                                                             try {
                                                                                 var planeByProjectedParser = projectedNailerLine.Item2.BP.FindPlaneByNormal(sidelayerPlane.Normal, false);
@@ -766,6 +767,7 @@ namespace ElveVio.CncWood.Service.CncDataFormat
                                             }
                                             catch { }
                                         }
+                                        layoutSettings.SideOffset = sideOffset;
                                     }
                                 }
                             }
