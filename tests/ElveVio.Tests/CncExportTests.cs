@@ -124,7 +124,7 @@ namespace ElveVio.Tests
 
             var layers = new LayerSorterPliPla().SortLayers(new List<FrameLayerM> { Layer(false), Layer(false), Layer(null), Layer(true), Layer(true) });
 
-            Assert.Equal(new[] { 2, 1, 0, 1, 2 }, layers.Select(x => x.LayerIndex));
+            Assert.Equal(new[] { -2, -1, 0, 1, 2 }, layers.Select(x => x.LayerIndex));
         }
 
         [Fact]

@@ -27,8 +27,8 @@ namespace ElveVio.CncWood.Service.Frame.CncFrameAnalysis
             var indexMainLayer = layers.FindIndex(x => x.IsMain && !CollectionUtils.IsNullOrEmptyIList(x.LayerMainElements));
 
             int externalLayerCounter = 1;
-            int internalLayerCounter = indexMainLayer;
-            for (int i = 0; i < layers.Count; i++)
+            int internalLayerCounter = -1;
+            foreach (int i in Enumerable.Range(0, layers.Count).OrderBy(x => Math.Abs(x - indexMainLayer)))
             {
                 if (layers[i].IsMain && i == indexMainLayer && !CollectionUtils.IsNullOrEmptyIList(layers[i].LayerMainElements))
                 {
