@@ -108,19 +108,25 @@ namespace ElveVio.CncWood.Service.Frame.CncFrameAnalysis
                             if (!CollectionUtils.IsNullOrEmptyIList(hostedElements))
                             {
                                 DocH.StartSubTransaction();
-                                DocumentUtils.DeleteElements(hostedElements, DocH.Doc);
-                                DocH.RegenerateDocument();
-                                List<Part> layerParts = FramingHostUtils.GetLayerParts(parsedFrame.Frame.HostElement as HostObject, layer.CompoundLayerStructureInfo, false);
-                                if (!CollectionUtils.IsNullOrEmptyIList(layerParts))
+                                try
                                 {
-                                    Part parent = PartUtilities.GetPartsMostParentPart(layerParts[0]);
-                                    if (layerParts.All(x => PartUtilities.GetPartsMostParentPart(x).UniqueId == parent.UniqueId))
+                                    DocumentUtils.DeleteElements(hostedElements, DocH.Doc);
+                                    DocH.RegenerateDocument();
+                                    List<Part> layerParts = FramingHostUtils.GetLayerParts(parsedFrame.Frame.HostElement as HostObject, layer.CompoundLayerStructureInfo, false);
+                                    if (!CollectionUtils.IsNullOrEmptyIList(layerParts))
                                     {
-                                        SetPanelingParentPartContour(parsedFrame, layer, parent, parsedLayer);
-                                        GenerateLayerMainContourFromParentAndParts(parsedFrame, layer, parent, parsedLayer);
+                                        Part parent = PartUtilities.GetPartsMostParentPart(layerParts[0]);
+                                        if (layerParts.All(x => PartUtilities.GetPartsMostParentPart(x).UniqueId == parent.UniqueId))
+                                        {
+                                            SetPanelingParentPartContour(parsedFrame, layer, parent, parsedLayer);
+                                            GenerateLayerMainContourFromParentAndParts(parsedFrame, layer, parent, parsedLayer);
+                                        }
                                     }
                                 }
-                                DocH.CommitSubTransaction(true, false);
+                                finally
+                                {
+                                    DocH.CommitSubTransaction(true, false);
+                                }
                                 foreach (IParsedSheat sheat in parsedLayer.Sheets)
                                 {
                                     try
