@@ -274,7 +274,7 @@ namespace ElveVio.CncWood.Utils
 
                 }
             }
-            return host.Name;
+            return null;
         }
 
         internal static CNCElementType DefineCncElementType(Element e)
