@@ -110,6 +110,7 @@ namespace ElveVio.Revit.FramingExtensions4D.Classes.CNC.ExportConfig
 
             result.ConfigItems.Add(CreateDefaultSheetingSidesConfigItem());
             result.ConfigItems.Add(CreateDefaultSheetingHolesConfigItem());
+            result.ConfigItems.Add(CreateDefaultSheetingSideHolesConfigItem());
             result.ConfigItems.Add(CreateDefaultInternalSheatingSideHolesConfigItem());
             return result;
         }
