@@ -51,7 +51,7 @@ namespace ElveVio.Revit.FramingExtensions4D.Classes.DataClasses
         {
             // boards ("siding") of a layer outside the core: vertical or horizontal siding by their direction
             if (LayerInfo.MainLayer?.IsInCoreBoundary == false && GetMembers(Host.Document).Any(e => e.GetFramingMember() == "siding"))
-                return GetMembers(Host.Document).Any(e => Math.Abs(ElveVio.Geometry.LocationUtils.GetVectorOfElementLocationLine(e)?.Z ?? 0) > 0.9)
+                return GetMembers(Host.Document).Where(e => e.GetFramingMember() == "siding").Any(e => Math.Abs(ElveVio.Geometry.LocationUtils.GetVectorOfElementLocationLine(e)?.Z ?? 0) > 0.9)
                     ? ConfigurationType.VerticalSiding : ConfigurationType.HorizontalSiding;
             var value = Host.LookupParameter(FrameConfigurationParameter)?.AsString();
             return Enum.TryParse(value, true, out ConfigurationType t) ? t : ConfigurationType.Standard;
