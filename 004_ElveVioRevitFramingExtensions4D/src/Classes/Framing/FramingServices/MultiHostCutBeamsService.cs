@@ -9,7 +9,9 @@ namespace ElveVio.Revit.FramingExtensions4D.Classes.Framing.FramingServices
         public static void CutBeamWithAroundBeams(FamilyInstance beam)
         {
             var doc = beam.Document;
-            var solid = beam.get_Geometry(new Options())?.OfType<Solid>().FirstOrDefault(s => s.Volume > 0);
+            var solid = beam.get_Geometry(new Options())?
+                .SelectMany(g => g is GeometryInstance gi ? gi.GetInstanceGeometry().Cast<GeometryObject>() : new[] { g })
+                .OfType<Solid>().FirstOrDefault(s => s.Volume > 0);
             if (solid == null) return;
             var around = new FilteredElementCollector(doc).OfCategory(BuiltInCategory.OST_StructuralFraming).WhereElementIsNotElementType()
                 .WherePasses(new ElementIntersectsSolidFilter(solid)).Where(e => e.Id != beam.Id).ToList();
