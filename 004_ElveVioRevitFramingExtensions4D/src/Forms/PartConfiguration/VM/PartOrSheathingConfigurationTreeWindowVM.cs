@@ -43,7 +43,7 @@ namespace ElveVio.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
 
         public PartOrSheathingConfigurationTreeWindowVM(T sas = null)
         {
-            _sas = sas;
+            _sas = sas ?? _sas;
             var notifyPropChange = _sas as INotifyPropertyChanged;
             if (notifyPropChange != null)
             {
@@ -631,8 +631,8 @@ namespace ElveVio.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
                             MethodInfo refreshImageMethod = tab.GetType().GetMethod("RefreshTabImages");
                             if (refreshImageMethod != null)
                             {
-                                if (refreshImageMethod.GetType() == typeof(PartConfigurationVM) ||
-                                    refreshImageMethod.GetType() == typeof(SheathingConfigurationVM))
+                                if (SAS.GetType() == typeof(PartConfigurationVM) ||
+                                    SAS.GetType() == typeof(SheathingConfigurationVM))
                                 {
                                     refreshImageMethod.Invoke(tab, new object[] {SAS});
                                 }
