@@ -321,6 +321,7 @@ namespace ElveVio.CncWood.Service.CncDataFormat
             }
             catch
             {
+                return false;
             }
             return JobsForPersistance.Any();
         }

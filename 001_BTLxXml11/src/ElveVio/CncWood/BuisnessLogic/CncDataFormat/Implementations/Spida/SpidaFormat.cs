@@ -75,7 +75,7 @@ namespace ElveVio.CncWood.BuisnessLogic.CncDataFormat.Implementations.Spida
             }
             catch
             {
-                ;
+                return false;
             }
 
             //==
