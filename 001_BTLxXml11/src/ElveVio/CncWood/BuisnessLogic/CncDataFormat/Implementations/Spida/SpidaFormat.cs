@@ -64,7 +64,7 @@ namespace ElveVio.CncWood.BuisnessLogic.CncDataFormat.Implementations.Spida
                 machineParserToSpida.FormatDataForPersistance(parsedFrames);
 
                 //==
-                var btlxData = ((BtlxFormat)(object)machineParserToSpida).JobsForPersistance;
+                var btlxData = ((BtlxFormat)machineParserToSpida).JobsForPersistance;
                 foreach (Tuple<string, BTLx> jobForPersistance in btlxData)
                 {
                     string fileExt = Path.GetExtension(jobForPersistance.Item1);
