@@ -68,7 +68,7 @@ namespace ElveVio.CncWood.BuisnessLogic.CncDataFormat.Implementations.EasyFrame
                             Description = markingRule.GenerateMaterialName(element, "0", _docH),
                             Grade = GetGrade(analyzedBeam.ParsedBeam.E as FamilyInstance),
                             Species = markingRule.GenerateSpeciesName(element, "", _docH),
-                            Size = $"{boardThickness}x{boardWidth}",
+                            Size = FormattableString.Invariant($"{boardThickness}x{boardWidth}"),
                             ActualThickness = boardThickness,
                             ActualWidth = boardWidth,
                             ActualLength = Math.Round(analyzedBeam.ParsedBeam.L_by_Solids.ConvertToDecimalInchesFromApiWithRoundingSpecified(_docH.CurrentProjectDocument),2)

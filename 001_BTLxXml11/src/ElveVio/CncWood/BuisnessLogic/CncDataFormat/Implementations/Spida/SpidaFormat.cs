@@ -108,7 +108,7 @@ namespace ElveVio.CncWood.BuisnessLogic.CncDataFormat.Implementations.Spida
 
                                 //==
                                 wr.WriteLine("APP,\"" + DocH.UiApp.Application.VersionName + " " + DocH.UiApp.Application.VersionNumber + "\"");
-                                wr.WriteLine("DTE," + System.DateTime.Now.ToString("MM/dd/yyyy") + "," + System.DateTime.Now.ToString("HH:mm"));
+                                wr.WriteLine("DTE," + System.DateTime.Now.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "," + System.DateTime.Now.ToString("HH:mm", System.Globalization.CultureInfo.InvariantCulture));
                                 wr.WriteLine("COM,Spida Saw Format file");
                                 wr.WriteLine("COM,PROJECTNUMBER: \"" + jobToSpida.Item2.ParsedFrame.Frame.FrameAnalyzerConfig.ExportConfig.ObjectNumberValue + "\"");
                                 wr.WriteLine("COM,PROJECTNAME: \"" + jobToSpida.Item2.ParsedFrame.Frame.FrameAnalyzerConfig.ExportConfig.ProjectNameValue + "\"");
