@@ -56,66 +56,59 @@ namespace ElveVio.CncWood.BuisnessLogic.CncDataFormat.Implementations.iN4HornetS
                     int wallSequence = 0;
                     foreach (var parsedFrame in parsedFrames)
                     {
-                        try
+                        Panel panel = new Panel
                         {
-                            Panel panel = new Panel
-                            {
-                                ParsedFrame = parsedFrame,
-                                Level = AnalyzeFrameLevel(parsedFrame),
-                                PanelGuid = parsedFrame.Frame.HostElement?.UniqueId ?? Guid.NewGuid().ToString(),
-                                Label = parsedFrame.Frame.FrameAnalyzerConfig.MarkingConfig.FrameMarkingRules.GenerateComponentName(parsedFrame.Frame.HostElement, "0", _docH),
-                                WallSequence = wallSequence++,
-                                LayerPosition = 1,
-                                Height = Math.Round(MyUnit.ConvertToDecimalInchesFromApiWithRoundingSpecified(parsedFrame.BoundingH, _docH.CurrentProjectDocument, 3), 2),
-                                Thickness = Math.Round(MyUnit.ConvertToDecimalInchesFromApiWithRoundingSpecified(parsedFrame.BoundingThickness, _docH.CurrentProjectDocument, 3), 2),
-                                WallLength = Math.Round(MyUnit.ConvertToDecimalInchesFromApiWithRoundingSpecified(parsedFrame.BoundingL, _docH.CurrentProjectDocument, 3), 2),
-                                StudSpacing = Math.Round(MyUnit.ConvertToDecimalInchesFromApiWithRoundingSpecified(parsedFrame.Frame.FrameAnalyzerConfig.ExportConfig.AssemblyStationConfig.PanelIn4StudSpacing, _docH.CurrentProjectDocument, 3), 2),
-                                Start = 0,
-                                Stop = 0,
-                                LoadBearing = "NO",
-                                Category = DefineElementDesignation(parsedFrame.Frame.HostElement)
-                            };
-                            panel.BundleLayer = panel.WallSequence;
-                            panel.Stop = panel.WallLength;
-                            if (parsedFrame.Frame.HostElement is HostObject host)
-                            {
-                                panel.LoadBearing = HostObjectUtilities.IsBearing(host) ? "YES" : "NO";
-                            }
-                            panel.OnScreenInstruction = "OnScreenInstruction, Panel";
-                            panel.BoardFeet = "BoardFeet, Panel";
-                            panel.Boards = new List<Board>();
-
-                            foreach (var parsedLayer in parsedFrame.ParsedLayers)
-                            {
-                                if (parsedLayer.IsVirtualByCompoundLayerStructureInfo || parsedLayer.IsVirtual)
-                                {
-                                    continue;
-                                }
-
-                                List<Board> newBoards = new List<Board>();
-                                if (parsedLayer is ParsedLayerFrame parsedLayerFrame)
-                                {
-                                    newBoards = AnalyzeFraming(parsedFrame, parsedLayer, parsedLayerFrame.ParsedBeams);
-                                }
-                                else if (parsedLayer is ParsedLayerCombined parsedLayerCombined)
-                                {
-                                    newBoards = AnalyzeFraming(parsedFrame, parsedLayer, parsedLayerCombined.Framings?.ParsedBeams);
-                                }
-                                else if (parsedLayer is ParsedLayerPaneling || parsedLayer is ParsedLayerCLT)
-                                {
-                                    continue;
-                                }
-                                if (!CollectionUtils.IsNullOrEmptyIList(newBoards))
-                                {
-                                    panel.Boards.AddRange(newBoards);
-                                }
-                            }
-                            panels.Add(panel);
-                        }
-                        catch (Exception)
+                            ParsedFrame = parsedFrame,
+                            Level = AnalyzeFrameLevel(parsedFrame),
+                            PanelGuid = parsedFrame.Frame.HostElement?.UniqueId ?? Guid.NewGuid().ToString(),
+                            Label = parsedFrame.Frame.FrameAnalyzerConfig.MarkingConfig.FrameMarkingRules.GenerateComponentName(parsedFrame.Frame.HostElement, "0", _docH),
+                            WallSequence = wallSequence++,
+                            LayerPosition = 1,
+                            Height = Math.Round(MyUnit.ConvertToDecimalInchesFromApiWithRoundingSpecified(parsedFrame.BoundingH, _docH.CurrentProjectDocument, 3), 2),
+                            Thickness = Math.Round(MyUnit.ConvertToDecimalInchesFromApiWithRoundingSpecified(parsedFrame.BoundingThickness, _docH.CurrentProjectDocument, 3), 2),
+                            WallLength = Math.Round(MyUnit.ConvertToDecimalInchesFromApiWithRoundingSpecified(parsedFrame.BoundingL, _docH.CurrentProjectDocument, 3), 2),
+                            StudSpacing = Math.Round(MyUnit.ConvertToDecimalInchesFromApiWithRoundingSpecified(parsedFrame.Frame.FrameAnalyzerConfig.ExportConfig.AssemblyStationConfig.PanelIn4StudSpacing, _docH.CurrentProjectDocument, 3), 2),
+                            Start = 0,
+                            Stop = 0,
+                            LoadBearing = "NO",
+                            Category = DefineElementDesignation(parsedFrame.Frame.HostElement)
+                        };
+                        panel.BundleLayer = panel.WallSequence;
+                        panel.Stop = panel.WallLength;
+                        if (parsedFrame.Frame.HostElement is HostObject host)
                         {
-                            throw;
+                            panel.LoadBearing = HostObjectUtilities.IsBearing(host) ? "YES" : "NO";
                         }
+                        panel.OnScreenInstruction = "OnScreenInstruction, Panel";
+                        panel.BoardFeet = "BoardFeet, Panel";
+                        panel.Boards = new List<Board>();
+
+                        foreach (var parsedLayer in parsedFrame.ParsedLayers)
+                        {
+                            if (parsedLayer.IsVirtualByCompoundLayerStructureInfo || parsedLayer.IsVirtual)
+                            {
+                                continue;
+                            }
+
+                            List<Board> newBoards = new List<Board>();
+                            if (parsedLayer is ParsedLayerFrame parsedLayerFrame)
+                            {
+                                newBoards = AnalyzeFraming(parsedFrame, parsedLayer, parsedLayerFrame.ParsedBeams);
+                            }
+                            else if (parsedLayer is ParsedLayerCombined parsedLayerCombined)
+                            {
+                                newBoards = AnalyzeFraming(parsedFrame, parsedLayer, parsedLayerCombined.Framings?.ParsedBeams);
+                            }
+                            else if (parsedLayer is ParsedLayerPaneling || parsedLayer is ParsedLayerCLT)
+                            {
+                                continue;
+                            }
+                            if (!CollectionUtils.IsNullOrEmptyIList(newBoards))
+                            {
+                                panel.Boards.AddRange(newBoards);
+                            }
+                        }
+                        panels.Add(panel);
                     }
 
                     // join frames.
@@ -199,57 +192,50 @@ namespace ElveVio.CncWood.BuisnessLogic.CncDataFormat.Implementations.iN4HornetS
 
         private void JoinFrames(List<Panel> panels)
         {
-            try
+            var firstFrame = panels.Find(x => x.ParsedFrame.Frame.FrameAnalyzerConfig.ExportConfig.AssemblyStationConfig.JointToOneFile)
+            .ParsedFrame;
+            var splitParamInfo = firstFrame.Frame.FrameAnalyzerConfig.ExportConfig.FileNamingConfigByParams.SplitByParamInfo;
+            var bundleSplitParamInfo = firstFrame.Frame.FrameAnalyzerConfig.ExportConfig.AssemblyStationConfig.SplitBundlesByParamInfo;
+            foreach (var panelsGrupedByFrames in panels.GroupBy(x => (splitParamInfo[x.ParsedFrame.Frame.HostElement] ?.ToString() ?? "")))
             {
-                var firstFrame = panels.Find(x => x.ParsedFrame.Frame.FrameAnalyzerConfig.ExportConfig.AssemblyStationConfig.JointToOneFile)
-                .ParsedFrame;
-                var splitParamInfo = firstFrame.Frame.FrameAnalyzerConfig.ExportConfig.FileNamingConfigByParams.SplitByParamInfo;
-                var bundleSplitParamInfo = firstFrame.Frame.FrameAnalyzerConfig.ExportConfig.AssemblyStationConfig.SplitBundlesByParamInfo;
-                foreach (var panelsGrupedByFrames in panels.GroupBy(x => (splitParamInfo[x.ParsedFrame.Frame.HostElement] ?.ToString() ?? "")))
+                var frameGrupedPanels = panelsGrupedByFrames.Select(x => x).ToList();
+                string fileName = this._fileNameAndFolderCachedProvider.Provide(firstFrame.Frame.FrameAnalyzerConfig).FileNameProvider.GenerateFileName(frameGrupedPanels.Select(x => x.ParsedFrame).ToList());
+                MITEK_SHOPNET_MARKUP_LANGUAGE_FILE job = new MITEK_SHOPNET_MARKUP_LANGUAGE_FILE
                 {
-                    var frameGrupedPanels = panelsGrupedByFrames.Select(x => x).ToList();
-                    string fileName = this._fileNameAndFolderCachedProvider.Provide(firstFrame.Frame.FrameAnalyzerConfig).FileNameProvider.GenerateFileName(frameGrupedPanels.Select(x => x.ParsedFrame).ToList());
-                    MITEK_SHOPNET_MARKUP_LANGUAGE_FILE job = new MITEK_SHOPNET_MARKUP_LANGUAGE_FILE
+                    Job = new Job
                     {
-                        Job = new Job
-                        {
-                            JobID = GenerateJobName(firstFrame.Frame.FrameAnalyzerConfig.MarkingConfig.FrameMarkingRules.FrameNamingRule, frameGrupedPanels.Select(x => x.ParsedFrame).ToList())
-                        },
-                    };
+                        JobID = GenerateJobName(firstFrame.Frame.FrameAnalyzerConfig.MarkingConfig.FrameMarkingRules.FrameNamingRule, frameGrupedPanels.Select(x => x.ParsedFrame).ToList())
+                    },
+                };
 
-                    List<Level> levels = new List<Level>();
-                    foreach (var frameGrupedPanelsByLevel in frameGrupedPanels.GroupBy(x => x.Level.LevelGuid.ToString()))
+                List<Level> levels = new List<Level>();
+                foreach (var frameGrupedPanelsByLevel in frameGrupedPanels.GroupBy(x => x.Level.LevelGuid.ToString()))
+                {
+                    List<Panel> panelsByLevel = frameGrupedPanelsByLevel.Select(x => x).ToList();
+                    List<Bundle> bundles = new List<Bundle>();
+                    foreach (var bundleFromOneLevel in panelsByLevel.GroupBy(x => (bundleSplitParamInfo[x.ParsedFrame.Frame.HostElement]?.ToString() ?? "")))
                     {
-                        List<Panel> panelsByLevel = frameGrupedPanelsByLevel.Select(x => x).ToList();
-                        List<Bundle> bundles = new List<Bundle>();
-                        foreach (var bundleFromOneLevel in panelsByLevel.GroupBy(x => (bundleSplitParamInfo[x.ParsedFrame.Frame.HostElement]?.ToString() ?? "")))
+                        var bundlePanels = bundleFromOneLevel.Select(x => x).ToList();
+                        Bundle bundle = new Bundle
                         {
-                            var bundlePanels = bundleFromOneLevel.Select(x => x).ToList();
-                            Bundle bundle = new Bundle
-                            {
-                                Label = String.IsNullOrWhiteSpace(bundleFromOneLevel.Key) ? bundlePanels[0].Category : bundleFromOneLevel.Key,
-                                BundleGuid = Guid.NewGuid().ToString(),
-                                Panels = bundlePanels
-                            };
-                            bundles.Add(bundle);
-                        }
-
-                        var level = new Level
-                        {
-                            Description = panelsByLevel[0].Level.Description,
-                            LevelNo = panelsByLevel[0].Level.LevelNo,
-                            LevelGuid = panelsByLevel[0].Level.LevelGuid,
-                            Bundles = bundles
+                            Label = String.IsNullOrWhiteSpace(bundleFromOneLevel.Key) ? bundlePanels[0].Category : bundleFromOneLevel.Key,
+                            BundleGuid = Guid.NewGuid().ToString(),
+                            Panels = bundlePanels
                         };
-                        levels.Add(level);
+                        bundles.Add(bundle);
                     }
-                    job.Job.Levels = levels;
-                    JobsForPersistance.Add(new Tuple<string, MITEK_SHOPNET_MARKUP_LANGUAGE_FILE, IParsedHost>(fileName, job, firstFrame));
+
+                    var level = new Level
+                    {
+                        Description = panelsByLevel[0].Level.Description,
+                        LevelNo = panelsByLevel[0].Level.LevelNo,
+                        LevelGuid = panelsByLevel[0].Level.LevelGuid,
+                        Bundles = bundles
+                    };
+                    levels.Add(level);
                 }
-            }
-            catch (Exception)
-            {
-                throw;
+                job.Job.Levels = levels;
+                JobsForPersistance.Add(new Tuple<string, MITEK_SHOPNET_MARKUP_LANGUAGE_FILE, IParsedHost>(fileName, job, firstFrame));
             }
         }
 
