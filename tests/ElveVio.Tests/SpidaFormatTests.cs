@@ -23,9 +23,9 @@ namespace ElveVio.Tests
             Assert.Equal(".ssf", Path.GetExtension(file));
             Assert.Equal(new[] { "BottomPlate", "TopPlate", "Stud", "Stud", "Stud" }, lines.Where(l => l.StartsWith("MEM,")).Select(l => l.Split(',')[3]));
             var bottomPlate = lines.FindIndex(l => l.StartsWith("MEM,1,BP,"));
-            // ECT for square ends only: the bottom plate's mitred start has none, the top plate has both
-            Assert.Equal("ECT,90,90,0,2", lines[bottomPlate + 1]);
-            Assert.Equal(new[] { "ECT,90,90,0,1", "ECT,90,90,0,2" }, lines.Skip(bottomPlate + 4).Take(2));
+            // an ECT for each end cut: the bottom plate's mitred start and square end, the top plate's square ends
+            Assert.Equal(new[] { "ECT,45,90,0,1", "ECT,90,90,0,2" }, lines.Skip(bottomPlate + 1).Take(2));
+            Assert.Equal(new[] { "ECT,90,90,0,1", "ECT,90,90,0,2" }, lines.Skip(bottomPlate + 5).Take(2));
             Assert.StartsWith("HCD,1455,22.5,20,", lines[lines.FindIndex(l => l.StartsWith("MEM,4,SD,")) + 3]);
         }
     }

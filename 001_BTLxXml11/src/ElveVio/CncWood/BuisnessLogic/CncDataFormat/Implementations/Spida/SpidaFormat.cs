@@ -299,10 +299,7 @@ namespace ElveVio.CncWood.BuisnessLogic.CncDataFormat.Implementations.Spida
             try
             {
                 int typ = sawCut.Orientation == JackRafterCutType_Orientation.start ? 1 : 2;
-                if (sawCut.Angle.IsDoubleEqual(90))
-                {
-                    wr.WriteLine(FormattableString.Invariant($"         ECT,{sawCut.Angle},{sawCut.Inclination},{0},{typ}"));
-                }
+                wr.WriteLine(FormattableString.Invariant($"         ECT,{sawCut.Angle},{sawCut.Inclination},{0},{typ}"));
             }
             catch (Exception ex)
             {
